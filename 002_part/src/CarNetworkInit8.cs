@@ -1,0 +1,13 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class CarNetworkInit8 : MonoBehaviour
+{
+    public virtual void OnNetworkInstantiate(NetworkMessageInfo msg)
+    {
+        // Copies owned by another player get "Remote" appended to their name.
+        if (!GetComponent<NetworkView>().isMine) name = RuntimeServices.op_Addition(name, "Remote");
+    }
+}

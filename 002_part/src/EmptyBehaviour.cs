@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class EmptyBehaviour : MonoBehaviour
+{
+void Start () {
+
+}
+
+void Update () {
+
+}
+}

@@ -1,0 +1,20 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class NetworkSpawner : MonoBehaviour
+{
+    public GameObject[] avioni;
+
+    public GameObject PlanePrefab;
+
+    public virtual void Start()
+    {
+        var ba = (GameObject) Network.Instantiate(this.PlanePrefab, this.transform.position,
+            this.transform.rotation, 4);
+    }
+
+    public virtual void Update()
+    {
+    }
+}

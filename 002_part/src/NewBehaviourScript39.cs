@@ -1,0 +1,24 @@
+using System;
+
+[Serializable]
+public class NewBehaviourScript39 : UnityEngine.MonoBehaviour
+{
+	/// <summary>
+	/// Fixed at 43 and never changed, so every log line shows the same number.
+	/// </summary>
+	private int playerCount = 43;
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	public virtual void OnPlayerConnected( UnityEngine.NetworkPlayer player )
+	{
+		// Logs each joining client's address and port; this fires only on the server.
+		UnityEngine.Debug.Log( Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Player ", playerCount), " connected from "), player.ipAddress), ":"), player.port) );
+	}
+}

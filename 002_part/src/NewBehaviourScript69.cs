@@ -1,0 +1,12 @@
+using UnityEngine;
+ 
+public class NewBehaviourScript69 : MonoBehaviour 
+{
+public void  Start (){
+}
+/// <summary>
+/// Empty behaviour with no effect.
+/// </summary>
+public void  Update (){
+}
+}

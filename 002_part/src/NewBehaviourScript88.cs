@@ -1,0 +1,97 @@
+using UnityEngine;
+
+[System.Serializable]
+public class NewBehaviourScript88 : MonoBehaviour {
+
+	public GameObject[] RightWings;
+	public GameObject[] lkrilo;
+	public GameObject[] Keels;
+	public GameObject[] Tails;
+	public GameObject[] SideWings;
+	public GameObject[] pogon;
+	public GameObject[] oklop;
+	public GameObject[] elisa;
+	public GameObject[] propeler;
+
+	public int SlotNumber = 1;
+	/// <summary>
+	/// Keys carry the slot number, so SlotNumber 1 reads "dkrilo1", "lkrilo1" and so on. There is
+	/// no range check here: a saved index outside its array throws, and later groups are not set.
+	/// </summary>
+	public virtual void  Start (){
+	  
+   foreach( GameObject broj in RightWings){
+	broj.active=false;
+	int dk =PlayerPrefs.GetInt("dkrilo"+SlotNumber.ToString("f0"));
+	RightWings[dk].active=true;
+}
+   foreach( GameObject broj in lkrilo){
+	broj.active=false;
+	int lk =PlayerPrefs.GetInt("lkrilo"+SlotNumber.ToString("f0"));
+	lkrilo[lk].active=true;
+}
+   foreach( GameObject broj in Keels){
+	broj.active=false;
+	int klj =PlayerPrefs.GetInt("kljun"+SlotNumber.ToString("f0"));
+	Keels[klj].active=true;
+}
+   foreach( GameObject broj in Tails){
+	broj.active=false;
+	int repi =PlayerPrefs.GetInt("rep"+SlotNumber.ToString("f0"));
+	Tails[repi].active=true;
+}
+   foreach( GameObject broj in SideWings){
+	broj.active=false;
+	int repk =PlayerPrefs.GetInt("zkrilo"+SlotNumber.ToString("f0"));
+	SideWings[repk].active=true;
+}
+   foreach( GameObject broj in pogon){
+	broj.active=false;
+	int repp =PlayerPrefs.GetInt("pogon"+SlotNumber.ToString("f0"));
+	pogon[repp].active=true;
+}
+   foreach( GameObject broj in oklop){
+	broj.active=false;
+	int repo =PlayerPrefs.GetInt("oklop"+SlotNumber.ToString("f0"));
+	oklop[repo].active=true;
+}
+   foreach( GameObject broj in elisa){
+	broj.active=false;
+	int repe =PlayerPrefs.GetInt("elisa"+SlotNumber.ToString("f0"));
+	elisa[repe].active=true;
+}
+   foreach( GameObject broj in propeler){
+	broj.active=false;
+	int repl =PlayerPrefs.GetInt("propeler"+SlotNumber.ToString("f0"));
+	propeler[repl].active=true;
+}
+
+	// Only the first five groups are shared. OthersBuffered also delivers them to players who join
+	// later, but not to this client.
+	GetComponent<NetworkView>().RPC("avio",RPCMode.OthersBuffered,PlayerPrefs.GetInt("dkrilo"+SlotNumber.ToString("f0")), PlayerPrefs.GetInt("lkrilo"+SlotNumber.ToString("f0")), PlayerPrefs.GetInt("kljun"+SlotNumber.ToString("f0")), PlayerPrefs.GetInt("rep"+SlotNumber.ToString("f0")), PlayerPrefs.GetInt("zkrilo"+SlotNumber.ToString("f0")));
+}
+
+	public virtual void  Update (){
+}
+	[RPC]
+	
+	public virtual void  avio ( int dk  ,   int lk  ,   int klj  ,   int rp,   int rpk  ){
+	 
+  GameObject[] dr = GameObject.FindGameObjectsWithTag ("neprijatelj");
+ foreach( GameObject dron in dr){
+	// The copy owned by this client is renamed "robot" by NewBehaviourScript89, so only remote
+	// planes receive the values.
+	if(dron.name=="robot"){
+	continue;
+	}
+	dron.SendMessage("dek",dk);
+	dron.SendMessage("lek",lk);
+	dron.SendMessage("klju",klj);
+	dron.SendMessage("repi",rp);
+	dron.SendMessage("repk",rpk);
+
+}
+}
+
+	
+}

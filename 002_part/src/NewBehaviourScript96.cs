@@ -1,0 +1,55 @@
+using UnityEngine;
+
+[System.Serializable]
+public class NewBehaviourScript96 : MonoBehaviour {
+
+	public GameObject[] RightWings;
+	public GameObject[] lkrilo;
+	public GameObject[] Keels;
+	public GameObject[] Tails;
+	public GameObject[] SideWings;
+
+	public int RightWingIndex ;
+	public int LeftWingIndex ;
+	public int KeelIndex ;
+	public int repi ;
+	public int repk;
+	/// <summary>
+	/// Reads the unsuffixed keys. A missing key gives index 0. With no range check, an out-of-range
+	/// index throws and later groups stay unset.
+	/// </summary>
+	public virtual void  Start (){
+	  
+   // The saved part is re-shown after each hide, so only that index ends up active.
+   foreach( GameObject broj in RightWings){
+	broj.active=false;
+	int dk =PlayerPrefs.GetInt("dkrilo");
+	RightWings[dk].active=true;
+}
+   foreach( GameObject broj in lkrilo){
+	broj.active=false;
+	int lk =PlayerPrefs.GetInt("lkrilo");
+	lkrilo[lk].active=true;
+}
+   foreach( GameObject broj in Keels){
+	broj.active=false;
+	int klj =PlayerPrefs.GetInt("kljun");
+	Keels[klj].active=true;
+}
+   foreach( GameObject broj in Tails){
+	broj.active=false;
+	int repi =PlayerPrefs.GetInt("rep");
+	Tails[repi].active=true;
+}
+   foreach( GameObject broj in SideWings){
+	broj.active=false;
+	int repk =PlayerPrefs.GetInt("zkrilo");
+	SideWings[repk].active=true;
+}
+}
+
+	public virtual void  Update (){
+}
+
+	
+}

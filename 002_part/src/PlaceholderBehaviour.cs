@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class PlaceholderBehaviour : MonoBehaviour
+{
+void Start () {
+
+}
+
+void Update () {
+
+}
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Projectile : MonoBehaviour
+{
+	public GameObject bulletMark;
+	public GameObject MarkObject;
+	public GameObject ExplosionPrefab;
+	public string tekst;
+	public int amount = 101;
+	public HitType hitType;
+	public RaycastHit hit;
+	public RaycastHit ForwardHit;
+	public LayerMask mask;
+	public int FireState = 1;
+	
+	void Start()
+	{
+	}
+	
+	void Update()
+	{
+		var forward = transform.TransformDirection(Vector3.forward);
+		if (FireState == 1 && Physics.Raycast(transform.position, forward, out hit, 70))
+		{
+			StartCoroutine(DelayedExplosionRoutine());
+			FireState = 0;
+		}
+		
+		if (Physics.Raycast(transform.position, forward, out ForwardHit, 77, mask.value))
+		{
+			ApplyHit();
+			FireState = 0;
+		}
+	}
+	
+	public void ApplyHit()
+	{
+		if (GetComponent<NetworkView>().isMine)
+		{
+			GameObject.Find("scor").SendMessage("OnDamage", amount, SendMessageOptions.DontRequireReceiver);
+			var razbi = Instantiate(ExplosionPrefab, hit.point, Quaternion.FromToRotation(Vector3.forward, -hit.normal));
+			tekst = RuntimeServices.op_Addition(RuntimeServices.op_Addition(name, " hit "), ForwardHit.transform.name);
+			GameObject.Find("obaves").SendMessage("OnDamage", tekst, SendMessageOptions.DontRequireReceiver);
+			ForwardHit.transform.SendMessage("OnDamage", amount, SendMessageOptions.DontRequireReceiver);
+			Network.RemoveRPCs(GetComponent<NetworkView>().viewID);
+			Network.Destroy(gameObject);
+		}
+	}
+	
+	IEnumerator DelayedExplosionRoutine()
+	{
+		if (GetComponent<NetworkView>().isMine)
+		{
+			var god = Instantiate(ExplosionPrefab, hit.point, Quaternion.FromToRotation(Vector3.forward, -hit.normal));
+			yield return new WaitForSeconds(0.2f);
+			MarkObject = Instantiate(bulletMark, hit.point, Quaternion.FromToRotation(Vector3.forward, -hit.normal));
+			BulletMarks bm = (BulletMarks)MarkObject.GetComponent("BulletMarks");
+			bm.GenerateDecal(hitType, hit.collider.gameObject);
+			Network.RemoveRPCs(GetComponent<NetworkView>().viewID);
+			Network.Destroy(gameObject);
+		}
+	}
+}

@@ -1,0 +1,57 @@
+using System;
+using UnityEngine;
+
+[ExecuteInEditMode]
+[System.Serializable]
+public class StartMenuGUI9 : MonoBehaviour
+{
+	public GUISkin gSkin;
+	public Texture2D backdrop;
+	public Transform PrefabA;
+	private bool isLoading;
+	
+	/// <summary>
+	/// End screen: after two seconds leaves the network session, drops the master server listing
+	/// and removes this object across the network.
+	/// </summary>
+	public System.Collections.IEnumerator Start()
+	{
+		yield return new WaitForSeconds((2));
+		Network.Disconnect();
+		MasterServer.UnregisterHost();
+		Network.Destroy(gameObject);
+	}
+	
+	public virtual void OnGUI()
+	{
+		if (((bool)(UnityEngine.Object)gSkin))
+		{
+			GUI.skin = gSkin;
+		}
+		else
+		{
+			Debug.Log("StartMenuGUI: GUI Skin object missing!");
+		}
+		GUIStyle c = new GUIStyle();
+		c.normal.background = backdrop;
+		GUI.Label(new Rect((0), (0), (Screen.width), (Screen.height)), string.Empty, c);
+		bool f;
+		f = (Application.platform == RuntimePlatform.OSXWebPlayer);
+		if ((f == false))
+		{
+			f = (Application.platform == RuntimePlatform.WindowsWebPlayer);
+		}
+		if ((f == false))
+		{
+			if (GUI.Button(new Rect(Screen.width - 1.200000f * Screen.width / 4.500000f, Screen.height - Screen.height / 5.500000f, (Screen.width / 4), (Screen.height / 7)), "PLAY AGAIN"))
+			{
+				Application.LoadLevel("meni");
+				isLoading = true;
+			}
+			if (isLoading)
+			{
+				GUI.Label(new Rect((Screen.width / 2 - 110), (Screen.height / 2 - 60), (400), (70)), "Loading...");
+			}
+		}
+	}
+}

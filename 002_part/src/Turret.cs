@@ -1,0 +1,105 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Turret : MonoBehaviour
+{
+	public Transform TurretHead;
+	public Transform[] Muzzles;
+	public float FireInterval = 1f;
+	public int Range = 2000;
+	public float damag = 4f;
+	public string TargetTag;
+	public float damping = 2.5f;
+	public float damp11 = 2.5f;
+	public float damp2 = 12f;
+	public float LastShotTime = 1f;
+	public GameObject ShellEffect;
+	public GameObject metak;
+	public Transform prot;
+	public float FireAngle = 8f;
+	public float zivot = 30f;
+	public float coneAngle = 1.5f;
+	public Transform udar;
+	public float doddamp11 = 1.1f;
+	public float angle7 = 11f;
+
+	public virtual void Start()
+	{
+		string str = UnityEngine.Random.Range((int)0, (int)1000).ToString("f0");
+		name = RuntimeServices.op_Addition(name, (string)str);
+		GetComponent<NetworkView>().RPC("dam", RPCMode.AllBuffered, new object[] { (object)((UnityEngine.Object)gameObject).name });
+	}
+
+	public virtual void Update()
+	{
+		GameObject[] ene = GameObject.FindGameObjectsWithTag(TargetTag);
+		int i = 0;
+		while (i < ene.Length)
+		{
+			if (!((ene[i].transform.position - transform.position).magnitude >= Range))
+			{
+				prot = ene[i].transform;
+				Quaternion q = Quaternion.LookRotation(prot.transform.position - transform.position);
+				TurretHead.rotation = Quaternion.Slerp(TurretHead.rotation, q, Time.deltaTime * damping);
+				if (!(LastShotTime + FireInterval >= Time.time))
+				{
+					LastShotTime = Time.time;
+					Vector3 forward = prot.position - transform.position;
+					angle7 = Vector3.Angle(forward, TurretHead.forward);
+					if (!(angle7 >= FireAngle))
+					{
+						GetComponent<NetworkView>().RPC("damn", RPCMode.AllBuffered, new object[] { (object)prot.name, (object)damag });
+						damping = damp2;
+						RaycastHit hit = default(RaycastHit);
+						if ((UnityEngine.Object)hit.transform != (UnityEngine.Object)null)
+						{
+							Transform spark;
+							spark = (Transform)UnityEngine.Object.Instantiate(udar);
+							spark.position = hit.point;
+						}
+					}
+					else
+						damping = doddamp11;
+					Transform[] temp_array = Muzzles;
+					int temp_array_length = temp_array.Length;
+					int i0 = 0;
+					while (i0 < temp_array_length)
+					{
+						Quaternion quaternion = Quaternion.Euler(UnityEngine.Random.Range((float)(-coneAngle), (float)coneAngle), UnityEngine.Random.Range((float)(-coneAngle), (float)coneAngle), (float)0);
+						UnityEngine.Object.Instantiate(ShellEffect, temp_array[i0].position, temp_array[i0].rotation);
+						UnityEngine.Object.Instantiate(metak, temp_array[i0].position, temp_array[i0].rotation * quaternion);
+						i0 += 1;
+					}
+				}
+			}
+			i += 1;
+		}
+	}
+
+	public virtual void OnDamager(float am)
+	{
+		zivot -= am;
+		if (GetComponent<NetworkView>().isMine)
+			if (!(zivot > 0))
+			{
+				Destroy(gameObject);
+				Network.RemoveRPCs((NetworkViewID)GetComponent<NetworkView>().viewID);
+				Network.Destroy(gameObject);
+			}
+	}
+
+	[RPC]
+	public virtual void dam(string amount)
+	{
+		((UnityEngine.Object)gameObject).name = (string)amount;
+	}
+
+	[RPC]
+	public virtual void damn(string amount, float dem)
+	{
+		GameObject go = GameObject.Find((string)amount);
+		go.SendMessage("OnDamager", (float)dem);
+	}
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class UnitHealth : MonoBehaviour
+{
+	public GameObject avio;
+	public float Health = 20f;
+	public string Label;
+	public int ReadyFlag;
+	
+	IEnumerator Start()
+	{
+		name = RuntimeServices.op_Addition(PlayerPrefs.GetString("ime"), "a");
+		Health = 100 + 220 * (PlayerPrefs.GetInt("HEALTH") - 1) / 6;
+		string nam = PlayerPrefs.GetString("ime");
+		yield return null;
+		avio = GameObject.Find(nam);
+		yield return new WaitForSeconds(3.3f);
+		ReadyFlag = 1;
+	}
+	
+	void Update()
+	{
+		if (ReadyFlag == 1 && !avio)
+			Destroy(gameObject);
+	}
+	
+	public void TakeDamage(float amount)
+	{
+		Health -= amount;
+		GameObject[] NPlayers = GameObject.FindGameObjectsWithTag("srbija");
+		GameObject[] NPlayer = GameObject.FindGameObjectsWithTag("amerika");
+		var i = 0;
+		for (int j1 = NPlayers.Length; i < j1; i++)
+		{
+			NPlayers[i].SendMessage("OnDamag", Health, SendMessageOptions.DontRequireReceiver);
+		}
+		
+		int j = 0;
+		for (int k = NPlayer.Length; j < k; j++)
+		{
+			NPlayer[j].SendMessage("OnDamag", Health, SendMessageOptions.DontRequireReceiver);
+		}
+		
+		if (!(Health > 0))
+			Destroy(gameObject);
+	}
+	
+	public void unisti()
+	{
+		Destroy(gameObject);
+	}
+}

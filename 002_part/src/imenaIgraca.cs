@@ -1,0 +1,46 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// Stores this player's stats in PlayerPrefs under "&lt;username&gt;.Score", ".Health" and
+/// ".Points", and registers the name as "User&lt;n&gt;".
+/// </summary>
+[Serializable]
+public class imenaIgraca : MonoBehaviour
+{
+	public string username;
+
+	public float score;
+
+	public float health;
+
+	public int points;
+
+	public imenaIgraca()
+	{
+		score = 3.3f;
+		health = 3.3f;
+		points = 11;
+	}
+
+	public void Start()
+	{
+		// Score is written before it is read, so the read always returns the inspector value, not
+		// an older saved one.
+		PlayerPrefs.SetFloat(RuntimeServices.op_Addition(username, ".Score"), score);
+		score = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(username, ".Score"), (float)0);
+		health = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(username, ".Health"), (float)100);
+		points = PlayerPrefs.GetInt(RuntimeServices.op_Addition(username, ".Points"), 0);
+		int userCount = PlayerPrefs.GetInt("NumUsers", 0);
+		// Every Start adds a new entry, even for a name already registered, so duplicates
+		// accumulate.
+		userCount++;
+		PlayerPrefs.SetInt("NumUsers", userCount);
+		PlayerPrefs.SetString(RuntimeServices.op_Addition("User", userCount), username);
+	}
+
+	public void Update()
+	{
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+using UnityScript.Lang;
+using Boo.Lang;
+
+[Serializable]
+public class komandni : MonoBehaviour
+{
+    /// <summary>
+    /// Start and Update are empty, so attaching this component changes nothing.
+    /// </summary>
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+}

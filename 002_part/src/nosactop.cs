@@ -1,0 +1,38 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Activates up to two carrier guns from the stored upgrade count for "top" + broj. The buffered
+/// RPC makes clients that join later get the same guns.
+/// </summary>
+public class nosactop : MonoBehaviour {
+public int broj=100;
+public GameObject[] topovi;
+public string Label = "amerika";
+public GameObject audiovoice;
+public int Busy;
+public int dalj = 300;
+
+	 void  Start (){
+	var po=broj.ToString("f0");
+	  var dag=PlayerPrefs.GetInt("top"+po);
+	    if(dag>0)topovi[0].active=true;
+	    if(dag>1)topovi[1].active=true;
+	  GetComponent<NetworkView>().RPC("NPDamage",RPCMode.AllBuffered,dag);
+	}
+
+	void  Update () {
+	}
+
+	 IEnumerator  WaitRandomDelay(){
+	var gae=Random.Range(4,8);
+	  yield return new WaitForSeconds (gae);
+	        Busy=0;
+	}
+
+	[RPC]
+	 void  NPDamage (int dag) {
+	    if(dag>0)topovi[0].active=true;
+	    if(dag>1)topovi[1].active=true;
+	}
+}

@@ -1,0 +1,97 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Orbit camera: the first touch yaws this object and pitches target, with momentum that decays
+/// after release.
+/// </summary>
+public class okrettargcam : MonoBehaviour
+{
+	public Transform target;
+
+	public int canInteract;
+
+	public float yawVelocity;
+
+	public float pitchVelocity;
+
+	public float rotationSpeed = 50f;
+
+	public GameObject MainCamera;
+
+	public virtual void Start()
+	{
+		MainCamera = GameObject.FindGameObjectWithTag("MainCamera");
+	}
+
+	public virtual IEnumerator EnableInteractionAfterDelay()
+	{
+		yield return new WaitForSeconds((float)1);
+		canInteract = 1;
+		yield break;
+	}
+
+	public virtual void Update()
+	{
+		RaycastHit hit = default(RaycastHit);
+		Ray ray = MainCamera.GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
+		// A touch over an object tagged "srbija" blocks orbiting for at least one second so the
+		// tap goes to that object.
+		if (Physics.Raycast(ray, out hit))
+		{
+			if (hit.transform.tag == "srbija")
+			{
+				canInteract = 0;
+				StartCoroutine(EnableInteractionAfterDelay());
+			}
+		}
+		else
+		{
+			canInteract = 1;
+		}
+		if (Input.touchCount > 0 && canInteract == 1)
+		{
+			Touch touch = Input.touches[0];
+			if (touch.phase == TouchPhase.Moved && touch.position.x < (float)Screen.width)
+			{
+				// Velocity is set from the last drag delta and keeps spinning until the lerp
+				// bleeds it off.
+				yawVelocity = touch.deltaPosition.x;
+				pitchVelocity = -touch.deltaPosition.y;
+			}
+		}
+		else
+		{
+			yawVelocity = Mathf.Lerp(yawVelocity, (float)0, 2f * Time.deltaTime);
+			pitchVelocity = Mathf.Lerp(pitchVelocity, (float)0, 2f * Time.deltaTime);
+		}
+		transform.Rotate((float)0, yawVelocity * rotationSpeed * Time.deltaTime, (float)0);
+		target.Rotate(pitchVelocity * rotationSpeed * Time.deltaTime, (float)0, (float)0);
+		// localEulerAngles.x wraps to 0..360, so a pitch just below 0 reads near 360 and clamps to
+		// 80, not 15.
+		if (target.localEulerAngles.x < 15f)
+		{
+			int x = 15;
+			Vector3 localEulerAngles = target.localEulerAngles;
+			localEulerAngles.x = (float)x;
+			target.localEulerAngles = localEulerAngles;
+		}
+		if (target.localEulerAngles.x > 80f)
+		{
+			int x = 80;
+			Vector3 localEulerAngles = target.localEulerAngles;
+			localEulerAngles.x = (float)x;
+			target.localEulerAngles = localEulerAngles;
+		}
+		// Zeroing y and z keeps target a pure pitch under this object's yaw.
+		int y = 0;
+		Vector3 localEulerAngles2 = target.localEulerAngles;
+		localEulerAngles2.y = (float)y;
+		target.localEulerAngles = localEulerAngles2;
+		int z = 0;
+		localEulerAngles2 = target.localEulerAngles;
+		localEulerAngles2.z = (float)z;
+		target.localEulerAngles = localEulerAngles2;
+	}
+}

@@ -1,0 +1,47 @@
+using UnityEngine;
+
+[System.Serializable]
+public class pravac : MonoBehaviour {
+public float speed = 70.0f;
+public float angle = 23.0f;
+	
+	public Transform closest;
+	
+public void Start()
+{
+}
+
+public float Update () {
+GameObject[] p;
+p=GameObject.FindGameObjectsWithTag("pravac");
+float shortestDistance = Mathf.Infinity;
+Vector3 position = transform.position;
+	foreach (GameObject go in p)
+	{
+		Vector3 diff = go.transform.position - position;
+		// Squared distance is enough for the comparison and skips the square root.
+		float diniss = diff.sqrMagnitude;
+		if (diniss < shortestDistance) {
+				closest = go.transform;
+				shortestDistance = diniss;
+			}
+	}
+
+	if (closest) {
+
+
+		Vector3 inverseTransformPointResult = transform.InverseTransformPoint(closest.position);
+		// Gives the signed horizontal bearing to the waypoint in local space: positive means
+		// right, 0 means dead ahead.
+		angle = Mathf.Atan2(inverseTransformPointResult.x, inverseTransformPointResult.z) * Mathf.Rad2Deg;
+
+		float rotateAmount = speed * Time.deltaTime;
+		// Turns at most speed degrees per second, and never past the waypoint.
+		float rotateAmountClamped = Mathf.Clamp(angle, -rotateAmount, rotateAmount);
+		transform.Rotate(0, rotateAmountClamped, 0);
+		return angle;
+		
+	} else
+		return 0;
+}
+}

@@ -1,0 +1,17 @@
+using System;
+
+[Serializable]
+public class raketa : UnityEngine.MonoBehaviour
+{
+    public raketa()
+    {
+    }
+    
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void Update()
+    {
+    }
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Collections;
+
+[Serializable]
+public class rukee : UnityEngine.MonoBehaviour
+{
+    public  UnityEngine.GameObject[] handObjects;
+    
+    public rukee()
+    {
+    }
+    
+    public virtual IEnumerator Start()
+    {
+        yield return new UnityEngine.WaitForSeconds(1f);
+        this.handObjects[0].active = true;
+        yield return new UnityEngine.WaitForSeconds(3.7f);
+        this.handObjects[1].active = true;
+        this.handObjects[0].active = false;
+        yield return new UnityEngine.WaitForSeconds(3.7f);
+        this.handObjects[2].active = true;
+        this.handObjects[1].active = false;
+        yield return new UnityEngine.WaitForSeconds(3.7f);
+        UnityEngine.Object.Destroy(base.gameObject);
+    }
+    
+    public virtual void Update()
+    {
+    }
+}

@@ -1,0 +1,145 @@
+using System;
+using System.Collections;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class torpedo : MonoBehaviour
+{
+	public float Speed = 50f;
+	public Transform targ;
+	public int zivot = 10;
+	public GameObject DimEffect;
+	public Transform raspad;
+	public Transform raspad1;
+	public Transform player;
+	public float Radius = 20f;
+	public int Armed;
+	public float damping = 1.2f;
+	public string ObjectiveTag = "cilj";
+	public float Depth = 25f;
+	public string SourceTag = "srbija";
+	public int damage = 3;
+	public int magnituda = 1000;
+	public GameObject MainCamera;
+	public Texture texpoz;
+	public Texture HealthBarFill;
+	public Texture texpl;
+	public int MaxDistance = 6000;
+	public int BarLength = 200;
+	public int CurrentHealth = 20;
+	public int magni = 1200;
+	public int AvionId;
+	public Material matcrv;
+	public Material matpl;
+	public GameObject radar;
+	public GameObject spawn;
+	public Transform nosac;
+	public int baba;
+	public string BaseName = "torpedo";
+	public int ArmingComplete;
+	public int RaycastRange = 3;
+	public int ExplosionSent;
+	public string tagime = "amerika";
+
+	public virtual IEnumerator Start()
+	{
+		GameObject[] tatak = GameObject.FindGameObjectsWithTag(SourceTag);
+		int i = 0;
+		GameObject[] temp_array = tatak;
+		int temp_array_length = temp_array.Length;
+		while (i < temp_array_length)
+		{
+			if (((UnityEngine.Object)temp_array[i]).name == "metan")
+			{
+				targ = temp_array[i].transform;
+				nosac = targ.parent;
+			}
+			if (PlayerPrefs.GetInt("botovi") == 1)
+				if (transform.tag == tagime)
+					((AudioSource)GetComponent<AudioSource>()).enabled = true;
+			i += 1;
+		}
+		if (PlayerPrefs.GetInt("avion") == AvionId)
+		{
+			HealthBarFill = texpl;
+			matcrv = matpl;
+		}
+		MainCamera = GameObject.FindGameObjectWithTag("MainCamera");
+		CurrentHealth = zivot;
+		int rnd = UnityEngine.Random.Range((int)0, (int)1000);
+		name = RuntimeServices.op_Addition(BaseName, (string)rnd.ToString("f0"));
+		GetComponent<NetworkView>().RPC("dam", RPCMode.OthersBuffered, new object[] { (object)((UnityEngine.Object)gameObject).name });
+		yield return new WaitForSeconds((float)5);
+		ArmingComplete = 1;
+	}
+
+	public virtual void Update()
+	{
+		if (GetComponent<NetworkView>().isMine)
+		{
+			RaycastHit hit = default(RaycastHit);
+			Vector3 forward = transform.TransformDirection(Vector3.forward);
+			if (Physics.Raycast(transform.position, forward, out hit, (float)RaycastRange))
+			{
+				Destroy(gameObject);
+				Transform cl;
+				cl = (Transform)UnityEngine.Object.Instantiate(raspad, transform.position, transform.rotation);
+				if (ExplosionSent == 0)
+				{
+					GetComponent<NetworkView>().RPC("dan", RPCMode.AllBuffered, new object[] { (object)((UnityEngine.Object)hit.transform).name, (object)damage });
+					ExplosionSent = 1;
+				}
+				Network.RemoveRPCs((NetworkViewID)GetComponent<NetworkView>().viewID);
+				Network.Destroy(gameObject);
+			}
+			transform.Translate((float)0, (float)0, (float)(Speed * Time.deltaTime));
+			transform.LookAt(targ);
+			float y = Depth;
+			Vector3 position = transform.position;
+			position.y = y;
+			Vector3 position0 = position;
+			transform.position = position0;
+		}
+	}
+
+	public virtual void OnDamager(float riba)
+	{
+		zivot = (int)(zivot - riba);
+		if (!(zivot > 0))
+		{
+			Destroy(gameObject);
+			Transform cl;
+			cl = (Transform)UnityEngine.Object.Instantiate(raspad, transform.position, transform.rotation);
+			Network.RemoveRPCs((NetworkViewID)GetComponent<NetworkView>().viewID);
+			Network.Destroy(gameObject);
+		}
+	}
+
+	public virtual void OnGUI()
+	{
+		Vector3 vector = MainCamera.GetComponent<Camera>().WorldToScreenPoint(transform.position);
+		Vector3 forward = transform.position - MainCamera.transform.position;
+		float angle = Vector3.Angle(forward, MainCamera.transform.forward);
+		if (!(angle >= 50))
+			if (!((MainCamera.transform.position - transform.position).magnitude >= MaxDistance))
+			{
+				GUI.DrawTexture(new Rect(vector.x, 9.5f * Screen.height / 10 - vector.y, (float)(CurrentHealth * Screen.width / BarLength), (float)(Screen.height / 180)), texpoz);
+				GUI.DrawTexture(new Rect(vector.x, 9.5f * Screen.height / 10 - vector.y, (float)(zivot * Screen.width / BarLength), (float)(Screen.height / 180)), HealthBarFill);
+			}
+	}
+
+	[RPC]
+	public virtual void dam(string amount)
+	{
+		((UnityEngine.Object)gameObject).name = (string)amount;
+		((AudioSource)GetComponent<AudioSource>()).enabled = true;
+	}
+
+	[RPC]
+	public virtual void dan(string amount, int damag)
+	{
+		GameObject go = GameObject.Find((string)amount);
+		go.SendMessage("OnDamager", (int)damag);
+	}
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class zero1 : MonoBehaviour
+{
+    public virtual void Start()
+    {
+    }
+
+    public virtual void Update()
+    {
+    }
+}
