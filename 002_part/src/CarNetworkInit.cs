@@ -81,7 +81,7 @@ string brparse=PlayerPrefs.GetString("brparse");
 	/// Runs on the server. It drops the leaver's buffered RPCs so new joiners don't receive them,
 	/// then removes their objects.
 	/// </summary>
-	public virtual void  OnPlayerDisconnected ( NetworkPlayer player  ){
+	public virtual void  OnPlayerDisconnected ( UnityEngine.NetworkPlayer player  ){
         
 	Debug.Log("Clean up after player " + player);
 	Network.RemoveRPCs(player);

@@ -18,7 +18,7 @@ public class CarNetworkInit5 : MonoBehaviour {
 	/// <summary>
 	/// Removes a leaving player's buffered RPCs and objects so later joiners don't see them.
 	/// </summary>
-	public virtual void  OnPlayerDisconnected ( NetworkPlayer player  ){
+	public virtual void  OnPlayerDisconnected ( UnityEngine.NetworkPlayer player  ){
 	Debug.Log("Clean up after player " + player);
 	Network.RemoveRPCs(player);
 	Network.DestroyPlayerObjects(player);

@@ -16,7 +16,7 @@ public class CarSpawnPrefab : MonoBehaviour
         Network.Instantiate(playerPrefab, vector3, transform.rotation, 0);
     }
 
-    public virtual void OnPlayerDisconnected(NetworkPlayer player)
+    public virtual void OnPlayerDisconnected(UnityEngine.NetworkPlayer player)
     {
         Debug.Log("Server destroying player");
         // Clear the leaver's group-0 buffered RPCs, then destroy its objects.

@@ -24,9 +24,9 @@ public class ConnectGui2 : MonoBehaviour
 
     public virtual void Awake()
     {
-        // Stays disabled when a ConnectGuiMasterServer exists, and disconnects are then passed to
-        // NetworkLevelLoad.
-        if ((ConnectGuiMasterServer) FindObjectOfType(typeof(ConnectGuiMasterServer))) enabled = false;
+        // Stays disabled when the master server lobby exists, and disconnects are then passed to
+        // its level loading.
+        if ((ConnectGuiMasterServerglavn5) FindObjectOfType(typeof(ConnectGuiMasterServerglavn5))) enabled = false;
     }
 
     public virtual void Start()
@@ -61,6 +61,6 @@ public class ConnectGui2 : MonoBehaviour
     {
         // Reloading the current level resets the scene after losing the connection.
         if (enabled) Application.LoadLevel(Application.loadedLevel);
-        else ((NetworkLevelLoad) FindObjectOfType(typeof(NetworkLevelLoad))).OnDisconnectedFromServer();
+        else ((ConnectGuiMasterServerglavn5) FindObjectOfType(typeof(ConnectGuiMasterServerglavn5))).OnDisconnectedFromServer();
     }
 }

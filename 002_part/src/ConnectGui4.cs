@@ -24,7 +24,7 @@ public class ConnectGui4 : MonoBehaviour
 
     public virtual void Awake()
     {
-        if ((ConnectGuiMasterServer) FindObjectOfType(typeof(ConnectGuiMasterServer))) enabled = false;
+        if ((ConnectGuiMasterServerglavn5) FindObjectOfType(typeof(ConnectGuiMasterServerglavn5))) enabled = false;
     }
 
     /// <summary>

@@ -404,7 +404,7 @@ public class ConnectGuiMasterServerglavn5 : MonoBehaviour{
     public void OnDisconnectedFromServer(){
 	Application.LoadLevel(disconnectedLevel);
     }
-    public void OnPlayerDisconnected(NetworkPlayer player){
+    public void OnPlayerDisconnected(UnityEngine.NetworkPlayer player){
 	Debug.Log("Clean up after player "+player);
 	// Drop the leaving player's buffered RPCs and the objects it instantiated over the network.
 	Network.RemoveRPCs(player);

@@ -53,6 +53,7 @@ public IEnumerator ShowFinalStage (){
 yield return new WaitForSeconds (0.5f);
 this.Stage=3;
 yield return new WaitForSeconds (1*4);
+StartCoroutine(ResetLight());
 }
 public void  OnGUI (){
 GUI.skin=skin;

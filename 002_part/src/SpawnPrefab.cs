@@ -6,7 +6,7 @@ public class SpawnPrefab : MonoBehaviour {
     public void OnNetworkLoadedLevel() {
         Network.Instantiate(playerPrefab, transform.position, transform.rotation, 0);
     }
-    public void OnPlayerDisconnected(NetworkPlayer player) {
+    public void OnPlayerDisconnected(UnityEngine.NetworkPlayer player) {
         Debug.Log("Server destroying player");
         // Clears this player's buffered RPCs in group 0 so that later joiners do not replay them.
         Network.RemoveRPCs(player, 0);

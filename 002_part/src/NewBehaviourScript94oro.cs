@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class NewBehaviourScript94 : MonoBehaviour {
+public class NewBehaviourScript94oro : MonoBehaviour {
 
 	public Texture2D[] mesta;
 

@@ -1,0 +1,189 @@
+// The start: does what Unity does when it loads a scene. It builds the objects named on its
+// command line, runs frames, feeds input, and prints what the game drew and did.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+static class Program
+{
+	const string Usage = @"usage: dotnet run --project player -- [options] OBJECT...
+  OBJECT                 Name=Comp1+Comp2, or just Comp: a GameObject with those components
+  --set Name.field=V     a public field of a component of Name (numbers, strings, bools, enums,
+                         x,y[,z] vectors, comma-separated arrays, other objects by name)
+  --tag Name=tag  --at Name=x,y,z  --parent Child=Parent  --inactive Name
+  --pref key=value       a PlayerPrefs key before the first frame
+  --prefs FILE           loads PlayerPrefs from FILE and saves them back at the end
+  --level NAME           the name of the scene being played (Application.loadedLevelName)
+  --frames N (100)  --dt SECONDS (0.02)  --screen WxH (1200x720)  --platform NAME (Android)
+  --click CAPTION[@F]    clicks a button or toggle by caption, or #N for the Nth button drawn
+  --type N=TEXT[@F]      types TEXT into the Nth text field drawn
+  --key NAME[@F]         presses a key or button at frame F;  --hold NAME keeps it down
+  --axis NAME=V  --tilt x,y,z  --gyro x,y,z (rotation rate)
+  --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
+  --web URL=TEXT         the answer the network gives for URL
+  --join[@F]             another player joins this server at frame F";
+
+	static readonly Dictionary<int, List<Action>> at = new Dictionary<int, List<Action>>();
+	static void At(int frame, Action a) { if (!at.TryGetValue(frame, out var l)) at[frame] = l = new List<Action>(); l.Add(a); }
+
+	static (string value, int frame) Timed(string s, int dflt = 1)
+	{
+		int i = s.LastIndexOf('@');
+		if (i > 0 && int.TryParse(s.Substring(i + 1), out var f)) return (s.Substring(0, i), f);
+		return (s, dflt);
+	}
+
+	static (string, string) Pair(string s, char sep)
+	{
+		int i = s.IndexOf(sep);
+		if (i < 0) throw new ArgumentException("expected " + sep + " in " + s);
+		return (s.Substring(0, i), s.Substring(i + 1));
+	}
+
+	static float F(string s) => float.Parse(s, CultureInfo.InvariantCulture);
+	static Vector3 V(string s)
+	{
+		var p = s.Split(',').Select(F).ToArray();
+		return new Vector3(p[0], p.Length > 1 ? p[1] : 0, p.Length > 2 ? p[2] : 0);
+	}
+
+	static int Main(string[] args)
+	{
+		if (args.Length == 0 || args.Contains("--help")) { Console.WriteLine(Usage); return args.Length == 0 ? 2 : 0; }
+		try { return Run(args); }
+		catch (ArgumentException e) { Console.Error.WriteLine("player: " + e.Message); Console.Error.WriteLine(Usage); return 2; }
+	}
+
+	static int Run(string[] args)
+	{
+		Engine.Reset();
+		Engine.Echo = true;
+		int frames = 100;
+		string prefsFile = null;
+		var objects = new List<(string name, string[] comps)>();
+		var sets = new List<(string obj, string field, string value)>();
+		var after = new List<Action>();
+
+		for (int i = 0; i < args.Length; i++)
+		{
+			string a = args[i];
+			string Next() => i + 1 < args.Length ? args[++i] : throw new ArgumentException(a + " needs a value");
+			switch (a)
+			{
+				case "--frames": frames = int.Parse(Next()); break;
+				case "--dt": Engine.FrameTime = F(Next()); break;
+				case "--screen": { var (w, h) = Pair(Next(), 'x'); Screen.width = int.Parse(w); Screen.height = int.Parse(h); break; }
+				case "--platform": Application.platform = Enum.Parse<RuntimePlatform>(Next(), true); break;
+				case "--level": { var n = Next(); after.Add(() => Engine.SetLevel(n)); break; }
+				case "--pref": { var (k, v) = Pair(Next(), '='); PlayerPrefs.SetParsed(k, v); break; }
+				case "--prefs": prefsFile = Next(); PlayerPrefs.Load(prefsFile); break;
+				case "--set": { var (target, v) = Pair(Next(), '='); var (o, f) = Pair(target, '.'); sets.Add((o, f, v)); break; }
+				case "--tag": { var (o, t) = Pair(Next(), '='); after.Add(() => Obj(o).tag = t); break; }
+				case "--at": { var (o, p) = Pair(Next(), '='); after.Add(() => Obj(o).transform.position = V(p)); break; }
+				case "--parent": { var (c, p) = Pair(Next(), '='); after.Add(() => Obj(c).transform.SetParent(Obj(p).transform, false)); break; }
+				case "--inactive": { var o = Next(); after.Add(() => Obj(o).SetActive(false)); break; }
+				case "--click": { var (c, f) = Timed(Next()); At(f, () => Engine.Click(c)); break; }
+				case "--type": { var (t, f) = Timed(Next()); var (n, text) = Pair(t, '='); At(f, () => Engine.Type(int.Parse(n), text)); break; }
+				case "--key": { var (k, f) = Timed(Next()); At(f, () => Engine.Press(k)); break; }
+				case "--hold": { var k = Next(); Engine.Hold(k); break; }
+				case "--axis": { var (n, v) = Pair(Next(), '='); Engine.Axis(n, F(v)); break; }
+				case "--tilt": { var v = V(Next()); Engine.Tilt(v); break; }
+				case "--gyro": { var v = V(Next()); Engine.Gyro(Quaternion.identity, v); break; }
+				case "--touch":
+					{
+						var (p, f) = Timed(Next());
+						At(f, () => Engine.Touch(p == "up" ? (Vector2?)null : (Vector2)V(p)));
+						break;
+					}
+				case "--web": { var (u, t) = Pair(Next(), '='); WWW.Answers[u] = t; break; }
+				default:
+					if (a.StartsWith("--join")) { var (_, f) = Timed(a); At(f, () => Network.AddPlayer()); break; }
+					if (a.StartsWith("--")) throw new ArgumentException("unknown option " + a);
+					var eq = a.IndexOf('=');
+					objects.Add(eq < 0 ? (a, new[] { a }) : (a.Substring(0, eq), a.Substring(eq + 1).Split('+', StringSplitOptions.RemoveEmptyEntries)));
+					break;
+			}
+		}
+
+		foreach (var (name, comps) in objects)
+			Engine.Create(name, comps.Select(FindType).ToArray());
+		foreach (var (o, f, v) in sets) Set(o, f, v);
+		foreach (var a in after) a();
+
+		string lastDrawn = "";
+		Engine.Hooks.AfterGui = () =>
+		{
+			var drawn = string.Join("\n", Engine.Drawn.Select(d => "  " + d));
+			if (drawn != lastDrawn) Console.WriteLine($"frame {Engine.FrameCount} ({Time.time:0.00}s) drew:" + (drawn == "" ? " nothing" : "\n" + drawn));
+			lastDrawn = drawn;
+		};
+		for (int frame = 1; frame <= frames; frame++)
+		{
+			if (at.TryGetValue(frame, out var actions)) foreach (var a in actions) a();
+			Engine.Step();
+		}
+
+		Console.WriteLine($"after {frames} frames ({Time.time:0.00}s), level \"{Application.loadedLevelName}\"");
+		foreach (var k in PlayerPrefs.Changed) Console.WriteLine($"  pref {k} = {PlayerPrefs.Format(k)}");
+		if (prefsFile != null) PlayerPrefs.SaveTo(prefsFile);
+		return 0;
+	}
+
+	static Type FindType(string name)
+	{
+		var t = new[] { typeof(Engine).Assembly, Assembly.Load("Game") }.Select(asm => asm.GetType(name) ?? asm.GetType("UnityEngine." + name)).FirstOrDefault(x => x != null);
+		if (t == null || !typeof(Component).IsAssignableFrom(t)) throw new ArgumentException("no component called " + name);
+		return t;
+	}
+
+	static GameObject Obj(string name) =>
+		Engine.Objects.FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object called " + name);
+
+	static void Set(string obj, string field, string value)
+	{
+		var go = Obj(obj);
+		foreach (var c in go.GetComponents(typeof(Component)))
+		{
+			var f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (f == null) continue;
+			f.SetValue(c, Parse(value, f.FieldType, field));
+			return;
+		}
+		throw new ArgumentException($"{obj} has no field {field}");
+	}
+
+	static object Parse(string s, Type t, string field)
+	{
+		if (t == typeof(string)) return s;
+		if (t == typeof(int)) return int.Parse(s, CultureInfo.InvariantCulture);
+		if (t == typeof(float)) return F(s);
+		if (t == typeof(double)) return double.Parse(s, CultureInfo.InvariantCulture);
+		if (t == typeof(bool)) return s == "1" || s.Equals("true", StringComparison.OrdinalIgnoreCase);
+		if (t.IsEnum) return Enum.Parse(t, s, true);
+		if (t == typeof(Vector3)) return V(s);
+		if (t == typeof(Vector2)) return (Vector2)V(s);
+		if (t == typeof(LayerMask)) return (LayerMask)int.Parse(s);
+		if (t == typeof(Rect)) { var p = s.Split(',').Select(F).ToArray(); return new Rect(p[0], p[1], p[2], p[3]); }
+		if (t == typeof(Color)) { var p = s.Split(',').Select(F).ToArray(); return new Color(p[0], p[1], p[2], p.Length > 3 ? p[3] : 1); }
+		if (t.IsArray)
+		{
+			var parts = s.Length == 0 ? new string[0] : s.Split(',');
+			var arr = Array.CreateInstance(t.GetElementType(), parts.Length);
+			for (int i = 0; i < parts.Length; i++) arr.SetValue(Parse(parts[i], t.GetElementType(), field + i), i);
+			return arr;
+		}
+		if (typeof(UnityEngine.Object).IsAssignableFrom(t))
+		{
+			var go = Engine.Objects.FirstOrDefault(g => g.name == s);
+			if (go == null) return Engine.Placeholder(t, s);
+			if (t == typeof(GameObject)) return go;
+			if (t == typeof(Transform)) return go.transform;
+			return go.GetComponent(t) ?? throw new ArgumentException($"{s} has no {t.Name} for {field}");
+		}
+		throw new ArgumentException($"cannot set a {t.Name} from the command line ({field})");
+	}
+}

@@ -1,0 +1,41 @@
+// Stand-in for Unity's WWW: fetches its URL with a real HTTP client and a short timeout; with no
+// network it ends with an error. The host may give the answer for a URL, as the network would.
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	public class WWW : IDisposable
+	{
+		/// <summary>Answers the host gives for URLs instead of the network (host).</summary>
+		public static readonly Dictionary<string, string> Answers = new Dictionary<string, string>();
+		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(3) };
+		readonly Task<string> fetch;
+		public string url { get; }
+
+		public WWW(string url)
+		{
+			this.url = url;
+			if (Answers.TryGetValue(url, out var answer)) fetch = Task.FromResult(answer);
+			else fetch = client.GetStringAsync(url);
+		}
+
+		public bool isDone => fetch.IsCompleted;
+		public float progress => isDone ? 1 : 0;
+		public string error
+		{
+			get
+			{
+				if (!fetch.IsCompleted) return null;
+				if (fetch.IsFaulted) return fetch.Exception.GetBaseException().Message;
+				return fetch.IsCanceled ? "Request timeout" : null;
+			}
+		}
+		public string text => fetch.IsCompletedSuccessfully ? fetch.Result : "";
+		public string data => text;
+		public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
+		public void Dispose() { }
+	}
+}
