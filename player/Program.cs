@@ -25,7 +25,8 @@ static class Program
   --axis NAME=V  --tilt x,y,z  --gyro x,y,z (rotation rate)
   --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
   --web URL=TEXT         the answer the network gives for URL
-  --join[@F]             another player joins this server at frame F";
+  --join[@F]             another player joins this server at frame F
+  --show Name[.field]    prints at the end an object's position, rotation and state, or a field";
 
 	static readonly Dictionary<int, List<Action>> at = new Dictionary<int, List<Action>>();
 	static void At(int frame, Action a) { if (!at.TryGetValue(frame, out var l)) at[frame] = l = new List<Action>(); l.Add(a); }
@@ -67,6 +68,7 @@ static class Program
 		var objects = new List<(string name, string[] comps)>();
 		var sets = new List<(string obj, string field, string value)>();
 		var after = new List<Action>();
+		var shows = new List<string>();
 
 		for (int i = 0; i < args.Length; i++)
 		{
@@ -99,6 +101,7 @@ static class Program
 						At(f, () => Engine.Touch(p == "up" ? (Vector2?)null : (Vector2)V(p)));
 						break;
 					}
+				case "--show": shows.Add(Next()); break;
 				case "--web": { var (u, t) = Pair(Next(), '='); WWW.Answers[u] = t; break; }
 				default:
 					if (a.StartsWith("--join")) { var (_, f) = Timed(a); At(f, () => Network.AddPlayer()); break; }
@@ -129,6 +132,7 @@ static class Program
 
 		Console.WriteLine($"after {frames} frames ({Time.time:0.00}s), level \"{Application.loadedLevelName}\"");
 		foreach (var k in PlayerPrefs.Changed) Console.WriteLine($"  pref {k} = {PlayerPrefs.Format(k)}");
+		foreach (var s in shows) Console.WriteLine("  " + s + " = " + Show(s));
 		if (prefsFile != null) PlayerPrefs.SaveTo(prefsFile);
 		return 0;
 	}
@@ -138,6 +142,24 @@ static class Program
 		var t = new[] { typeof(Engine).Assembly, Assembly.Load("Game") }.Select(asm => asm.GetType(name) ?? asm.GetType("UnityEngine." + name)).FirstOrDefault(x => x != null);
 		if (t == null || !typeof(Component).IsAssignableFrom(t)) throw new ArgumentException("no component called " + name);
 		return t;
+	}
+
+	static string Show(string what)
+	{
+		int dot = what.IndexOf('.');
+		var go = Engine.Objects.FirstOrDefault(g => g.name == (dot < 0 ? what : what.Substring(0, dot)));
+		if (go == null) return "(gone)";
+		if (dot < 0)
+			return $"position {go.transform.position}, rotation {go.transform.eulerAngles}, {(go.activeInHierarchy ? "active" : "inactive")}";
+		var field = what.Substring(dot + 1);
+		foreach (var c in go.GetComponents(typeof(Component)))
+		{
+			var f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			if (f == null) continue;
+			var v = f.GetValue(c);
+			return v is Array a ? "[" + string.Join(", ", a.Cast<object>()) + "]" : Convert.ToString(v, CultureInfo.InvariantCulture);
+		}
+		return "(no such field)";
 	}
 
 	static GameObject Obj(string name) =>
