@@ -15,6 +15,7 @@ static class Program
   --set Name.field=V     a public field of a component of Name (numbers, strings, bools, enums,
                          x,y[,z] vectors, comma-separated arrays, other objects by name)
   --tag Name=tag  --at Name=x,y,z  --parent Child=Parent  --inactive Name
+  --prefab Name          Name is a prefab, not in the scene: it does not run, Instantiate copies it
   --pref key=value       a PlayerPrefs key before the first frame
   --prefs FILE           loads PlayerPrefs from FILE and saves them back at the end
   --level NAME           the name of the scene being played (Application.loadedLevelName)
@@ -26,7 +27,8 @@ static class Program
   --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
   --web URL=TEXT         the answer the network gives for URL
   --join[@F]             another player joins this server at frame F
-  --show Name[.field]    prints at the end an object's position, rotation and state, or a field";
+  --show Name[.field]    prints at the end an object's position, rotation and state, or a field
+  --send Name.Msg[=V][@F] sends a message to Name at frame F, as another part of the scene would";
 
 	static readonly Dictionary<int, List<Action>> at = new Dictionary<int, List<Action>>();
 	static void At(int frame, Action a) { if (!at.TryGetValue(frame, out var l)) at[frame] = l = new List<Action>(); l.Add(a); }
@@ -69,6 +71,7 @@ static class Program
 		var sets = new List<(string obj, string field, string value)>();
 		var after = new List<Action>();
 		var shows = new List<string>();
+		var prefabs = new List<string>();
 
 		for (int i = 0; i < args.Length; i++)
 		{
@@ -88,6 +91,7 @@ static class Program
 				case "--at": { var (o, p) = Pair(Next(), '='); after.Add(() => Obj(o).transform.position = V(p)); break; }
 				case "--parent": { var (c, p) = Pair(Next(), '='); after.Add(() => Obj(c).transform.SetParent(Obj(p).transform, false)); break; }
 				case "--inactive": { var o = Next(); after.Add(() => Obj(o).SetActive(false)); break; }
+				case "--prefab": { var o = Next(); prefabs.Add(o); break; }
 				case "--click": { var (c, f) = Timed(Next()); At(f, () => Engine.Click(c)); break; }
 				case "--type": { var (t, f) = Timed(Next()); var (n, text) = Pair(t, '='); At(f, () => Engine.Type(int.Parse(n), text)); break; }
 				case "--key": { var (k, f) = Timed(Next()); At(f, () => Engine.Press(k)); break; }
@@ -102,6 +106,16 @@ static class Program
 						break;
 					}
 				case "--show": shows.Add(Next()); break;
+				case "--send":
+					{
+						var (m, f) = Timed(Next());
+						var (target, msg) = Pair(m, '.');
+						int sep = msg.IndexOf('=');
+						object arg = sep < 0 ? null : int.TryParse(msg.Substring(sep + 1), out var n) ? n
+							: float.TryParse(msg.Substring(sep + 1), NumberStyles.Float, CultureInfo.InvariantCulture, out var x) ? x : (object)msg.Substring(sep + 1);
+						At(f, () => Obj(target).SendMessage(sep < 0 ? msg : msg.Substring(0, sep), arg));
+						break;
+					}
 				case "--web": { var (u, t) = Pair(Next(), '='); WWW.Answers[u] = t; break; }
 				default:
 					if (a.StartsWith("--join")) { var (_, f) = Timed(a); At(f, () => Network.AddPlayer()); break; }
@@ -113,9 +127,10 @@ static class Program
 		}
 
 		foreach (var (name, comps) in objects)
-			Engine.Create(name, comps.Select(FindType).ToArray());
+			built[name] = Engine.Create(name, comps.Select(FindType).ToArray());
 		foreach (var (o, f, v) in sets) Set(o, f, v);
 		foreach (var a in after) a();
+		foreach (var p in prefabs) Engine.MakePrefab(Obj(p));
 
 		string lastDrawn = "";
 		Engine.Hooks.AfterGui = () =>
@@ -162,8 +177,9 @@ static class Program
 		return "(no such field)";
 	}
 
+	static readonly Dictionary<string, GameObject> built = new Dictionary<string, GameObject>();
 	static GameObject Obj(string name) =>
-		Engine.Objects.FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object called " + name);
+		(built.TryGetValue(name, out var b) && b ? b : null) ?? Engine.Objects.FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object called " + name);
 
 	static void Set(string obj, string field, string value)
 	{
@@ -200,7 +216,7 @@ static class Program
 		}
 		if (typeof(UnityEngine.Object).IsAssignableFrom(t))
 		{
-			var go = Engine.Objects.FirstOrDefault(g => g.name == s);
+			var go = built.TryGetValue(s, out var b) ? b : Engine.Objects.FirstOrDefault(g => g.name == s);
 			if (go == null) return Engine.Placeholder(t, s);
 			if (t == typeof(GameObject)) return go;
 			if (t == typeof(Transform)) return go.transform;

@@ -191,9 +191,7 @@ public class ThirdPersonStatus : MonoBehaviour
 		{
 			score = 0;
 		}
-		// Reads saved "lives", not the field; nothing here writes it, so an unset key loads the
-		// end scene.
-		if ((PlayerPrefs.GetInt("lives") < 1))
+		if ((lives < 1))
 		{
 			Application.LoadLevel("kraj");
 		}
@@ -201,6 +199,7 @@ public class ThirdPersonStatus : MonoBehaviour
 		if ((score != count))
 		{
 			PlayerPrefs.SetInt("health", health);
+			PlayerPrefs.SetInt("lives", lives);
 			PlayerPrefs.SetInt("score", (score + this.scor));
 			PlayerPrefs.SetInt("trk", Streak);
 			PlayerPrefs.SetInt("raub", raub);

@@ -8,7 +8,7 @@ public class mesecina : MonoBehaviour {
 	public Light MainLight;
 	public Light SecondaryLight;
 	public int Duration=300;
-	public int Elapsed;
+	public float Elapsed;
 	public Texture FadeTexture;
 	public Texture EndTexture;
 	public float scal=1;
@@ -54,9 +54,7 @@ public class mesecina : MonoBehaviour {
 		GUI.DrawTexture(new Rect (-Elapsed/2, -Elapsed/3, (1+Elapsed)*Screen.width, (1+Elapsed/4)*Screen.height), EndTexture);
 		GUI.Label(new Rect (Screen.width/3, Screen.height/15, Screen.height, Screen.height), "+ " +(scor.GetComponent<ScoreCounter>().score*6).ToString("f0"));
 		}
-		// The int cast drops the sub-second deltaTime each frame, so Elapsed stays 0 and the
-		// rectangles stay screen-sized.
-		Elapsed=(int)(Elapsed+Time.deltaTime);
+		Elapsed=Elapsed+Time.deltaTime;
 		}
 		
 	}

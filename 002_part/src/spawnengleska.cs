@@ -80,11 +80,11 @@ pogoci = new int[] {5,5,3,3,6,7,11,6,12,9,6,6,8,10,9};
 	
 		if (PlayerPrefs.GetInt("nivo")>0){
 			StartCoroutine( nivoran1());
-	// Start already launched nivoran1, which loops a fixed 1000 times and never reads brojran, so
-	// this range only feeds the remaining-hit count pogodak uses past level 15. Random.Range with
-	// ints excludes the upper bound: level 20 gives 14, 15 or 16.
+	// Past level 15, nivoran sends brojran targets and the mission ends after them. Random.Range
+	// with ints excludes the upper bound: level 20 gives 14, 15 or 16.
 	brojran= Random.Range(LevelNumber-6,LevelNumber-3);
 		pogodak1 = brojran;
+		if (LevelNumber>15) StartCoroutine(nivoran());
 		int ra = Random.Range(0,4);
 		// This overwrites any skybox chosen above, so every level gets a random one of
 		// oblacno[0..3]; oblacno needs at least four entries. The _Emission colour set above is
@@ -126,8 +126,8 @@ if (LevelNumber<16)
 }
 
 /// <summary>
-/// Spawns brojran targets with random gaps, using LevelNumber to set the pace. Only nivoran1 is
-/// started in Start.
+/// Spawns brojran targets with random gaps, using LevelNumber to set the pace, then ends the
+/// mission.
 /// </summary>
 IEnumerator nivoran()
 	{
@@ -152,7 +152,7 @@ IEnumerator nivoran()
 		// 19 seconds, and the cap of 40 keeps it at 4 or more.
 		vreran = Random.Range(2.0f,24.0f-bbb/2);
 		}
-
+		StartCoroutine(FailMission());
 	}
 
 	IEnumerator nivoran1()

@@ -387,6 +387,13 @@ namespace UnityEngine
 			return go;
 		}
 
+		/// <summary>Takes an object that Create built out of the scene, as a prefab: it does not run, and Instantiate copies it.</summary>
+		public static void MakePrefab(GameObject go)
+		{
+			loading.Remove(go);
+			foreach (var g in Tree(go)) { Objects.Remove(g); g.inScene = false; g.activeSelf = true; }
+		}
+
 		/// <summary>Wakes the objects that Create built (the engine does it at the next frame).</summary>
 		public static void Load()
 		{

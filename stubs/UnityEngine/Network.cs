@@ -102,7 +102,7 @@ namespace UnityEngine
 				var call = new object[ps.Length];
 				for (int i = 0; i < ps.Length; i++)
 					call[i] = i < args.Length ? Engine.Convert(args[i], ps[i].ParameterType) : ps[i].ParameterType == typeof(NetworkMessageInfo) ? info : null;
-				try { mi.Invoke(m, call); }
+				try { if (mi.Invoke(m, call) is System.Collections.IEnumerator routine) m.StartCoroutine(routine); }
 				catch (TargetInvocationException e) { Debug.LogError($"{e.InnerException.GetType().Name}: {e.InnerException.Message} (RPC {name})"); }
 			}
 			if (!found) Debug.LogError("RPC call failed because the function '" + name + "' does not exist in any script attached to'" + gameObject.name + "'");
