@@ -39,9 +39,11 @@ namespace UnityEngine
 			if (go != null) go.transform.root.gameObject.keep = true;
 		}
 		public static Object FindObjectOfType(Type t) => FindObjectsOfType(t).FirstOrDefault();
-		public static Object[] FindObjectsOfType(Type t) =>
+		public static Object[] FindObjectsOfType(Type t) => Typed(t,
 			typeof(GameObject).IsAssignableFrom(t) ? Engine.Objects.Where(g => g.activeInHierarchy).ToArray<Object>()
-			: Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray<Object>();
+			: Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray<Object>());
+		// Unity's array holds the type asked for, so scripts cast it to GameObject[] and the like.
+		static Object[] Typed(Type t, Object[] found) { var a = (Object[])Array.CreateInstance(t, found.Length); found.CopyTo(a, 0); return a; }
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 	}
 

@@ -102,7 +102,7 @@ namespace UnityEngine
 				var call = new object[ps.Length];
 				for (int i = 0; i < ps.Length; i++)
 					call[i] = i < args.Length ? Engine.Convert(args[i], ps[i].ParameterType) : ps[i].ParameterType == typeof(NetworkMessageInfo) ? info : null;
-				try { mi.Invoke(m, call); }
+				try { if (mi.Invoke(m, call) is System.Collections.IEnumerator ie) Engine.StartCoroutine(m, ie); }
 				catch (TargetInvocationException e) { Debug.LogError($"{e.InnerException.GetType().Name}: {e.InnerException.Message} (RPC {name})"); }
 			}
 			if (!found) Debug.LogError("RPC call failed because the function '" + name + "' does not exist in any script attached to'" + gameObject.name + "'");
@@ -209,6 +209,7 @@ namespace UnityEngine
 		{
 			var p = new NetworkPlayer { index = peers.Count + 1 };
 			peers.Add(p);
+			MasterServer.Join(MasterServer.registered, +1);
 			Engine.Say($"Network: player {p.index} connected");
 			Engine.SendToAll("OnPlayerConnected", p);
 			return p;
@@ -217,6 +218,7 @@ namespace UnityEngine
 		public static void RemovePlayer(NetworkPlayer p)
 		{
 			peers.Remove(p);
+			MasterServer.Join(MasterServer.registered, -1);
 			Engine.Say($"Network: player {p.index} disconnected");
 			Engine.SendToAll("OnPlayerDisconnected", p);
 		}
@@ -268,7 +270,7 @@ namespace UnityEngine
 		/// <summary>The file that holds the stand-in master server's hosts (host).</summary>
 		public static string HostFile = Path.Combine(Path.GetTempPath(), "unity-masterserver-hosts.txt");
 		static HostData[] polled = new HostData[0];
-		static HostData registered;
+		internal static HostData registered;
 
 		internal static void Reset() { polled = new HostData[0]; registered = null; }
 
@@ -289,6 +291,7 @@ namespace UnityEngine
 
 		internal static void Join(HostData host, int delta)
 		{
+			if (host == null) return;
 			var hosts = Hosts();
 			foreach (var h in hosts.Where(h => h.guid == host.guid)) h.connectedPlayers = Math.Max(0, h.connectedPlayers + delta);
 			Save(hosts);
