@@ -493,7 +493,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 					int i2 = element0.ip.Length;
 					while (i1 < i2)
 					{
-						string address = element0.ip[0];
+						string address = element0.ip[i1];
 						element0.ip[i1] = address;
 						hostInfo1 = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(hostInfo1, separator), address), ":"), element0.port);
 						separator = "; ";

@@ -56,17 +56,16 @@ public class ConnectGuiMasterServerglavn5 : MonoBehaviour{
     public void Awake(){
 	this.GameState= 0;
 	PlayerPrefs.SetInt("lo",0);
+	MasterServer.ipAddress= "203.0.113.10";
+	Network.natFacilitatorIP= "203.0.113.10";
+	Network.natFacilitatorPort= 50005;
+	MasterServer.port= 23466;
 	if(PlayerPrefs.GetString("ip")!= string.Empty){
 	    MasterServer.ipAddress= PlayerPrefs.GetString("ip");
 	    MasterServer.port= 23466;
 	    Network.natFacilitatorIP= PlayerPrefs.GetString("ip");
 	    Network.natFacilitatorPort= 50005;
 	};
-	// These run after the PlayerPrefs branch, so the fixed address always replaces any saved "ip".
-	MasterServer.ipAddress= "203.0.113.10";
-	Network.natFacilitatorIP= "203.0.113.10";
-	Network.natFacilitatorPort= 50005;
-	MasterServer.port= 23466;
 	// The object survives level loads, which keeps its NetworkView alive and lets the LoadLevel
 	// coroutine continue after the new scene starts.
 	DontDestroyOnLoad(this);
@@ -182,7 +181,7 @@ public class ConnectGuiMasterServerglavn5 : MonoBehaviour{
 		      string levell= imelevel[nivooo];
 		    // Up to 5 connections on port 50312; serverPort only appears in the test message.
 		    Network.InitializeServer(5, 50312, useNat);
-		koment= PlayerPrefs.GetString("rank");
+		koment= PlayerPrefs.GetInt("rank").ToString();
 		serv= levell;
 		MasterServer.RegisterHost(randomm, serv, koment);
 		PlayerPrefs.SetInt("load",0);
@@ -222,7 +221,7 @@ public class ConnectGuiMasterServerglavn5 : MonoBehaviour{
 		      }
 		      string levell= imelevel[nivooo];
 		    Network.InitializeServer(5, 50312, useNat);
-		koment= PlayerPrefs.GetString("rank");
+		koment= PlayerPrefs.GetInt("rank").ToString();
 		serv= levell;
 		MasterServer.RegisterHost(gameName, serv, koment);
 		PlayerPrefs.SetInt("load",0);
@@ -364,7 +363,7 @@ public class ConnectGuiMasterServerglavn5 : MonoBehaviour{
 	    if(data[i].connectedPlayers<2){	
 		// Only hosts with fewer than 2 players whose comment matches one of the three stored rank
 		// strings are listed; i tracks the index of element.
-		if(type== PlayerPrefs.GetString("rank") || type== PlayerPrefs.GetString("rank-") || type== PlayerPrefs.GetString("rank+")){
+		if(type== PlayerPrefs.GetInt("rank").ToString() || type== PlayerPrefs.GetString("rank-") || type== PlayerPrefs.GetString("rank+")){
 		    string limit= data[i].connectedPlayers+"/"+data[i].playerLimit;
 		    GUILayout.Label(element.gameName);
 		    GUILayout.Space(5);

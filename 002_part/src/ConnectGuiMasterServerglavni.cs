@@ -60,7 +60,7 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
     {
         this.LevelPrefix = 0;
         PlayerPrefs.SetInt("lo", 0);
-        this.brter = PlayerPrefs.GetInt("mapica");
+        this.brter = PlayerPrefs.GetInt("nebo");
         MasterServer.ipAddress = "203.0.113.10";
         Network.natFacilitatorIP = "203.0.113.10";
         MasterServer.port = 23466;
@@ -154,9 +154,9 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
         this.lolo = 1;
         PlayerPrefs.SetInt("avion", 0);
         PlayerPrefs.SetInt("singl", 0);
-        // brter comes from the "mapica" preference and must be a valid index into level.
+        // brter comes from the "nebo" preference (LevelSelect's map) and must be a valid index into level.
         this.levela = level[brter];
-        string text = RuntimeServices.op_Addition(PlayerPrefs.GetString("ime1"), " game");
+        string text = RuntimeServices.op_Addition(PlayerPrefs.GetString("ime"), " game");
         this.koment = RuntimeServices.op_Addition((rank + 11).ToString("f0"), PlayerPrefs.GetString("ime"));
         this.serv = text;
         PlayerPrefs.SetInt("multip", 1);

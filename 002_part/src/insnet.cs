@@ -91,7 +91,7 @@ public class insnet : MonoBehaviour
 			PlayerPrefs.SetInt("singl", 0);
 			PlayerPrefs.SetInt("avion", 0);
 			Handheld.StartActivityIndicator();
-			GameObject gameObject = GameObject.Find("net");
+			GameObject gameObject = GameObject.Find("net(Clone)");
 			Destroy(gameObject);
 		}
 	}
