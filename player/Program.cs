@@ -22,11 +22,14 @@ static class Program
   --click CAPTION[@F]    clicks a button or toggle by caption, or #N for the Nth button drawn
   --type N=TEXT[@F]      types TEXT into the Nth text field drawn
   --key NAME[@F]         presses a key or button at frame F;  --hold NAME keeps it down
+  --release NAME@F       lets a held key or button go at frame F
   --axis NAME=V  --tilt x,y,z  --gyro x,y,z (rotation rate)
   --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
   --web URL=TEXT         the answer the network gives for URL
   --join[@F]             another player joins this server at frame F
-  --show Name[.field]    prints at the end an object's position, rotation and state, or a field";
+  --show Name[.field]    prints at the end an object's position, rotation and state, or a field
+  --prefab Name          takes Name out of the scene: a prefab that the scripts instantiate
+  --send Name.Method[=V][@F]  sends a message (as an animation event or another scene would)";
 
 	static readonly Dictionary<int, List<Action>> at = new Dictionary<int, List<Action>>();
 	static void At(int frame, Action a) { if (!at.TryGetValue(frame, out var l)) at[frame] = l = new List<Action>(); l.Add(a); }
@@ -69,6 +72,7 @@ static class Program
 		var sets = new List<(string obj, string field, string value)>();
 		var after = new List<Action>();
 		var shows = new List<string>();
+		var prefabs = new List<string>();
 
 		for (int i = 0; i < args.Length; i++)
 		{
@@ -92,6 +96,7 @@ static class Program
 				case "--type": { var (t, f) = Timed(Next()); var (n, text) = Pair(t, '='); At(f, () => Engine.Type(int.Parse(n), text)); break; }
 				case "--key": { var (k, f) = Timed(Next()); At(f, () => Engine.Press(k)); break; }
 				case "--hold": { var k = Next(); Engine.Hold(k); break; }
+				case "--release": { var (k, f) = Timed(Next()); At(f, () => Engine.Hold(k, false)); break; }
 				case "--axis": { var (n, v) = Pair(Next(), '='); Engine.Axis(n, F(v)); break; }
 				case "--tilt": { var v = V(Next()); Engine.Tilt(v); break; }
 				case "--gyro": { var v = V(Next()); Engine.Gyro(Quaternion.identity, v); break; }
@@ -102,6 +107,15 @@ static class Program
 						break;
 					}
 				case "--show": shows.Add(Next()); break;
+				case "--prefab": prefabs.Add(Next()); break;
+				case "--send":
+					{
+						var (t, f) = Timed(Next());
+						var (target, v) = t.Contains('=') ? Pair(t, '=') : (t, null);
+						var (o, m) = Pair(target, '.');
+						At(f, () => Obj(o).SendMessage(m, v));
+						break;
+					}
 				case "--web": { var (u, t) = Pair(Next(), '='); WWW.Answers[u] = t; break; }
 				default:
 					if (a.StartsWith("--join")) { var (_, f) = Timed(a); At(f, () => Network.AddPlayer()); break; }
@@ -116,6 +130,7 @@ static class Program
 			Engine.Create(name, comps.Select(FindType).ToArray());
 		foreach (var (o, f, v) in sets) Set(o, f, v);
 		foreach (var a in after) a();
+		foreach (var p in prefabs) Engine.Prefab(Obj(p));
 
 		string lastDrawn = "";
 		Engine.Hooks.AfterGui = () =>

@@ -238,7 +238,7 @@ public class raketaoto : MonoBehaviour {
        	      rewardKind = 4;
        	       } 	
 
-	if (poklon == 0) { 
+	else if (poklon == 0) { 
               objekt[j].SendMessage("bee");
 	      PlayerPrefs.SetInt("dijamant",PlayerPrefs.GetInt("dijamant")+1);  
 	      SendMessage("ResetShot");
@@ -247,7 +247,7 @@ public class raketaoto : MonoBehaviour {
 	       } 
 
 
-	if (poklon == 1) { 
+	else if (poklon == 1) { 
               objekt[j].SendMessage("bee");
 	      PlayerPrefs.SetInt("parice",PlayerPrefs.GetInt("parice")+500);  
 	      SendMessage("ResetShot");
@@ -255,7 +255,7 @@ public class raketaoto : MonoBehaviour {
        	      rewardKind = 2;
 	       } 
 
-	if (poklon == 2) {
+	else if (poklon == 2) {
              objekt[j].SendMessage("bee");
 	      PlayerPrefs.SetInt("parice",PlayerPrefs.GetInt("parice")+1000);  
 	      SendMessage("ResetShot");

@@ -14,7 +14,7 @@ public class NewBehaviourScript47 : UnityEngine.MonoBehaviour
 			this.gameObject.tag = "nalazbrra";
 	}
 	
-	public virtual void NotifyTarget()
+	public virtual void bee()
 	{
 		// padob must have a receiver for this message, or SendMessage logs an error.
 		padob.SendMessage( "DestroyNetworkObject" );

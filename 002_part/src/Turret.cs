@@ -52,7 +52,7 @@ public class Turret : MonoBehaviour
 					{
 						GetComponent<NetworkView>().RPC("damn", RPCMode.AllBuffered, new object[] { (object)prot.name, (object)damag });
 						damping = damp2;
-						RaycastHit hit = default(RaycastHit);
+						RaycastHit hit; Physics.Raycast(TurretHead.position, TurretHead.forward, out hit, Range);
 						if ((UnityEngine.Object)hit.transform != (UnityEngine.Object)null)
 						{
 							Transform spark;

@@ -120,7 +120,7 @@ StartCoroutine(ShotCooldown());
 
 if (angle < 2 && samo == 1){
 GetComponent<NetworkView>().RPC("DamageByName", RPCMode.AllBuffered, player.name, damage);
-	RaycastHit hit = new RaycastHit();
+	RaycastHit hit; Physics.Raycast(transform.position, fwd, out hit);
 	if (hit.transform){
 	Transform iia = Instantiate(udar);
 	iia.position = hit.point;

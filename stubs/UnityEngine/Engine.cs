@@ -396,6 +396,9 @@ namespace UnityEngine
 			foreach (var g in list) if (!g.destroyed && g.activeInHierarchy) Enabled(g);
 		}
 
+		/// <summary>Takes an object that Create built out of the scene: a prefab the scripts instantiate (host).</summary>
+		public static void Prefab(GameObject go) { loading.Remove(go); Objects.Remove(go); go.inScene = false; go.activeSelf = true; }
+
 		/// <summary>A blank placeholder of a type (missing art, prefabs), not part of the scene.</summary>
 		public static Object Placeholder(Type type, string name)
 		{

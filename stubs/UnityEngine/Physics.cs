@@ -43,7 +43,7 @@ namespace UnityEngine
 			t = -b - s;
 			if (t < 0) t = -b + s;
 			if (t < 0) return false;
-			if (c < 0) t = 0;
+			if (c < 0) return false;
 			normal = (origin + dir * t - Center).normalized;
 			return true;
 		}
@@ -95,6 +95,7 @@ namespace UnityEngine
 				tmax = Math.Min(tmax, t2);
 				if (tmin > tmax) return false;
 			}
+			if (axis < 0) return false;
 			t = tmin;
 			var n = Vector3.zero;
 			if (axis >= 0) n[axis] = d[axis] > 0 ? -1 : 1;
@@ -161,7 +162,7 @@ namespace UnityEngine
 			float best = float.MaxValue;
 			foreach (var c in All())
 			{
-				if ((layerMask & (1 << c.gameObject.layer)) == 0 || c.isTrigger) continue;
+				if ((layerMask & (1 << c.gameObject.layer)) == 0) continue;
 				if (c.Ray(origin, dir, out var t, out var n) && t <= distance && t < best)
 				{
 					best = t;
