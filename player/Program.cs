@@ -23,6 +23,7 @@ static class Program
   --click CAPTION[@F]    clicks a button or toggle by caption, or #N for the Nth button drawn
   --type N=TEXT[@F]      types TEXT into the Nth text field drawn
   --key NAME[@F]         presses a key or button at frame F;  --hold NAME keeps it down
+  --release NAME@F       lets a held key or button go at frame F
   --axis NAME=V  --tilt x,y,z  --gyro x,y,z (rotation rate)
   --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
   --web URL=TEXT         the answer the network gives for URL
@@ -96,6 +97,7 @@ static class Program
 				case "--type": { var (t, f) = Timed(Next()); var (n, text) = Pair(t, '='); At(f, () => Engine.Type(int.Parse(n), text)); break; }
 				case "--key": { var (k, f) = Timed(Next()); At(f, () => Engine.Press(k)); break; }
 				case "--hold": { var k = Next(); Engine.Hold(k); break; }
+				case "--release": { var (k, f) = Timed(Next()); At(f, () => Engine.Hold(k, false)); break; }
 				case "--axis": { var (n, v) = Pair(Next(), '='); Engine.Axis(n, F(v)); break; }
 				case "--tilt": { var v = V(Next()); Engine.Tilt(v); break; }
 				case "--gyro": { var v = V(Next()); Engine.Gyro(Quaternion.identity, v); break; }
