@@ -26,7 +26,9 @@ static class Program
   --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
   --web URL=TEXT         the answer the network gives for URL
   --join[@F]             another player joins this server at frame F
-  --show Name[.field]    prints at the end an object's position, rotation and state, or a field";
+  --show Name[.field]    prints at the end an object's position, rotation and state, or a field
+  --send Name.Msg[=V][@F] sends a message (with a value parsed for its parameter) at frame F
+  --prefab Name          takes Name out of the scene, to be instantiated by the scripts";
 
 	static readonly Dictionary<int, List<Action>> at = new Dictionary<int, List<Action>>();
 	static void At(int frame, Action a) { if (!at.TryGetValue(frame, out var l)) at[frame] = l = new List<Action>(); l.Add(a); }
@@ -69,6 +71,7 @@ static class Program
 		var sets = new List<(string obj, string field, string value)>();
 		var after = new List<Action>();
 		var shows = new List<string>();
+		var prefabs = new List<string>();
 
 		for (int i = 0; i < args.Length; i++)
 		{
@@ -102,6 +105,8 @@ static class Program
 						break;
 					}
 				case "--show": shows.Add(Next()); break;
+				case "--send": { var (t, f) = Timed(Next()); after.Add(() => SendAt(t, f)); break; }
+				case "--prefab": prefabs.Add(Next()); break;
 				case "--web": { var (u, t) = Pair(Next(), '='); WWW.Answers[u] = t; break; }
 				default:
 					if (a.StartsWith("--join")) { var (_, f) = Timed(a); At(f, () => Network.AddPlayer()); break; }
@@ -116,6 +121,8 @@ static class Program
 			Engine.Create(name, comps.Select(FindType).ToArray());
 		foreach (var (o, f, v) in sets) Set(o, f, v);
 		foreach (var a in after) a();
+		foreach (var p in prefabs) Engine.Unload(Obj(p));
+		foreach (var g in Engine.Objects) built.TryAdd(g.name, g);
 
 		string lastDrawn = "";
 		Engine.Hooks.AfterGui = () =>
@@ -144,10 +151,13 @@ static class Program
 		return t;
 	}
 
+	// The objects as built, by the names the command line gave them (scripts may rename them).
+	static readonly Dictionary<string, GameObject> built = new Dictionary<string, GameObject>();
+
 	static string Show(string what)
 	{
 		int dot = what.IndexOf('.');
-		var go = Engine.Objects.FirstOrDefault(g => g.name == (dot < 0 ? what : what.Substring(0, dot)));
+		var go = built.TryGetValue(dot < 0 ? what : what.Substring(0, dot), out var b) && b != null ? b : Engine.Objects.FirstOrDefault(g => g.name == (dot < 0 ? what : what.Substring(0, dot)));
 		if (go == null) return "(gone)";
 		if (dot < 0)
 			return $"position {go.transform.position}, rotation {go.transform.eulerAngles}, {(go.activeInHierarchy ? "active" : "inactive")}";
@@ -160,6 +170,15 @@ static class Program
 			return v is Array a ? "[" + string.Join(", ", a.Cast<object>()) + "]" : Convert.ToString(v, CultureInfo.InvariantCulture);
 		}
 		return "(no such field)";
+	}
+
+	static void SendAt(string s, int frame)
+	{
+		var (target, v) = s.Contains('=') ? Pair(s, '=') : (s, null);
+		var (o, m) = Pair(target, '.');
+		var go = Obj(o);
+		var p = go.GetComponents(typeof(Component)).Select(c => c.GetType().GetMethod(m, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)).FirstOrDefault(x => x != null)?.GetParameters();
+		At(frame, () => go.SendMessage(m, v == null || p == null || p.Length == 0 ? null : Parse(v, p[0].ParameterType, m)));
 	}
 
 	static GameObject Obj(string name) =>
@@ -189,6 +208,7 @@ static class Program
 		if (t == typeof(Vector3)) return V(s);
 		if (t == typeof(Vector2)) return (Vector2)V(s);
 		if (t == typeof(LayerMask)) return (LayerMask)int.Parse(s);
+		if (t == typeof(NetworkViewID)) return Obj(s).GetComponent<NetworkView>().viewID;
 		if (t == typeof(Rect)) { var p = s.Split(',').Select(F).ToArray(); return new Rect(p[0], p[1], p[2], p[3]); }
 		if (t == typeof(Color)) { var p = s.Split(',').Select(F).ToArray(); return new Color(p[0], p[1], p[2], p.Length > 3 ? p[3] : 1); }
 		if (t.IsArray)

@@ -218,8 +218,8 @@ if (colider == dth){
 	Network.RemoveRPCs(GetComponent<NetworkView>().viewID);
     Network.Destroy(gameObject);
  
-  		PlayerPrefs.DeleteKey(name+"x");
-  PlayerPrefs.DeleteKey(name+"z");
+  		PlayerPrefs.DeleteKey(nameKey+"x");
+  PlayerPrefs.DeleteKey(nameKey+"z");
   spawn.SendMessage("pogodak", 1);
  
   Instantiate(raspad, transform.position, transform.rotation);

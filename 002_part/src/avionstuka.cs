@@ -68,7 +68,7 @@ if ((targ.position - transform.position).magnitude>28)
 transform.rotation = Quaternion.Slerp(transform.rotation, rot, 3*Time.deltaTime*damping);
 if ((targ.position - transform.position).magnitude < 30 && targetName == "cilj")
 if (stu == 0){
-player.SendMessage("udar", 20);
+player.SendMessage("OnDamager", 20);
 cam.gameObject.active = true;
 cam.parent = null;
 Instantiate(raspad1, targ.position - new Vector3(0, 60, 0), transform.rotation);
@@ -104,8 +104,8 @@ reloadReady = 0;
 yield return new WaitForSeconds(3);
 reloadReady = 1;
 }
-void TakeHit (int riba) {
-    zivot -= riba;
+void OnDamager (float riba) {
+    zivot = (int)(zivot - riba);
 	if (zivot <= 18)
 	smokeEffect.active = true;
    if( zivot <= 0 ) {

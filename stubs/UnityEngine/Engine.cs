@@ -396,6 +396,13 @@ namespace UnityEngine
 			foreach (var g in list) if (!g.destroyed && g.activeInHierarchy) Enabled(g);
 		}
 
+		/// <summary>Takes a built object and its children out of the scene, to serve as a prefab (host).</summary>
+		public static void Unload(GameObject g)
+		{
+			loading.Remove(g); Objects.Remove(g); g.inScene = false; g.activeSelf = true;
+			foreach (var c in g.transform.children) Unload(c.gameObject);
+		}
+
 		/// <summary>A blank placeholder of a type (missing art, prefabs), not part of the scene.</summary>
 		public static Object Placeholder(Type type, string name)
 		{

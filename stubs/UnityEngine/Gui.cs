@@ -141,9 +141,9 @@ namespace UnityEngine
 		public static bool RepeatButton(Rect r, Texture image, GUIStyle style) => Clickable("button", Caption(image));
 		public static bool Toggle(Rect r, bool value, string text) => Clickable("toggle", text) ? !value : value;
 		public static bool Toggle(Rect r, bool value, string text, GUIStyle style) => Toggle(r, value, text);
-		public static void DrawTexture(Rect r, Texture image) { }
-		public static void DrawTexture(Rect r, Texture image, ScaleMode mode) { }
-		public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend) { }
+		public static void DrawTexture(Rect r, Texture image) => Record("texture", $"{Caption(image)} {r.width:0.#}x{r.height:0.#}");
+		public static void DrawTexture(Rect r, Texture image, ScaleMode mode) => DrawTexture(r, image);
+		public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend) => DrawTexture(r, image);
 		public static string TextField(Rect r, string text) => Field("textfield", text);
 		public static string TextField(Rect r, string text, int maxLength)
 		{
