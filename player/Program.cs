@@ -28,7 +28,8 @@ static class Program
   --join[@F]             another player joins this server at frame F
   --show Name[.field]    prints at the end an object's position, rotation and state, or a field
   --send Name.Msg[=V][@F] sends a message (with a value parsed for its parameter) at frame F
-  --prefab Name          takes Name out of the scene, to be instantiated by the scripts";
+  --prefab Name          takes Name out of the scene, to be instantiated by the scripts
+  --remote Name          Name's NetworkView belongs to another player";
 
 	static readonly Dictionary<int, List<Action>> at = new Dictionary<int, List<Action>>();
 	static void At(int frame, Action a) { if (!at.TryGetValue(frame, out var l)) at[frame] = l = new List<Action>(); l.Add(a); }
@@ -107,6 +108,7 @@ static class Program
 				case "--show": shows.Add(Next()); break;
 				case "--send": { var (t, f) = Timed(Next()); after.Add(() => SendAt(t, f)); break; }
 				case "--prefab": prefabs.Add(Next()); break;
+				case "--remote": { var o = Next(); after.Add(() => Network.GiveTo(Obj(o).GetComponent<NetworkView>(), 1)); break; }
 				case "--web": { var (u, t) = Pair(Next(), '='); WWW.Answers[u] = t; break; }
 				default:
 					if (a.StartsWith("--join")) { var (_, f) = Timed(a); At(f, () => Network.AddPlayer()); break; }

@@ -102,7 +102,7 @@ namespace UnityEngine
 				var call = new object[ps.Length];
 				for (int i = 0; i < ps.Length; i++)
 					call[i] = i < args.Length ? Engine.Convert(args[i], ps[i].ParameterType) : ps[i].ParameterType == typeof(NetworkMessageInfo) ? info : null;
-				try { mi.Invoke(m, call); }
+				try { if (mi.Invoke(m, call) is System.Collections.IEnumerator e) m.StartCoroutine(e); }
 				catch (TargetInvocationException e) { Debug.LogError($"{e.InnerException.GetType().Name}: {e.InnerException.Message} (RPC {name})"); }
 			}
 			if (!found) Debug.LogError("RPC call failed because the function '" + name + "' does not exist in any script attached to'" + gameObject.name + "'");
@@ -235,6 +235,9 @@ namespace UnityEngine
 				if (c is MonoBehaviour m && !m.destroyed) Engine.TryCall(m, "OnNetworkInstantiate", info, true, out _);
 			return o;
 		}
+
+		/// <summary>Gives a view to another player, as if that player had instantiated its object (host).</summary>
+		public static void GiveTo(NetworkView v, int player) => v.viewID = new NetworkViewID { id = ++lastViewID, owner = new NetworkPlayer { index = player } };
 
 		public static NetworkViewID AllocateViewID() => new NetworkViewID { id = ++lastViewID, owner = player };
 

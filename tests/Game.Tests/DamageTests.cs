@@ -1,0 +1,55 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 12: damage, health and sinking.</summary>
+public class DamageTests : SceneTest
+{
+	static brodudar Ship(string name)
+	{
+		var ship = Engine.Create(name, typeof(brodudar), typeof(NetworkView), typeof(AudioSource)).GetComponent<brodudar>();
+		ship.brod = ship.gameObject;
+		return ship;
+	}
+
+	[Fact]
+	public void PlaneHealthComesFromTypeAndUpgradeAndZeroRemovesIt()
+	{
+		PlayerPrefs.SetString("brparse", "1013");
+		PlayerPrefs.SetInt("avprv", 1);
+		PlayerPrefs.SetInt("health4", 2);
+		Engine.Create("Cam", typeof(Camera)).tag = "MainCamera";
+		var plane = Engine.Create("Plane", typeof(Health), typeof(NetworkView)).GetComponent<Health>();
+		plane.Carrier = Ship("Carrier").transform;
+		Engine.Step();
+		Assert.Equal(180.1f, plane.health, 2);
+		plane.SendMessage("OnDamager", 180f);
+		Run(2.5f);
+		Assert.True(plane && Engine.Shows("<texpoz> 60x9") && Engine.Shows("<texpl> 0x9"));
+		plane.SendMessage("OnDamager", 1f);
+		Engine.Step();
+		Assert.False(plane);
+		Assert.Contains("Network.Instantiate damagePrefab(Clone)", Engine.Log);
+	}
+
+	[Fact]
+	public void ShipWarnsThenSinksThroughBrodtoneAndFreesItsSlot()
+	{
+		PlayerPrefs.SetInt("3nosacx", 300);
+		Engine.Create("Cam", typeof(Camera)).tag = "MainCamera";
+		var ship = Ship("3Carrier");
+		ship.ShipPrefix = "nosac";
+		ship.zivot = 100;
+		Engine.Step();
+		ship.SendMessage("OnDamager", 65f);
+		Engine.Step();
+		Assert.True(Engine.Shows("-You are in problem"));
+		ship.SendMessage("OnDamager", 20f);
+		Engine.Step();
+		Assert.True(Engine.Shows("-You are in big problem"));
+		ship.SendMessage("OnDamager", 15f);
+		Engine.Step();
+		Assert.False(ship);
+		Assert.Contains("Network.Instantiate brodtone(Clone)", Engine.Log);
+		Assert.False(PlayerPrefs.HasKey("3nosacx"));
+	}
+}
