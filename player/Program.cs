@@ -29,7 +29,8 @@ static class Program
   --web URL=TEXT         the answer the network gives for URL
   --join[@F]             another player joins this server at frame F
   --show Name[.field]    prints at the end an object's position, rotation and state, or a field
-  --send Name.Msg[=V][@F] sends a message to Name at frame F, as another part of the scene would";
+  --send Name.Msg[=V][@F] sends a message (with a value parsed for its parameter) at frame F
+  --remote Name          Name's NetworkView belongs to another player";
 
 	static readonly Dictionary<int, List<Action>> at = new Dictionary<int, List<Action>>();
 	static void At(int frame, Action a) { if (!at.TryGetValue(frame, out var l)) at[frame] = l = new List<Action>(); l.Add(a); }
@@ -108,16 +109,8 @@ static class Program
 						break;
 					}
 				case "--show": shows.Add(Next()); break;
-				case "--send":
-					{
-						var (m, f) = Timed(Next());
-						var (target, msg) = Pair(m, '.');
-						int sep = msg.IndexOf('=');
-						object arg = sep < 0 ? null : int.TryParse(msg.Substring(sep + 1), out var n) ? n
-							: float.TryParse(msg.Substring(sep + 1), NumberStyles.Float, CultureInfo.InvariantCulture, out var x) ? x : (object)msg.Substring(sep + 1);
-						At(f, () => Obj(target).SendMessage(sep < 0 ? msg : msg.Substring(0, sep), arg));
-						break;
-					}
+				case "--send": { var (t, f) = Timed(Next()); after.Add(() => SendAt(t, f)); break; }
+				case "--remote": { var o = Next(); after.Add(() => Network.GiveTo(Obj(o).GetComponent<NetworkView>(), 1)); break; }
 				case "--web": { var (u, t) = Pair(Next(), '='); WWW.Answers[u] = t; break; }
 				default:
 					if (a.StartsWith("--join")) { var (_, f) = Timed(a); At(f, () => Network.AddPlayer()); break; }
@@ -133,6 +126,7 @@ static class Program
 		foreach (var (o, f, v) in sets) Set(o, f, v);
 		foreach (var a in after) a();
 		foreach (var p in prefabs) Engine.MakePrefab(Obj(p));
+		foreach (var g in Engine.Objects) built.TryAdd(g.name, g);
 
 		string lastDrawn = "";
 		Engine.Hooks.AfterGui = () =>
@@ -161,10 +155,13 @@ static class Program
 		return t;
 	}
 
+	// The objects as built, by the names the command line gave them (scripts may rename them).
+	static readonly Dictionary<string, GameObject> built = new Dictionary<string, GameObject>();
+
 	static string Show(string what)
 	{
 		int dot = what.IndexOf('.');
-		var go = Engine.Objects.FirstOrDefault(g => g.name == (dot < 0 ? what : what.Substring(0, dot)));
+		var go = built.TryGetValue(dot < 0 ? what : what.Substring(0, dot), out var b) && b != null ? b : Engine.Objects.FirstOrDefault(g => g.name == (dot < 0 ? what : what.Substring(0, dot)));
 		if (go == null) return "(gone)";
 		if (dot < 0)
 			return $"position {go.transform.position}, rotation {go.transform.eulerAngles}, {(go.activeInHierarchy ? "active" : "inactive")}";
@@ -180,6 +177,16 @@ static class Program
 	}
 
 	static readonly Dictionary<string, GameObject> built = new Dictionary<string, GameObject>();
+
+	static void SendAt(string s, int frame)
+	{
+		var (target, v) = s.Contains('=') ? Pair(s, '=') : (s, null);
+		var (o, m) = Pair(target, '.');
+		var go = Obj(o);
+		var p = go.GetComponents(typeof(Component)).Select(c => c.GetType().GetMethod(m, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)).FirstOrDefault(x => x != null)?.GetParameters();
+		At(frame, () => go.SendMessage(m, v == null || p == null || p.Length == 0 ? null : Parse(v, p[0].ParameterType, m)));
+	}
+
 	static GameObject Obj(string name) =>
 		(built.TryGetValue(name, out var b) && b ? b : null) ?? Engine.Objects.FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object called " + name);
 
@@ -207,6 +214,7 @@ static class Program
 		if (t == typeof(Vector3)) return V(s);
 		if (t == typeof(Vector2)) return (Vector2)V(s);
 		if (t == typeof(LayerMask)) return (LayerMask)int.Parse(s);
+		if (t == typeof(NetworkViewID)) return Obj(s).GetComponent<NetworkView>().viewID;
 		if (t == typeof(Rect)) { var p = s.Split(',').Select(F).ToArray(); return new Rect(p[0], p[1], p[2], p[3]); }
 		if (t == typeof(Color)) { var p = s.Split(',').Select(F).ToArray(); return new Color(p[0], p[1], p[2], p.Length > 3 ? p[3] : 1); }
 		if (t.IsArray)

@@ -390,8 +390,7 @@ namespace UnityEngine
 		/// <summary>Takes an object that Create built out of the scene, as a prefab: it does not run, and Instantiate copies it.</summary>
 		public static void MakePrefab(GameObject go)
 		{
-			loading.Remove(go);
-			foreach (var g in Tree(go)) { Objects.Remove(g); g.inScene = false; g.activeSelf = true; }
+			foreach (var g in Tree(go)) { loading.Remove(g); Objects.Remove(g); g.inScene = false; g.activeSelf = true; }
 		}
 
 		/// <summary>Wakes the objects that Create built (the engine does it at the next frame).</summary>

@@ -238,6 +238,9 @@ namespace UnityEngine
 			return o;
 		}
 
+		/// <summary>Gives a view to another player, as if that player had instantiated its object (host).</summary>
+		public static void GiveTo(NetworkView v, int player) => v.viewID = new NetworkViewID { id = ++lastViewID, owner = new NetworkPlayer { index = player } };
+
 		public static NetworkViewID AllocateViewID() => new NetworkViewID { id = ++lastViewID, owner = player };
 
 		public static void Destroy(GameObject go) { if (go != null) { Engine.Say("Network.Destroy " + go.name); Object.Destroy(go); } }
