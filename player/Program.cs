@@ -24,7 +24,7 @@ static class Program
   --key NAME[@F]         presses a key or button at frame F;  --hold NAME keeps it down
   --axis NAME=V  --tilt x,y,z  --gyro x,y,z (rotation rate)
   --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
-  --web URL=TEXT         the answer the network gives for URL
+  --web URL=TEXT         the answer the network gives for URL (split at the last =)
   --join[@F]             another player joins this server at frame F
   --show Name[.field]    prints at the end an object's position, rotation and state, or a field";
 
@@ -102,7 +102,7 @@ static class Program
 						break;
 					}
 				case "--show": shows.Add(Next()); break;
-				case "--web": { var (u, t) = Pair(Next(), '='); WWW.Answers[u] = t; break; }
+				case "--web": { var w = Next(); int k = w.LastIndexOf('='); if (k < 0) throw new ArgumentException("expected = in " + w); WWW.Answers[w.Substring(0, k)] = w.Substring(k + 1); break; }
 				default:
 					if (a.StartsWith("--join")) { var (_, f) = Timed(a); At(f, () => Network.AddPlayer()); break; }
 					if (a.StartsWith("--")) throw new ArgumentException("unknown option " + a);

@@ -55,10 +55,9 @@ public class kupiafr : MonoBehaviour
 
         tekst = "- 40 skulls !!!";
         tekst3 = "- 7000 bones !";
-        // The fourth line of text depends on the "nivoo" key, which is separate from the "nivo"
-        // key read into Level below. Values under 5, including a missing key (0), pick the upgrade
-        // text.
-        if (PlayerPrefs.GetInt("nivoo") < 5)
+        // The fourth line of text depends on the mission level ("nivo", also read into Level
+        // below). Values under 5, including a missing key (0), pick the upgrade text.
+        if (PlayerPrefs.GetInt("nivo") < 5)
             tekst1 = "- Special upgrade !!!";
         else
             tekst1 = "- 50 rockets in nest!!!";

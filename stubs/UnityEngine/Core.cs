@@ -80,6 +80,7 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			bool was = activeInHierarchy;
+			if (!value) Engine.Unload(this);
 			activeSelf = value;
 			if (!was && activeInHierarchy) Engine.Enabled(this);
 		}

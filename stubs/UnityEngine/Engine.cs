@@ -38,6 +38,7 @@ namespace UnityEngine
 			Application.loadedLevelName = ""; Application.loadedLevelIndex = 0;
 			GUI.Reset(); Input.Reset(); Network.Reset(); Physics.Reset(); WWW.Answers.Clear();
 			Hooks.Reset?.Invoke();
+			Billing.SetPaid(false);
 		}
 
 		/// <summary>Points where later parts of the stand-in hook into the loop.</summary>
@@ -360,6 +361,8 @@ namespace UnityEngine
 		}
 
 		static readonly List<GameObject> loading = new List<GameObject>();
+		/// <summary>An object switched off before its first frame stays off (not woken) until switched on.</summary>
+		internal static void Unload(GameObject g) => loading.Remove(g);
 
 		/// <summary>
 		/// Builds a scene object with the given components, as a scene would hold it: public

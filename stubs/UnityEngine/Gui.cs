@@ -93,6 +93,10 @@ namespace UnityEngine
 				if (Engine.Methods(m.GetType(), "OnGUI").Length == 0) continue;
 				currentSkin = defaultSkin; color = Color.white; depth = 0; enabled = true;
 				Engine.Call(m, "OnGUI", null, false);
+				// As in Unity, a script's windows run after its OnGUI has returned.
+				for (int w = 0; w < windows.Count; w++)
+					try { windows[w](); } catch (Exception e) { Debug.LogError($"{e.GetType().Name}: {e.Message} ({m.GetType().Name}.window)"); }
+				windows.Clear();
 			}
 			drawn = drawing;
 			typed.Clear();
@@ -159,10 +163,10 @@ namespace UnityEngine
 		public static void EndScrollView() { }
 		public static void BeginGroup(Rect r) { }
 		public static void EndGroup() { }
+		static readonly List<Action> windows = new List<Action>();
 		public static Rect Window(int id, Rect r, WindowFunction func, string title)
 		{
-			Record("window", title);
-			func(id);
+			windows.Add(() => { Record("window", title); func(id); });
 			return r;
 		}
 		public static Rect Window(int id, Rect r, WindowFunction func, string title, GUIStyle style) => Window(id, r, func, title);
