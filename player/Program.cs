@@ -26,7 +26,7 @@ static class Program
   --release NAME@F       lets a held key or button go at frame F
   --axis NAME=V  --tilt x,y,z  --gyro x,y,z (rotation rate)
   --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
-  --web URL=TEXT         the answer the network gives for URL
+  --web URL=TEXT         the answer the network gives for URL (split at the last =)
   --join[@F]             another player joins this server at frame F
   --show Name[.field]    prints at the end an object's position, rotation and state, or a field
   --send Name.Msg[=V][@F] sends a message (with a value parsed for its parameter) at frame F
@@ -111,7 +111,7 @@ static class Program
 				case "--show": shows.Add(Next()); break;
 				case "--send": { var (t, f) = Timed(Next()); after.Add(() => SendAt(t, f)); break; }
 				case "--remote": { var o = Next(); after.Add(() => Network.GiveTo(Obj(o).GetComponent<NetworkView>(), 1)); break; }
-				case "--web": { var (u, t) = Pair(Next(), '='); WWW.Answers[u] = t; break; }
+				case "--web": { var w = Next(); int k = w.LastIndexOf('='); if (k < 0) throw new ArgumentException("expected = in " + w); WWW.Answers[w.Substring(0, k)] = w.Substring(k + 1); break; }
 				default:
 					if (a.StartsWith("--join")) { var (_, f) = Timed(a); At(f, () => Network.AddPlayer()); break; }
 					if (a.StartsWith("--")) throw new ArgumentException("unknown option " + a);

@@ -38,7 +38,7 @@ public class LobbyTests : SceneTest
 		Engine.Step();
 		Engine.Type(1, "kriva");
 		Engine.Step();
-		Engine.Click("#4");
+		Engine.Click("#" + System.Linq.Enumerable.Last(Engine.Drawn, d => d.caption == "Connect").number);
 		Engine.Step();
 		Assert.Equal(NetworkPeerType.Disconnected, Network.peerType);
 		Assert.Contains("InvalidPassword", Engine.Log);
@@ -69,7 +69,7 @@ public class LobbyTests : SceneTest
 		Engine.Step();
 		Engine.Type(1, "tajna");
 		Engine.Step();
-		Engine.Click("#4");
+		Engine.Click("#" + System.Linq.Enumerable.Last(Engine.Drawn, d => d.caption == "Connect").number);
 		Engine.Step();
 		Assert.True(Network.isClient);
 		Assert.NotNull(GameObject.Find("playerPrefab(Clone)"));
