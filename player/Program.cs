@@ -25,8 +25,12 @@ static class Program
   --axis NAME=V  --tilt x,y,z  --gyro x,y,z (rotation rate)
   --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
   --web URL=TEXT         the answer the network gives for URL
-  --join[@F]             another player joins this server at frame F
-  --show Name[.field]    prints at the end an object's position, rotation and state, or a field";
+  --join[@F]             another player joins this server at frame F;  --leave[@F] the last one leaves
+  --show Name[.field]    prints at the end an object's position, rotation and state, or a field
+  --prefab Name          Name is a prefab: it leaves the scene, only its copies come in
+  --remote Name[@F]      the last player who joined (or the server) network-instantiates prefab Name
+  --rpc Name.M[=A,B][@F] an RPC from another peer reaches object Name's NetworkView (numbers or text)
+  --send Name.M[@F]      sends message M to object Name, as another script of the scene would";
 
 	static readonly Dictionary<int, List<Action>> at = new Dictionary<int, List<Action>>();
 	static void At(int frame, Action a) { if (!at.TryGetValue(frame, out var l)) at[frame] = l = new List<Action>(); l.Add(a); }
@@ -69,6 +73,8 @@ static class Program
 		var sets = new List<(string obj, string field, string value)>();
 		var after = new List<Action>();
 		var shows = new List<string>();
+		var prefabs = new Dictionary<string, GameObject>();
+		var late = new List<Action>();
 
 		for (int i = 0; i < args.Length; i++)
 		{
@@ -102,9 +108,28 @@ static class Program
 						break;
 					}
 				case "--show": shows.Add(Next()); break;
+				case "--rpc":
+					{
+						var (t, f) = Timed(Next());
+						var (o, m) = Pair(t.Contains('=') ? t : t + "=", '.');
+						var (method, list) = Pair(m, '=');
+						var rpcArgs = list.Length == 0 ? new object[0] : list.Split(',').Select(x => int.TryParse(x, out var n) ? n : (object)x).ToArray();
+						At(f, () => Obj(o).GetComponent<NetworkView>().RPC(method, RPCMode.All, rpcArgs));
+						break;
+					}
+				case "--send": { var (t, f) = Timed(Next()); var (o, m) = Pair(t, '.'); At(f, () => Obj(o).SendMessage(m)); break; }
+				case "--prefab": { var o = Next(); late.Add(() => Engine.Prefab(prefabs[o] = Obj(o))); break; }
+				case "--remote":
+					{
+						var (n, f) = Timed(Next());
+						At(f, () => Network.InstantiateFrom(Network.connections.Length > 0 ? Network.connections.Last() : throw new ArgumentException("--remote needs --join or a server"),
+							prefabs.TryGetValue(n, out var p) ? p : throw new ArgumentException("no prefab called " + n), Vector3.zero, Quaternion.identity, 0));
+						break;
+					}
 				case "--web": { var (u, t) = Pair(Next(), '='); WWW.Answers[u] = t; break; }
 				default:
 					if (a.StartsWith("--join")) { var (_, f) = Timed(a); At(f, () => Network.AddPlayer()); break; }
+					if (a.StartsWith("--leave")) { var (_, f) = Timed(a); At(f, () => Network.RemovePlayer(Network.connections.Last())); break; }
 					if (a.StartsWith("--")) throw new ArgumentException("unknown option " + a);
 					var eq = a.IndexOf('=');
 					objects.Add(eq < 0 ? (a, new[] { a }) : (a.Substring(0, eq), a.Substring(eq + 1).Split('+', StringSplitOptions.RemoveEmptyEntries)));
@@ -116,6 +141,7 @@ static class Program
 			Engine.Create(name, comps.Select(FindType).ToArray());
 		foreach (var (o, f, v) in sets) Set(o, f, v);
 		foreach (var a in after) a();
+		foreach (var a in late) a();
 
 		string lastDrawn = "";
 		Engine.Hooks.AfterGui = () =>
@@ -139,8 +165,8 @@ static class Program
 
 	static Type FindType(string name)
 	{
-		var t = new[] { typeof(Engine).Assembly, Assembly.Load("Game") }.Select(asm => asm.GetType(name) ?? asm.GetType("UnityEngine." + name)).FirstOrDefault(x => x != null);
-		if (t == null || !typeof(Component).IsAssignableFrom(t)) throw new ArgumentException("no component called " + name);
+		var t = new[] { typeof(Engine).Assembly, Assembly.Load("Game") }.Select(asm => asm.GetType(name) ?? asm.GetType("UnityEngine." + name)).FirstOrDefault(x => x != null && typeof(Component).IsAssignableFrom(x));
+		if (t == null) throw new ArgumentException("no component called " + name);
 		return t;
 	}
 

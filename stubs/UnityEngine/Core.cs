@@ -39,9 +39,11 @@ namespace UnityEngine
 			if (go != null) go.transform.root.gameObject.keep = true;
 		}
 		public static Object FindObjectOfType(Type t) => FindObjectsOfType(t).FirstOrDefault();
-		public static Object[] FindObjectsOfType(Type t) =>
+		public static Object[] FindObjectsOfType(Type t) => Typed(t,
 			typeof(GameObject).IsAssignableFrom(t) ? Engine.Objects.Where(g => g.activeInHierarchy).ToArray<Object>()
-			: Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray<Object>();
+			: Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray<Object>());
+		// As in Unity, the array is of the type asked for, so a script may cast it (GameObject[]).
+		static Object[] Typed(Type t, Object[] found) { var a = Array.CreateInstance(t, found.Length); Array.Copy(found, a, found.Length); return (Object[])a; }
 		public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
 	}
 

@@ -368,7 +368,7 @@ namespace UnityEngine
 		/// </summary>
 		public static GameObject Create(string name, params System.Type[] components)
 		{
-			var go = new GameObject(name, true) { activeSelf = false };
+			var go = new GameObject(name, true) { inScene = false };
 			foreach (var t in components)
 			{
 				var c = go.AddComponent(t);
@@ -392,8 +392,15 @@ namespace UnityEngine
 		{
 			var list = loading.ToList();
 			loading.Clear();
-			foreach (var g in list) if (!g.destroyed) g.activeSelf = true;
+			foreach (var g in list) if (!g.destroyed) g.inScene = true;
 			foreach (var g in list) if (!g.destroyed && g.activeInHierarchy) Enabled(g);
+		}
+
+		/// <summary>Makes a built object a prefab: it leaves the scene with its children, and only its copies come in (host).</summary>
+		public static void Prefab(GameObject go)
+		{
+			loading.Remove(go); Objects.Remove(go); go.inScene = false;
+			foreach (var t in go.transform.children) Prefab(t.gameObject);
 		}
 
 		/// <summary>A blank placeholder of a type (missing art, prefabs), not part of the scene.</summary>

@@ -89,6 +89,7 @@ namespace UnityEngine
 		public void RPC(string name, RPCMode mode, params object[] args)
 		{
 			bool here = mode == RPCMode.All || mode == RPCMode.AllBuffered || (mode == RPCMode.Server && Network.isServer);
+			if (!here) Engine.Say($"RPC {name} to {mode}: " + string.Join(", ", args));
 			if (!here) return;
 			var info = new NetworkMessageInfo { sender = Network.player, timestamp = Time.time, networkView = this };
 			bool found = false;
@@ -231,9 +232,19 @@ namespace UnityEngine
 			view.group = group;
 			Engine.Say("Network.Instantiate " + go.name);
 			var info = new NetworkMessageInfo { sender = player, timestamp = Time.time, networkView = view };
+			if (from != null) view.viewID.owner = info.sender = from.Value;
 			foreach (var c in go.components.ToList())
 				if (c is MonoBehaviour m && !m.destroyed) Engine.TryCall(m, "OnNetworkInstantiate", info, true, out _);
 			return o;
+		}
+
+		static NetworkPlayer? from;
+		/// <summary>Another player's Network.Instantiate reaches this peer (host): the copy is that player's.</summary>
+		public static Object InstantiateFrom(NetworkPlayer sender, Object prefab, Vector3 position, Quaternion rotation, int group)
+		{
+			Engine.Say($"Network: player {sender.index} instantiates {prefab.name}");
+			from = sender;
+			try { return Instantiate(prefab, position, rotation, group); } finally { from = null; }
 		}
 
 		public static NetworkViewID AllocateViewID() => new NetworkViewID { id = ++lastViewID, owner = player };
