@@ -25,7 +25,8 @@ static class Program
   --axis NAME=V  --tilt x,y,z  --gyro x,y,z (rotation rate)
   --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
   --web URL=TEXT         the answer the network gives for URL
-  --join[@F]             another player joins this server at frame F;  --leave[@F] the last one leaves
+  --join[@F]             another player joins this server at frame F
+  --leave[@F]            the player who joined last leaves at frame F
   --show Name[.field]    prints at the end an object's position, rotation and state, or a field
   --prefab Name          Name is a prefab: it leaves the scene, only its copies come in
   --remote Name[@F]      the last player who joined (or the server) network-instantiates prefab Name

@@ -98,11 +98,11 @@ public class BotSpawner : MonoBehaviour
 	IEnumerator sisko()
 	{
 		spawn.GetComponent<StartMenuGUI2>().botne = 1;
-		spawbot.SendMessage("SpawnShips");
 		spawbot.active = true;
 		Time.timeScale = 0.1f;
 		PlayerPrefs.SetInt("botovi", 1);
 		yield return new WaitForSeconds(0.02f);
+		spawbot.SendMessage("SpawnShips");
 		
 		var ko = (GameObject)Network.Instantiate(prot, SpawnPoint.position, SpawnPoint.rotation, 3);
 		if (rank < 6)

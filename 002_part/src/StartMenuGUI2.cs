@@ -303,7 +303,7 @@ if(singl == 1)
 				emt.name =PlayerPrefs.GetString("ime");;
 				StartCoroutine(CompletePlacement());
 				SendMessage("la");	
-				emt.SendMessage("jojoj", JoystickInput);
+				emt.SendMessage("SetJoystick", JoystickInput);
 			}
 			
 		if(kron ==1)

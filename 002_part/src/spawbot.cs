@@ -59,8 +59,8 @@ public class spawbot : UnityEngine.MonoBehaviour
                 if (((num3 < (-2)) || (num3 > 2)))
                 {
                     this.limit = (this.limit - this.cene[num2]);
-                    UnityEngine.Network.Instantiate(this.brodoviav[num2], (base.transform.position + (new UnityEngine.Vector3(((float)((800 * num3))), 0, ((float)((700 * num4))))*this.scal)), this.brodoviav[num2].rotation, 3);
-                    this.brodoviav[num2].name = Boo.Lang.Runtime.RuntimeServices.op_Addition(this.brodoviav[num2].name, this.spawnCount.ToString("f0"));
+                    UnityEngine.Object ship = UnityEngine.Network.Instantiate(this.brodoviav[num2], (base.transform.position + (new UnityEngine.Vector3(((float)((800 * num3))), 0, ((float)((700 * num4))))*this.scal)), this.brodoviav[num2].rotation, 3);
+                    ship.name = Boo.Lang.Runtime.RuntimeServices.op_Addition(this.brodoviav[num2].name, this.spawnCount.ToString("f0"));
                 }
             }
         }
