@@ -28,9 +28,12 @@ static class Program
   --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
   --web URL=TEXT         the answer the network gives for URL (split at the last =)
   --join[@F]             another player joins this server at frame F
+  --leave[@F]            the player who joined last leaves at frame F
   --show Name[.field]    prints at the end an object's position, rotation and state, or a field
   --send Name.Msg[=V][@F] sends a message (with a value parsed for its parameter) at frame F
-  --remote Name          Name's NetworkView belongs to another player";
+  --remote Name[@F]      Name is another player's: a prefab is network-instantiated by the last
+                         player who joined; a scene object's NetworkView is given to that player
+  --rpc Name.M[=A,B][@F] an RPC from another peer reaches object Name's NetworkView (numbers or text)";
 
 	static readonly Dictionary<int, List<Action>> at = new Dictionary<int, List<Action>>();
 	static void At(int frame, Action a) { if (!at.TryGetValue(frame, out var l)) at[frame] = l = new List<Action>(); l.Add(a); }
@@ -110,10 +113,31 @@ static class Program
 					}
 				case "--show": shows.Add(Next()); break;
 				case "--send": { var (t, f) = Timed(Next()); after.Add(() => SendAt(t, f)); break; }
-				case "--remote": { var o = Next(); after.Add(() => Network.GiveTo(Obj(o).GetComponent<NetworkView>(), 1)); break; }
+				case "--rpc":
+					{
+						var (t, f) = Timed(Next());
+						var (o, m) = Pair(t.Contains('=') ? t : t + "=", '.');
+						var (method, list) = Pair(m, '=');
+						var rpcArgs = list.Length == 0 ? new object[0] : list.Split(',').Select(x => int.TryParse(x, out var n) ? n : (object)x).ToArray();
+						At(f, () => Obj(o).GetComponent<NetworkView>().RPC(method, RPCMode.All, rpcArgs));
+						break;
+					}
+				case "--remote":
+					{
+						var (n, f) = Timed(Next());
+						At(f, () =>
+						{
+							var go = Obj(n);
+							if (prefabs.Contains(n))
+								Network.InstantiateFrom(Network.connections.Length > 0 ? Network.connections.Last() : throw new ArgumentException("--remote needs --join or a server"), go, Vector3.zero, Quaternion.identity, 0);
+							else Network.GiveTo(go.GetComponent<NetworkView>(), 1);
+						});
+						break;
+					}
 				case "--web": { var w = Next(); int k = w.LastIndexOf('='); if (k < 0) throw new ArgumentException("expected = in " + w); WWW.Answers[w.Substring(0, k)] = w.Substring(k + 1); break; }
 				default:
 					if (a.StartsWith("--join")) { var (_, f) = Timed(a); At(f, () => Network.AddPlayer()); break; }
+					if (a.StartsWith("--leave")) { var (_, f) = Timed(a); At(f, () => Network.RemovePlayer(Network.connections.Last())); break; }
 					if (a.StartsWith("--")) throw new ArgumentException("unknown option " + a);
 					var eq = a.IndexOf('=');
 					objects.Add(eq < 0 ? (a, new[] { a }) : (a.Substring(0, eq), a.Substring(eq + 1).Split('+', StringSplitOptions.RemoveEmptyEntries)));
@@ -150,8 +174,8 @@ static class Program
 
 	static Type FindType(string name)
 	{
-		var t = new[] { typeof(Engine).Assembly, Assembly.Load("Game") }.Select(asm => asm.GetType(name) ?? asm.GetType("UnityEngine." + name)).FirstOrDefault(x => x != null);
-		if (t == null || !typeof(Component).IsAssignableFrom(t)) throw new ArgumentException("no component called " + name);
+		var t = new[] { typeof(Engine).Assembly, Assembly.Load("Game") }.Select(asm => asm.GetType(name) ?? asm.GetType("UnityEngine." + name)).FirstOrDefault(x => x != null && typeof(Component).IsAssignableFrom(x));
+		if (t == null) throw new ArgumentException("no component called " + name);
 		return t;
 	}
 

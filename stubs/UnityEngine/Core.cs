@@ -82,7 +82,6 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			bool was = activeInHierarchy;
-			if (!value) Engine.StayOff(this);
 			activeSelf = value;
 			if (!was && activeInHierarchy) Engine.Enabled(this);
 		}

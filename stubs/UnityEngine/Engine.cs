@@ -361,8 +361,6 @@ namespace UnityEngine
 		}
 
 		static readonly List<GameObject> loading = new List<GameObject>();
-		/// <summary>An object switched off before its first frame stays off (not woken) until switched on.</summary>
-		internal static void StayOff(GameObject g) => loading.Remove(g);
 
 		/// <summary>
 		/// Builds a scene object with the given components, as a scene would hold it: public
@@ -371,7 +369,7 @@ namespace UnityEngine
 		/// </summary>
 		public static GameObject Create(string name, params System.Type[] components)
 		{
-			var go = new GameObject(name, true) { activeSelf = false };
+			var go = new GameObject(name, true) { inScene = false };
 			foreach (var t in components)
 			{
 				var c = go.AddComponent(t);
@@ -393,7 +391,7 @@ namespace UnityEngine
 		/// <summary>Takes an object that Create built out of the scene, as a prefab: it does not run, and Instantiate copies it.</summary>
 		public static void MakePrefab(GameObject go)
 		{
-			foreach (var g in Tree(go)) { loading.Remove(g); Objects.Remove(g); g.inScene = false; g.activeSelf = true; }
+			foreach (var g in Tree(go)) { loading.Remove(g); Objects.Remove(g); g.inScene = false; }
 		}
 
 		/// <summary>Wakes the objects that Create built (the engine does it at the next frame).</summary>
@@ -401,7 +399,7 @@ namespace UnityEngine
 		{
 			var list = loading.ToList();
 			loading.Clear();
-			foreach (var g in list) if (!g.destroyed) g.activeSelf = true;
+			foreach (var g in list) if (!g.destroyed) g.inScene = true;
 			foreach (var g in list) if (!g.destroyed && g.activeInHierarchy) Enabled(g);
 		}
 
