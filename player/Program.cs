@@ -22,7 +22,7 @@ static class Program
   --click CAPTION[@F]    clicks a button or toggle by caption, or #N for the Nth button drawn
   --type N=TEXT[@F]      types TEXT into the Nth text field drawn
   --key NAME[@F]         presses a key or button at frame F;  --hold NAME keeps it down
-  --axis NAME=V  --tilt x,y,z  --gyro x,y,z (rotation rate)
+  --axis NAME=V  --tilt x,y,z[@F]  --gyro x,y,z (rotation rate)
   --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
   --web URL=TEXT         the answer the network gives for URL
   --join[@F]             another player joins this server at frame F
@@ -93,7 +93,7 @@ static class Program
 				case "--key": { var (k, f) = Timed(Next()); At(f, () => Engine.Press(k)); break; }
 				case "--hold": { var k = Next(); Engine.Hold(k); break; }
 				case "--axis": { var (n, v) = Pair(Next(), '='); Engine.Axis(n, F(v)); break; }
-				case "--tilt": { var v = V(Next()); Engine.Tilt(v); break; }
+				case "--tilt": { var (v, f) = Timed(Next()); At(f, () => Engine.Tilt(V(v))); break; }
 				case "--gyro": { var v = V(Next()); Engine.Gyro(Quaternion.identity, v); break; }
 				case "--touch":
 					{

@@ -41,7 +41,7 @@ public class okrettopa1 : MonoBehaviour
 
 }
 
-	public IEnumerator ResetStopFlag()
+	public IEnumerator ResetJoystick()
 	{
 	stopRequested = 1;
 	yield return new WaitForSeconds(0.1f);

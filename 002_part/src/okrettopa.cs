@@ -47,7 +47,7 @@ public class okrettopa : MonoBehaviour {
    			
 	}
 	
-	public IEnumerator stop () {
+	public IEnumerator ResetJoystick () {
 	StopRequested=1;
 	yield return new WaitForSeconds (0.1f);
 	InputResetFlag=0;
@@ -83,7 +83,7 @@ public class okrettopa : MonoBehaviour {
 		
 		
 		
-		// InputResetFlag is cleared by stop() and throws away exactly one frame of input before
+		// InputResetFlag is cleared by ResetJoystick() and throws away exactly one frame of input before
 		// re-arming.
 		if(InputResetFlag==0)
 		{
