@@ -144,4 +144,20 @@ public class FlightTests : SceneTest
 		Assert.Equal(1, plane.GetComponent<okrettopa>().StopRequested);
 		Assert.Equal(1, plane.GetComponent<okrettopa1>().stopRequested);
 	}
+
+	[Fact]
+	public void UpgradesAndThrottleSetTheSpeed()
+	{
+		PlayerPrefs.SetInt("SPEED", 7);
+		var mover = Engine.Create("Mover", typeof(SimpleSpeedMover), typeof(AudioSource));
+		var boat = Add<brzina>();
+		Engine.Touch(new Vector2(900, 100));
+		Run(2);
+		Assert.Equal(540, mover.GetComponent<SimpleSpeedMover>().TargetSpeed);
+		Assert.InRange(boat.CurrentSpeed, 290, 300);
+		Engine.Touch(null);
+		Run(2);
+		Assert.InRange(boat.CurrentSpeed, 100, 120);
+		Assert.InRange(mover.transform.position.z, 1880, 1960);
+	}
 }
