@@ -139,7 +139,7 @@ public class FlightTests : SceneTest
 		plane.tag = "okret";
 		Engine.Step();
 		var enemy = Engine.Create("Enemy", typeof(avionstuka));
-		enemy.SendMessage("TakeHit", 10);
+		enemy.SendMessage("OnDamager", 10f);
 		Assert.DoesNotContain("SendMessage ResetJoystick has no receiver!", Engine.Log);
 		Assert.Equal(1, plane.GetComponent<okrettopa>().StopRequested);
 		Assert.Equal(1, plane.GetComponent<okrettopa1>().stopRequested);
