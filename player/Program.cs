@@ -26,7 +26,8 @@ static class Program
   --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
   --web URL=TEXT         the answer the network gives for URL
   --join[@F]             another player joins this server at frame F
-  --show Name[.field]    prints at the end an object's position, rotation and state, or a field";
+  --show Name[.field]    prints at the end an object's position, rotation and state, or a field
+                         (or property; Name.field.member goes further)";
 
 	static readonly Dictionary<int, List<Action>> at = new Dictionary<int, List<Action>>();
 	static void At(int frame, Action a) { if (!at.TryGetValue(frame, out var l)) at[frame] = l = new List<Action>(); l.Add(a); }
@@ -149,6 +150,9 @@ static class Program
 		int dot = what.IndexOf('.');
 		var go = Engine.Objects.FirstOrDefault(g => g.name == (dot < 0 ? what : what.Substring(0, dot)));
 		if (go == null) return "(gone)";
+		var path = what.Split('.');
+		if (path.Length > 2) // Name.field.member...: a member of a field's (or property's) value
+			return Convert.ToString(path.Skip(2).Aggregate(go.GetComponents(typeof(Component)).Select(c => Member(c, path[1])).FirstOrDefault(v => v != null), Member), CultureInfo.InvariantCulture);
 		if (dot < 0)
 			return $"position {go.transform.position}, rotation {go.transform.eulerAngles}, {(go.activeInHierarchy ? "active" : "inactive")}";
 		var field = what.Substring(dot + 1);
@@ -159,8 +163,13 @@ static class Program
 			var v = f.GetValue(c);
 			return v is Array a ? "[" + string.Join(", ", a.Cast<object>()) + "]" : Convert.ToString(v, CultureInfo.InvariantCulture);
 		}
+		foreach (var c in go.GetComponents(typeof(Component)))
+			if (c.GetType().GetProperty(field) is PropertyInfo p) return Convert.ToString(p.GetValue(c), CultureInfo.InvariantCulture);
 		return "(no such field)";
 	}
+
+	static object Member(object o, string name) =>
+		o == null ? null : o.GetType().GetField(name)?.GetValue(o) ?? o.GetType().GetProperty(name)?.GetValue(o);
 
 	static GameObject Obj(string name) =>
 		Engine.Objects.FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object called " + name);

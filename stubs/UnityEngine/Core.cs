@@ -81,6 +81,7 @@ namespace UnityEngine
 		{
 			bool was = activeInHierarchy;
 			activeSelf = value;
+			if (!value) Engine.KeepInactive(this);
 			if (!was && activeInHierarchy) Engine.Enabled(this);
 		}
 		public void SetActiveRecursively(bool value)

@@ -20,7 +20,7 @@ namespace UnityEngine
 		public static float FrameTime = 0.02f;
 		public static int FrameCount;
 
-		class Routine { public MonoBehaviour owner; public Coroutine handle; public Stack<IEnumerator> stack = new Stack<IEnumerator>(); public object wait; public float until; }
+		class Routine { public MonoBehaviour owner; public Coroutine handle; public Stack<IEnumerator> stack = new Stack<IEnumerator>(); public object wait; public float until; public int frame; }
 		class Invocation { public MonoBehaviour owner; public string method; public float at, repeat; }
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<Invocation> invokes = new List<Invocation>();
@@ -201,6 +201,7 @@ namespace UnityEngine
 				var y = r.stack.Peek().Current;
 				if (y is IEnumerator nested) { r.stack.Push(nested); continue; }
 				r.wait = y;
+				r.frame = FrameCount;
 				if (y is WaitForSeconds w) r.until = Time.time + w.seconds;
 				return;
 			}
@@ -209,6 +210,7 @@ namespace UnityEngine
 
 		static bool Ready(Routine r, bool endOfFrame)
 		{
+			if (!endOfFrame && r.frame == FrameCount) return false; // as in Unity, not in the frame it yielded
 			switch (r.wait)
 			{
 				case WaitForEndOfFrame _: return endOfFrame;
@@ -395,6 +397,9 @@ namespace UnityEngine
 			foreach (var g in list) if (!g.destroyed) g.activeSelf = true;
 			foreach (var g in list) if (!g.destroyed && g.activeInHierarchy) Enabled(g);
 		}
+
+		/// <summary>An object set inactive before its scene loads stays inactive.</summary>
+		internal static void KeepInactive(GameObject g) => loading.Remove(g);
 
 		/// <summary>A blank placeholder of a type (missing art, prefabs), not part of the scene.</summary>
 		public static Object Placeholder(Type type, string name)

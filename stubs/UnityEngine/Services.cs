@@ -16,11 +16,13 @@ namespace UnityEngine
 		public static float realtimeSinceStartup { get; private set; }
 		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount => Engine.FrameCount;
-		internal static void Reset() { time = deltaTime = realtimeSinceStartup = 0; timeScale = 1; }
+		// Unity keeps its clock in double, so tiny scaled steps (timeScale 0.0001) still add up late in a run.
+		static double clock;
+		internal static void Reset() { time = deltaTime = realtimeSinceStartup = 0; timeScale = 1; clock = 0; }
 		internal static void Advance(float dt)
 		{
 			deltaTime = dt * timeScale;
-			time += deltaTime;
+			time = (float)(clock += deltaTime);
 			realtimeSinceStartup += dt;
 		}
 	}
