@@ -30,6 +30,7 @@ static class Program
   --join[@F]             another player joins this server at frame F
   --leave[@F]            the player who joined last leaves at frame F
   --show Name[.field]    prints at the end an object's position, rotation and state, or a field
+                         (or property; Name.field.member goes further)
   --send Name.Msg[=V][@F] sends a message (with a value parsed for its parameter) at frame F
   --remote Name[@F]      Name is another player's: a prefab is network-instantiated by the last
                          player who joined; a scene object's NetworkView is given to that player
@@ -187,6 +188,9 @@ static class Program
 		int dot = what.IndexOf('.');
 		var go = built.TryGetValue(dot < 0 ? what : what.Substring(0, dot), out var b) && b != null ? b : Engine.Objects.FirstOrDefault(g => g.name == (dot < 0 ? what : what.Substring(0, dot)));
 		if (go == null) return "(gone)";
+		var path = what.Split('.');
+		if (path.Length > 2) // Name.field.member...: a member of a field's (or property's) value
+			return Convert.ToString(path.Skip(2).Aggregate(go.GetComponents(typeof(Component)).Select(c => Member(c, path[1])).FirstOrDefault(v => v != null), Member), CultureInfo.InvariantCulture);
 		if (dot < 0)
 			return $"position {go.transform.position}, rotation {go.transform.eulerAngles}, {(go.activeInHierarchy ? "active" : "inactive")}";
 		var field = what.Substring(dot + 1);
@@ -197,6 +201,8 @@ static class Program
 			var v = f.GetValue(c);
 			return v is Array a ? "[" + string.Join(", ", a.Cast<object>()) + "]" : Convert.ToString(v, CultureInfo.InvariantCulture);
 		}
+		foreach (var c in go.GetComponents(typeof(Component)))
+			if (c.GetType().GetProperty(field) is PropertyInfo p) return Convert.ToString(p.GetValue(c), CultureInfo.InvariantCulture);
 		return "(no such field)";
 	}
 
@@ -210,6 +216,9 @@ static class Program
 		var p = go.GetComponents(typeof(Component)).Select(c => c.GetType().GetMethod(m, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)).FirstOrDefault(x => x != null)?.GetParameters();
 		At(frame, () => go.SendMessage(m, v == null || p == null || p.Length == 0 ? null : Parse(v, p[0].ParameterType, m)));
 	}
+
+	static object Member(object o, string name) =>
+		o == null ? null : o.GetType().GetField(name)?.GetValue(o) ?? o.GetType().GetProperty(name)?.GetValue(o);
 
 	static GameObject Obj(string name) =>
 		(built.TryGetValue(name, out var b) && b ? b : null) ?? Engine.Objects.FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object called " + name);
