@@ -26,7 +26,8 @@ static class Program
   --touch x,y[@F]        puts a finger there (or moves it) from frame F; --touch up@F lifts it
   --web URL=TEXT         the answer the network gives for URL
   --join[@F]             another player joins this server at frame F
-  --show Name[.field]    prints at the end an object's position, rotation and state, or a field";
+  --show Name[.field]    prints at the end an object's position, rotation and state, or a field
+                         (or Name.Component.member.member, e.g. Flag.MeshRenderer.material.mainTexture)";
 
 	static readonly Dictionary<int, List<Action>> at = new Dictionary<int, List<Action>>();
 	static void At(int frame, Action a) { if (!at.TryGetValue(frame, out var l)) at[frame] = l = new List<Action>(); l.Add(a); }
@@ -159,7 +160,13 @@ static class Program
 			var v = f.GetValue(c);
 			return v is Array a ? "[" + string.Join(", ", a.Cast<object>()) + "]" : Convert.ToString(v, CultureInfo.InvariantCulture);
 		}
-		return "(no such field)";
+		// Component.member.member...: a path through public properties and fields, e.g. MeshRenderer.material.mainTexture.
+		var path = field.Split('.');
+		var comp = go.GetComponents(typeof(Component)).FirstOrDefault(c => c.GetType().Name == path[0]);
+		if (comp == null) return "(no such field)";
+		object o = comp;
+		foreach (var m in path.Skip(1)) o = o?.GetType().GetProperty(m)?.GetValue(o) ?? o?.GetType().GetField(m)?.GetValue(o);
+		return Convert.ToString(o, CultureInfo.InvariantCulture);
 	}
 
 	static GameObject Obj(string name) =>

@@ -99,11 +99,11 @@ public class ConnectGuiMasterServerglavn5 : MonoBehaviour{
 	Network.RemoveRPCs(GetComponent<NetworkView>().viewID);
 	Network.Destroy(gameObject);
     }
-    public void HideControls(){
+    public void zaza(){
 	// 0 is the value that lets OnGUI draw the server window.
 	this.ControlsHidden= 0;
     }
-    public void ShowControls(){
+    public void zaka(){
 	this.ControlsHidden= 1;
     }
     //NAT

@@ -15,35 +15,35 @@ public class NewBehaviourScript96 : MonoBehaviour {
 	public int repi ;
 	public int repk;
 	/// <summary>
-	/// Reads the unsuffixed keys. A missing key gives index 0. With no range check, an out-of-range
+	/// Reads the keys of plane "avbroj", as NewBehaviourScript73 writes them. A missing key gives index 0. With no range check, an out-of-range
 	/// index throws and later groups stay unset.
 	/// </summary>
 	public virtual void  Start (){
-	  
+	   string n = PlayerPrefs.GetInt("avbroj").ToString("f0");
    // The saved part is re-shown after each hide, so only that index ends up active.
    foreach( GameObject broj in RightWings){
 	broj.active=false;
-	int dk =PlayerPrefs.GetInt("dkrilo");
+	int dk =PlayerPrefs.GetInt("dkrilo"+n);
 	RightWings[dk].active=true;
 }
    foreach( GameObject broj in lkrilo){
 	broj.active=false;
-	int lk =PlayerPrefs.GetInt("lkrilo");
+	int lk =PlayerPrefs.GetInt("lkrilo"+n);
 	lkrilo[lk].active=true;
 }
    foreach( GameObject broj in Keels){
 	broj.active=false;
-	int klj =PlayerPrefs.GetInt("kljun");
+	int klj =PlayerPrefs.GetInt("kljun"+n);
 	Keels[klj].active=true;
 }
    foreach( GameObject broj in Tails){
 	broj.active=false;
-	int repi =PlayerPrefs.GetInt("rep");
+	int repi =PlayerPrefs.GetInt("rep"+n);
 	Tails[repi].active=true;
 }
    foreach( GameObject broj in SideWings){
 	broj.active=false;
-	int repk =PlayerPrefs.GetInt("zkrilo");
+	int repk =PlayerPrefs.GetInt("zkrilo"+n);
 	SideWings[repk].active=true;
 }
 }

@@ -285,9 +285,9 @@ public class kockaavio : MonoBehaviour
 				   PlayerPrefs.SetInt("brojaviona" , PlayerPrefs.GetInt("brojaviona") + 2);
 			       PlayerPrefs.SetInt("aviii" ,avion2);
 				  
-				   // "brparse" is read as two-digit numbers; the first entry below avion2+9 is
-				   // replaced by two copies of avion2+9 and the string is saved again. For avion2
-				   // = 3 and "0515" the first entry 05 becomes 1212, giving "121215".
+				   // "brparse" is read as two-digit numbers; two copies of avion2+9 go in before the
+				   // first entry below it and the last entry drops off, and the string is saved
+				   // again. For avion2 = 3, "11111010" becomes "1212111110".
 				   for(var i1=0; i1<ParseData.Length/2;i1++)
 					{ParseData=PlayerPrefs.GetString("brparse");
 						var ix1=int.Parse(ParseData.Substring(2*i1,2));
@@ -452,7 +452,7 @@ public class kockaavio : MonoBehaviour
 				  PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice") - cenatop[kuo]);
 				  PlayerPrefs.SetInt("top" + avion2.ToString("f0"),PlayerPrefs.GetInt("top" + avion2.ToString("f0")) + 1);
 				
-              speed=speed+1;
+              top=top+1;
 						}
 					}
         }

@@ -53,11 +53,11 @@ public class okretanjeslika : MonoBehaviour
 				blendAmount = Mathf.Lerp(blendAmount, (float)0, 4f * Time.deltaTime);
 			}
 		}
-		// plus and plus1 are the indices on _MainTex and _Texture2; plus less than plus1 means
-		// _Texture2 holds the next image, so the direction of blending flips with it.
+		// plus and plus1 are the indices on _MainTex and _Texture2; plus unlike plus1 means
+		// _Texture2 holds the next image (after the last comes the first), so the direction of blending flips with it.
 		if (swipeX > 0f)
 		{
-			if (plus < plus1)
+			if (plus != plus1)
 			{
 				blendAmount += swipeX * Time.deltaTime;
 			}
@@ -65,7 +65,7 @@ public class okretanjeslika : MonoBehaviour
 			{
 				blendAmount -= swipeX * Time.deltaTime;
 			}
-			if (blendAmount > 1f && plus < plus1)
+			if (blendAmount > 1f && plus != plus1)
 			{
 				blendAmount = 1f;
 				plus1++;
@@ -90,7 +90,7 @@ public class okretanjeslika : MonoBehaviour
 		}
 		if (swipeX < 0f)
 		{
-			if (plus < plus1)
+			if (plus != plus1)
 			{
 				blendAmount += swipeX * Time.deltaTime;
 			}
@@ -98,13 +98,11 @@ public class okretanjeslika : MonoBehaviour
 			{
 				blendAmount -= swipeX * Time.deltaTime;
 			}
-			if (blendAmount < 0f && plus < plus1)
+			if (blendAmount < 0f && plus != plus1)
 			{
 				blendAmount = 0f;
 				plus--;
-				// Uses less than or equal, so image 0 is skipped when moving back; the branch
-				// below uses less than.
-				if (plus <= 0)
+				if (plus < 0)
 				{
 					plus = broj - 1;
 				}

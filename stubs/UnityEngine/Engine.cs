@@ -368,7 +368,7 @@ namespace UnityEngine
 		/// </summary>
 		public static GameObject Create(string name, params System.Type[] components)
 		{
-			var go = new GameObject(name, true) { activeSelf = false };
+			var go = new GameObject(name, true) { inScene = false };
 			foreach (var t in components)
 			{
 				var c = go.AddComponent(t);
@@ -392,7 +392,7 @@ namespace UnityEngine
 		{
 			var list = loading.ToList();
 			loading.Clear();
-			foreach (var g in list) if (!g.destroyed) g.activeSelf = true;
+			foreach (var g in list) if (!g.destroyed) g.inScene = true;
 			foreach (var g in list) if (!g.destroyed && g.activeInHierarchy) Enabled(g);
 		}
 

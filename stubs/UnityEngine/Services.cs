@@ -61,6 +61,7 @@ namespace UnityEngine
 		/// <summary>A key as the host gives it: a whole number is stored as int, a decimal as float, else as string.</summary>
 		public static void SetParsed(string key, string text)
 		{
+			if (text.Length > 1 && text[0] == '"' && text[text.Length - 1] == '"') { store[key] = text.Substring(1, text.Length - 2); return; }
 			if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var i)) store[key] = i;
 			else if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var f)) store[key] = f;
 			else store[key] = text;
