@@ -30,7 +30,7 @@ static class Program
   --join[@F]             another player joins this server at frame F
   --leave[@F]            the player who joined last leaves at frame F
   --show Name[.field]    prints at the end an object's position, rotation and state, or a field
-                         (or property; Name.field.member goes further)
+                         (or property; Name.field.member or Name.Component.member goes further)
   --send Name.Msg[=V][@F] sends a message (with a value parsed for its parameter) at frame F
   --remote Name[@F]      Name is another player's: a prefab is network-instantiated by the last
                          player who joined; a scene object's NetworkView is given to that player
@@ -190,7 +190,8 @@ static class Program
 		if (go == null) return "(gone)";
 		var path = what.Split('.');
 		if (path.Length > 2) // Name.field.member...: a member of a field's (or property's) value
-			return Convert.ToString(path.Skip(2).Aggregate(go.GetComponents(typeof(Component)).Select(c => Member(c, path[1])).FirstOrDefault(v => v != null), Member), CultureInfo.InvariantCulture);
+			return Convert.ToString(path.Skip(2).Aggregate(go.GetComponents(typeof(Component)).FirstOrDefault(c => c.GetType().Name == path[1])
+				?? go.GetComponents(typeof(Component)).Select(c => Member(c, path[1])).FirstOrDefault(v => v != null), Member), CultureInfo.InvariantCulture);
 		if (dot < 0)
 			return $"position {go.transform.position}, rotation {go.transform.eulerAngles}, {(go.activeInHierarchy ? "active" : "inactive")}";
 		var field = what.Substring(dot + 1);
@@ -206,7 +207,6 @@ static class Program
 		return "(no such field)";
 	}
 
-	static readonly Dictionary<string, GameObject> built = new Dictionary<string, GameObject>();
 
 	static void SendAt(string s, int frame)
 	{
