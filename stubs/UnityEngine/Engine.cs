@@ -217,7 +217,7 @@ namespace UnityEngine
 				case WaitForEndOfFrame _: return endOfFrame;
 				case WaitForSeconds _: return !endOfFrame && Time.time >= r.until - 1e-5f;
 				case Coroutine c: return !endOfFrame && c.done;
-				case WWW w: return !endOfFrame && w.isDone;
+				case WWW w: w.Wait(); return !endOfFrame && w.isDone;
 				default: return !endOfFrame;
 			}
 		}

@@ -23,6 +23,8 @@ namespace UnityEngine
 		}
 
 		public bool isDone => fetch.IsCompleted;
+		/// <summary>Waits for the answer or the timeout: a coroutine that yields the request goes on in the next frame (host).</summary>
+		internal void Wait() { try { fetch.Wait(); } catch (AggregateException) { } }
 		public float progress => isDone ? 1 : 0;
 		public string error
 		{
