@@ -90,7 +90,7 @@ static class Program
 				case "--screen": { var (w, h) = Pair(Next(), 'x'); Screen.width = int.Parse(w); Screen.height = int.Parse(h); break; }
 				case "--platform": Application.platform = Enum.Parse<RuntimePlatform>(Next(), true); break;
 				case "--level": { var n = Next(); after.Add(() => Engine.SetLevel(n)); break; }
-				case "--pref": { var (k, v) = Pair(Next(), '='); PlayerPrefs.SetParsed(k, v); break; }
+				case "--pref": { var (k, v) = Pair(Next(), '='); PlayerPrefs.SetParsed(k, v); PlayerPrefs.Changed.Add(k); break; }
 				case "--prefs": prefsFile = Next(); PlayerPrefs.Load(prefsFile); break;
 				case "--set": { var (target, v) = Pair(Next(), '='); var (o, f) = Pair(target, '.'); sets.Add((o, f, v)); break; }
 				case "--tag": { var (o, t) = Pair(Next(), '='); after.Add(() => Obj(o).tag = t); break; }
@@ -186,7 +186,11 @@ static class Program
 	static string Show(string what)
 	{
 		int dot = what.IndexOf('.');
-		var go = built.TryGetValue(dot < 0 ? what : what.Substring(0, dot), out var b) && b != null ? b : Engine.Objects.FirstOrDefault(g => g.name == (dot < 0 ? what : what.Substring(0, dot)));
+		// The object given under that name while it is in the scene (scripts may rename it), else
+		// a scene object of that name (a prefab's copy), else the prefab itself.
+		var name = dot < 0 ? what : what.Substring(0, dot);
+		var b = built.TryGetValue(name, out var given) && given != null ? given : null;
+		var go = b != null && Engine.Objects.Contains(b) ? b : Engine.Objects.FirstOrDefault(g => g.name == name) ?? b;
 		if (go == null) return "(gone)";
 		var path = what.Split('.');
 		if (path.Length > 2) // Name.field.member...: a member of a field's (or property's) value
