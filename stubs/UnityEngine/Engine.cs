@@ -164,7 +164,7 @@ namespace UnityEngine
 		internal static void Send(GameObject go, string name, object value, SendMessageOptions options, bool broadcast)
 		{
 			bool received = false;
-			var targets = broadcast ? Tree(go).Where(g => g.activeInHierarchy) : new[] { go };
+			var targets = broadcast ? Tree(go).Where(g => g.activeInHierarchy) : new[] { go }.Where(g => g.activeInHierarchy);
 			foreach (var g in targets.ToList())
 				foreach (var c in g.components.ToList())
 					if (c is MonoBehaviour m && !m.destroyed && TryCall(m, name, value, value != null, out _)) received = true;
