@@ -32,7 +32,6 @@ namespace UnityEngine
 		public static void Destroy(Object o, float t) => Engine.Destroy(o, t);
 		public static void DestroyObject(Object o) => Engine.Destroy(o, 0);
 		public static void DestroyObject(Object o, float t) => Engine.Destroy(o, t);
-		public static void DestroyImmediate(Object o) => Engine.DestroyNow(o);
 		public static void DontDestroyOnLoad(Object o)
 		{
 			var go = o as GameObject ?? (o as Component)?.gameObject;
@@ -91,7 +90,7 @@ namespace UnityEngine
 			SetActive(value);
 		}
 
-		public Component AddComponent(Type t)
+		internal Component AddComponent(Type t)
 		{
 			var c = (Component)Activator.CreateInstance(t);
 			c.gameObject = this;
@@ -116,10 +115,10 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 		public void SendMessage(string methodName, object value, SendMessageOptions options) => Engine.Send(this, methodName, value, options, false);
-		public void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
+		internal void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		public void BroadcastMessage(string methodName, object value) => BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver);
 		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) => Engine.Send(this, methodName, value, options, true);
-		public void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
+		internal void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
 
 		public static GameObject Find(string name)
 		{
@@ -154,8 +153,8 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
 		public void SendMessage(string methodName, SendMessageOptions options) => gameObject.SendMessage(methodName, options);
 		public void SendMessage(string methodName, object value, SendMessageOptions options) => gameObject.SendMessage(methodName, value, options);
-		public void BroadcastMessage(string methodName) => gameObject.BroadcastMessage(methodName);
-		public void BroadcastMessage(string methodName, object value) => gameObject.BroadcastMessage(methodName, value);
+		internal void BroadcastMessage(string methodName) => gameObject.BroadcastMessage(methodName);
+		internal void BroadcastMessage(string methodName, object value) => gameObject.BroadcastMessage(methodName, value);
 		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) => gameObject.BroadcastMessage(methodName, value, options);
 	}
 
@@ -174,11 +173,10 @@ namespace UnityEngine
 		internal bool awoken, started;
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public Coroutine StartCoroutine(string methodName) => Engine.StartCoroutine(this, Engine.Call(this, methodName, null) as IEnumerator);
-		public void StopAllCoroutines() => Engine.StopCoroutines(this);
 		public void Invoke(string methodName, float time) => Engine.Invoke(this, methodName, time, -1);
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Invoke(this, methodName, time, repeatRate);
-		public void CancelInvoke() => Engine.CancelInvoke(this, null);
-		public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
+		internal void CancelInvoke() => Engine.CancelInvoke(this, null);
+		internal void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
 		public static void print(object message) => Debug.Log(message);
 	}
 
@@ -200,9 +198,7 @@ namespace UnityEngine
 			p?.children.Add(this);
 			if (worldPositionStays) { position = pos; rotation = rot; }
 		}
-		public Transform root => parentTransform == null ? this : parentTransform.root;
-		public int childCount => children.Count;
-		public Transform GetChild(int i) => children[i];
+		internal Transform root => parentTransform == null ? this : parentTransform.root;
 		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 		public Transform Find(string n)
 		{
@@ -230,7 +226,7 @@ namespace UnityEngine
 		}
 		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
 		public Vector3 forward { get => rotation * Vector3.forward; set => rotation = Quaternion.LookRotation(value); }
-		public Vector3 right => rotation * Vector3.right;
+		internal Vector3 right => rotation * Vector3.right;
 		public Vector3 up => rotation * Vector3.up;
 
 		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
@@ -242,7 +238,6 @@ namespace UnityEngine
 		}
 		public Vector3 TransformDirection(Vector3 d) => rotation * d;
 		public Vector3 TransformDirection(float x, float y, float z) => rotation * new Vector3(x, y, z);
-		public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
 		public void Translate(Vector3 t) => Translate(t, Space.Self);
 		public void Translate(Vector3 t, Space space) => position += space == Space.Self ? TransformDirection(t) : t;
@@ -287,7 +282,6 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 	public class WaitForEndOfFrame : YieldInstruction { }
-	public class WaitForFixedUpdate : YieldInstruction { }
 
 	[AttributeUsage(AttributeTargets.Method)] public class RPC : Attribute { }
 	[AttributeUsage(AttributeTargets.Class)] public class ExecuteInEditMode : Attribute { }
@@ -295,9 +289,7 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public class RequireComponent : Attribute
 	{
-		public Type m_Type0;
+		internal Type m_Type0;
 		public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
 	}
-	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
-	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
 }

@@ -233,7 +233,6 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void StopCoroutines(MonoBehaviour m) => routines.RemoveAll(r => r.owner == m);
 
 		internal static void Invoke(MonoBehaviour m, string method, float time, float repeat) =>
 			invokes.Add(new Invocation { owner = m, method = method, at = Time.time + time, repeat = repeat });
@@ -356,7 +355,7 @@ namespace UnityEngine
 
 		// ---- host ----
 		/// <summary>Logs one line of the host's own (levels, network events).</summary>
-		public static void Say(string line)
+		internal static void Say(string line)
 		{
 			Log.Add(line);
 			if (Echo) Console.WriteLine(line);

@@ -22,10 +22,9 @@ namespace UnityEngine
 		public string name = "";
 		public int fontSize;
 		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
-		public FontStyle fontStyle;
-		public TextAnchor alignment;
-		public bool wordWrap;
-		public Font font;
+		internal FontStyle fontStyle;
+		internal TextAnchor alignment;
+		internal Font font;
 		public GUIStyle() { }
 		public GUIStyle(GUIStyle other) { name = other.name; fontSize = other.fontSize; normal = other.normal; fontStyle = other.fontStyle; alignment = other.alignment; }
 		public static implicit operator GUIStyle(string name) => GUI.skin.GetStyle(name);
@@ -36,7 +35,7 @@ namespace UnityEngine
 
 	public class GUISkin : ScriptableObject
 	{
-		public Font font;
+		internal Font font;
 		public GUIStyle box = new GUIStyle { name = "box" }, label = new GUIStyle { name = "label" }, button = new GUIStyle { name = "button" },
 			textField = new GUIStyle { name = "textfield" }, textArea = new GUIStyle { name = "textarea" }, window = new GUIStyle { name = "window" },
 			toggle = new GUIStyle { name = "toggle" }, verticalSlider = new GUIStyle { name = "verticalslider" },
@@ -56,7 +55,7 @@ namespace UnityEngine
 	public class GUIContent
 	{
 		public string text;
-		public Texture image;
+		internal Texture image;
 		public GUIContent(string text) { this.text = text; }
 		public GUIContent(Texture image) { this.image = image; text = ""; }
 	}
@@ -80,7 +79,6 @@ namespace UnityEngine
 		public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
 		public static int depth;
 		public static bool enabled = true;
-		public static Matrix4x4 matrix;
 
 		internal static void Reset() { clicks.Clear(); typed.Clear(); drawn = new List<Drawn>(); drawing = new List<Drawn>(); }
 
@@ -155,14 +153,11 @@ namespace UnityEngine
 			return t != null && t.Length > maxLength ? t.Substring(0, maxLength) : t;
 		}
 		public static string TextField(Rect r, string text, GUIStyle style) => Field("textfield", text);
-		public static string TextArea(Rect r, string text) => Field("textarea", text);
 		public static string PasswordField(Rect r, string text, char mask) => Field("password", text);
 		public static float HorizontalSlider(Rect r, float value, float left, float right) => value;
 		public static float VerticalSlider(Rect r, float value, float top, float bottom) => value;
 		public static Vector2 BeginScrollView(Rect position, Vector2 scroll, Rect view) => scroll;
 		public static void EndScrollView() { }
-		public static void BeginGroup(Rect r) { }
-		public static void EndGroup() { }
 		static readonly List<Action> windows = new List<Action>();
 		public static Rect Window(int id, Rect r, WindowFunction func, string title)
 		{
@@ -173,7 +168,6 @@ namespace UnityEngine
 		public static void DragWindow(Rect r) { }
 		public static void DragWindow() { }
 		public static void BringWindowToFront(int id) { }
-		public static void FocusWindow(int id) { }
 	}
 
 	public static class GUILayout
@@ -181,8 +175,6 @@ namespace UnityEngine
 		public static GUILayoutOption Width(float w) => new GUILayoutOption();
 		public static GUILayoutOption Height(float h) => new GUILayoutOption();
 		public static GUILayoutOption MinHeight(float h) => new GUILayoutOption();
-		public static GUILayoutOption MinWidth(float w) => new GUILayoutOption();
-		public static GUILayoutOption ExpandWidth(bool e) => new GUILayoutOption();
 
 		public static void Label(string text, params GUILayoutOption[] o) => GUI.Record("label", text);
 		public static void Label(string text, GUIStyle style, params GUILayoutOption[] o) => GUI.Record("label", text);
@@ -206,8 +198,6 @@ namespace UnityEngine
 		public static void BeginVertical(params GUILayoutOption[] o) { }
 		public static void BeginVertical(GUIStyle style, params GUILayoutOption[] o) { }
 		public static void EndVertical() { }
-		public static void BeginArea(Rect r) { }
-		public static void EndArea() { }
 		public static Vector2 BeginScrollView(Vector2 scroll, params GUILayoutOption[] o) => scroll;
 		public static void EndScrollView() { }
 		public static Rect Window(int id, Rect r, GUI.WindowFunction func, string title, params GUILayoutOption[] o) => GUI.Window(id, r, func, title);
@@ -220,7 +210,7 @@ namespace UnityEngine
 	{
 		public string text = "";
 		public Vector2 pixelOffset;
-		public Material material;
+		internal Material material;
 		public Color color;
 		public int fontSize;
 	}

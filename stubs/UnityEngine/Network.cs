@@ -14,8 +14,6 @@ namespace UnityEngine
 {
 	public enum RPCMode { Server, Others, OthersBuffered, All, AllBuffered }
 	public enum NetworkPeerType { Disconnected, Server, Client, Connecting }
-	public enum NetworkDisconnection { LostConnection = 20, Disconnected = 19 }
-	public enum NetworkStateSynchronization { Off, ReliableDeltaCompressed, Unreliable }
 	public enum NetworkConnectionError
 	{
 		InternalDirectConnectFailed = -5, EmptyConnectTarget = -4, IncorrectParameters = -3, CreateSocketOrThreadFailure = -2,
@@ -30,7 +28,6 @@ namespace UnityEngine
 		LimitedNATPunchthroughPortRestricted = 5, LimitedNATPunchthroughSymmetric = 6,
 		NATpunchthroughFullCone = 7, NATpunchthroughAddressRestrictedCone = 8
 	}
-	public enum MasterServerEvent { RegistrationFailedGameName, RegistrationFailedGameType, RegistrationFailedNoServer, RegistrationSucceeded, HostListReceived }
 
 	public struct NetworkPlayer
 	{
@@ -50,7 +47,6 @@ namespace UnityEngine
 	{
 		internal int id;
 		internal NetworkPlayer owner;
-		public static NetworkViewID unassigned => default;
 		public bool isMine => owner == Network.player;
 		public static bool operator ==(NetworkViewID a, NetworkViewID b) => a.id == b.id;
 		public static bool operator !=(NetworkViewID a, NetworkViewID b) => a.id != b.id;
@@ -66,24 +62,12 @@ namespace UnityEngine
 		public NetworkView networkView { get; internal set; }
 	}
 
-	public class BitStream
-	{
-		public bool isWriting, isReading;
-		public void Serialize(ref float f) { }
-		public void Serialize(ref int i) { }
-		public void Serialize(ref bool b) { }
-		public void Serialize(ref Vector3 v) { }
-		public void Serialize(ref Quaternion q) { }
-	}
-
 	public class NetworkView : Behaviour
 	{
 		public NetworkViewID viewID;
-		public Component observed;
-		public NetworkStateSynchronization stateSynchronization;
-		public int group;
+		internal int group;
 		public bool isMine => viewID.isMine;
-		public NetworkPlayer owner => viewID.owner;
+		internal NetworkPlayer owner => viewID.owner;
 
 		/// <summary>Calls the RPC on this object's scripts when the mode includes this peer.</summary>
 		public void RPC(string name, RPCMode mode, params object[] args)
@@ -137,9 +121,7 @@ namespace UnityEngine
 		public static string incomingPassword = "";
 		public static string natFacilitatorIP = "127.0.0.1";
 		public static int natFacilitatorPort = 50005;
-		public static int sendRate = 15;
-		public static double time => Time.time;
-		public static int maxConnectionsAllowed => maxConnections;
+		internal static double time => Time.time;
 
 		internal static void Reset()
 		{
@@ -202,7 +184,7 @@ namespace UnityEngine
 			peerType = NetworkPeerType.Disconnected;
 			peers.Clear(); connectedTo = null;
 			Engine.Say("Network: disconnected");
-			Engine.SendToAll("OnDisconnectedFromServer", NetworkDisconnection.Disconnected);
+			Engine.SendToAll("OnDisconnectedFromServer");
 		}
 
 		/// <summary>Another player joins this server (host).</summary>
@@ -265,8 +247,6 @@ namespace UnityEngine
 		public static void RemoveRPCs(NetworkPlayer p, int group) { }
 		public static void RemoveRPCsInGroup(int group) { }
 		public static void SetSendingEnabled(int group, bool enabled) { }
-		public static void SetReceivingEnabled(NetworkPlayer p, int group, bool enabled) { }
-		public static void SetLevelPrefix(int prefix) { }
 
 		public static bool HavePublicAddress() => false;
 		public static ConnectionTesterStatus TestConnection() => TestConnection(false);
@@ -279,7 +259,6 @@ namespace UnityEngine
 	{
 		public static string ipAddress = "127.0.0.1";
 		public static int port = 23466;
-		public static bool dedicatedServer;
 		/// <summary>The file that holds the stand-in master server's hosts (host).</summary>
 		public static string HostFile = Path.Combine(Path.GetTempPath(), "unity-masterserver-hosts.txt");
 		static HostData[] polled = new HostData[0];
@@ -313,7 +292,7 @@ namespace UnityEngine
 		public static void RegisterHost(string gameType, string gameName) => RegisterHost(gameType, gameName, "");
 		public static void RegisterHost(string gameType, string gameName, string comment)
 		{
-			if (!Network.isServer) { Engine.SendToAll("OnMasterServerEvent", MasterServerEvent.RegistrationFailedNoServer); return; }
+			if (!Network.isServer) return;
 			var hosts = Hosts();
 			var guid = Network.player.guid;
 			hosts.RemoveAll(h => h.guid == guid || (h.port == Network.listenPort && h.ip[0] == Network.player.ipAddress));
@@ -326,7 +305,6 @@ namespace UnityEngine
 			hosts.Add(registered);
 			Save(hosts);
 			Engine.Say($"MasterServer: registered \"{gameName}\" ({gameType}, comment \"{comment}\") at {registered.ip[0]}:{registered.port}");
-			Engine.SendToAll("OnMasterServerEvent", MasterServerEvent.RegistrationSucceeded);
 		}
 
 		public static void UnregisterHost()
@@ -342,7 +320,6 @@ namespace UnityEngine
 		public static void RequestHostList(string gameType)
 		{
 			polled = Hosts().Where(h => h.gameType == gameType).ToArray();
-			Engine.SendToAll("OnMasterServerEvent", MasterServerEvent.HostListReceived);
 		}
 		public static HostData[] PollHostList() => polled;
 		public static void ClearHostList() => polled = new HostData[0];

@@ -15,14 +15,14 @@ namespace UnityEngine
 		public float distance { get; internal set; }
 		public Collider collider { get; internal set; }
 		public Transform transform => collider?.transform;
-		public Rigidbody rigidbody => collider?.attachedRigidbody;
+		internal Rigidbody rigidbody => collider?.attachedRigidbody;
 	}
 
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
-		public Material material;
+		internal bool isTrigger;
+		internal Material material;
 		public Rigidbody attachedRigidbody => GetComponent<Rigidbody>();
 		internal virtual float Radius => 0.5f * Scale;
 		internal float Scale { get { var s = transform.lossyScale; return Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); } }
@@ -53,7 +53,7 @@ namespace UnityEngine
 	public class SphereCollider : Collider
 	{
 		public float radius = 0.5f;
-		public Vector3 center;
+		internal Vector3 center;
 		internal override float Radius => radius * Scale;
 		internal override Vector3 Center => transform.TransformPoint(center);
 	}
@@ -61,7 +61,7 @@ namespace UnityEngine
 	public class CapsuleCollider : Collider
 	{
 		public float radius = 0.5f, height = 2;
-		public Vector3 center;
+		internal Vector3 center;
 		internal override float Radius => Math.Max(radius, height / 2) * Scale;
 		internal override Vector3 Center => transform.TransformPoint(center);
 	}
@@ -112,22 +112,18 @@ namespace UnityEngine
 	public enum RigidbodyConstraints { None = 0, FreezeRotation = 112, FreezeAll = 126 }
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
-		public float mass = 1, drag, angularDrag = 0.05f;
-		public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
-		public RigidbodyConstraints constraints;
-		public void AddForce(Vector3 f) => AddForce(f, ForceMode.Force);
-		public void AddForce(Vector3 f, ForceMode mode) =>
+		internal Vector3 velocity, angularVelocity;
+		internal float mass = 1, drag, angularDrag = 0.05f;
+		internal bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
+		internal void AddForce(Vector3 f) => AddForce(f, ForceMode.Force);
+		internal void AddForce(Vector3 f, ForceMode mode) =>
 			velocity += mode == ForceMode.Impulse ? f / mass : mode == ForceMode.VelocityChange ? f : mode == ForceMode.Acceleration ? f * Time.deltaTime : f / mass * Time.deltaTime;
 		public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
 		public void AddRelativeForce(Vector3 f) => AddForce(transform.TransformDirection(f));
 		public void AddRelativeForce(Vector3 f, ForceMode mode) => AddForce(transform.TransformDirection(f), mode);
-		public void AddTorque(Vector3 t) { }
 		public void AddExplosionForce(float force, Vector3 position, float radius) { }
 		public void MovePosition(Vector3 p) => transform.position = p;
 		public void MoveRotation(Quaternion r) => transform.rotation = r;
-		public void Sleep() { }
-		public void WakeUp() { }
 	}
 
 	public class Collision
@@ -147,7 +143,7 @@ namespace UnityEngine
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
 		/// <summary>Whether rigidbodies fall under gravity in the stand-in (off: no ground is modelled).</summary>
-		public static bool simulateGravity;
+		internal static bool simulateGravity;
 		const int DefaultMask = ~(1 << 2);
 		static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();

@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static float timeScale = 1;
 		public static float realtimeSinceStartup { get; private set; }
-		public static float fixedDeltaTime = 0.02f;
 		public static int frameCount => Engine.FrameCount;
 		// Unity keeps its clock in double, so tiny scaled steps (timeScale 0.0001) still add up late in a run.
 		static double clock;
@@ -35,7 +34,6 @@ namespace UnityEngine
 		public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
 	}
 
-	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
 
 	public static class PlayerPrefs
 	{
@@ -55,11 +53,11 @@ namespace UnityEngine
 		public static bool HasKey(string key) => store.ContainsKey(key);
 		public static void DeleteKey(string key) { store.Remove(key); Changed.Add(key); }
 		public static void DeleteAll() { foreach (var k in store.Keys) Changed.Add(k); store.Clear(); }
-		public static void Save() { }
+		internal static void Save() { }
 		static void Set(string key, object value) { store[key] = value; Changed.Add(key); }
 
 		/// <summary>The stored value of a key, or null (host).</summary>
-		public static object Value(string key) => store.TryGetValue(key, out var v) ? v : null;
+		internal static object Value(string key) => store.TryGetValue(key, out var v) ? v : null;
 		/// <summary>A key as the host gives it: a whole number is stored as int, a decimal as float, else as string.</summary>
 		public static void SetParsed(string key, string text)
 		{
@@ -101,7 +99,6 @@ namespace UnityEngine
 		public static string loadedLevelName { get; internal set; } = "";
 		internal static int loadedLevelIndex;
 		public static int loadedLevel => loadedLevelIndex;
-		public static bool isEditor => false;
 		public static void LoadLevel(string name) => Engine.LoadLevel(name);
 		public static void LoadLevel(int index) => Engine.LoadLevel(index);
 		public static void Quit() => Engine.Say("Application.Quit");
@@ -124,7 +121,6 @@ namespace UnityEngine
 	{
 		public static void StartActivityIndicator() { }
 		public static void StopActivityIndicator() { }
-		public static void Vibrate() { }
 	}
 
 	public static class SystemInfo
@@ -138,7 +134,6 @@ namespace UnityEngine
 		public static string[] names = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
 		public static int level { get; private set; } = 3;
 		public static void SetQualityLevel(int index, bool applyExpensiveChanges) => level = index;
-		public static int GetQualityLevel() => level;
 	}
 
 	public static class RenderSettings
@@ -158,7 +153,6 @@ namespace UnityEngine
 		public Vector2 deltaPosition { get; internal set; }
 		public TouchPhase phase { get; internal set; }
 		public int fingerId { get; internal set; }
-		public int tapCount => 1;
 	}
 
 	public class Gyroscope

@@ -7,13 +7,13 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW : IDisposable
+	public class WWW
 	{
 		/// <summary>Answers the host gives for URLs instead of the network (host).</summary>
 		public static readonly Dictionary<string, string> Answers = new Dictionary<string, string>();
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(3) };
 		readonly Task<string> fetch;
-		public string url { get; }
+		internal string url { get; }
 
 		public WWW(string url)
 		{
@@ -22,10 +22,9 @@ namespace UnityEngine
 			else fetch = client.GetStringAsync(url);
 		}
 
-		public bool isDone => fetch.IsCompleted;
+		internal bool isDone => fetch.IsCompleted;
 		/// <summary>Waits for the answer or the timeout: a coroutine that yields the request goes on in the next frame (host).</summary>
 		internal void Wait() { try { fetch.Wait(); } catch (AggregateException) { } }
-		public float progress => isDone ? 1 : 0;
 		public string error
 		{
 			get
@@ -37,7 +36,5 @@ namespace UnityEngine
 		}
 		public string text => fetch.IsCompletedSuccessfully ? fetch.Result : "";
 		public string data => text;
-		public byte[] bytes => System.Text.Encoding.UTF8.GetBytes(text);
-		public void Dispose() { }
 	}
 }
