@@ -158,7 +158,7 @@ namespace UnityEngine
 		static void Error(Exception e, object target, string method)
 		{
 			var at = e.StackTrace?.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.Contains(".cs:line")) ?? "";
-			Debug.LogError($"{e.GetType().Name}: {e.Message} ({target.GetType().Name}.{method}) {at}".TrimEnd());
+			Engine.Say($"{e.GetType().Name}: {e.Message} ({target.GetType().Name}.{method}) {at}".TrimEnd());
 		}
 
 		internal static void Send(GameObject go, string name, object value, SendMessageOptions options, bool broadcast)
@@ -169,7 +169,7 @@ namespace UnityEngine
 				foreach (var c in g.components.ToList())
 					if (c is MonoBehaviour m && !m.destroyed && TryCall(m, name, value, value != null, out _)) received = true;
 			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + name + " has no receiver!");
+				Engine.Say("SendMessage " + name + " has no receiver!");
 		}
 		static IEnumerable<GameObject> Tree(GameObject g) => new[] { g }.Concat(g.transform.children.ToList().SelectMany(c => Tree(c.gameObject)));
 

@@ -15,49 +15,31 @@ namespace UnityEngine
 		public override string ToString() => number > 0 ? $"[#{number}] {kind} \"{caption}\"" : $"{kind} \"{caption}\"";
 	}
 
-	public class GUIStyleState { public Texture2D background; public Color textColor; }
+	public class GUIStyleState { public Texture2D background; }
 
 	public class GUIStyle
 	{
 		public string name = "";
 		public int fontSize;
-		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState();
-		internal FontStyle fontStyle;
-		internal TextAnchor alignment;
-		internal Font font;
+		public GUIStyleState normal = new GUIStyleState();
 		public GUIStyle() { }
-		public GUIStyle(GUIStyle other) { name = other.name; fontSize = other.fontSize; normal = other.normal; fontStyle = other.fontStyle; alignment = other.alignment; }
 		public static implicit operator GUIStyle(string name) => GUI.skin.GetStyle(name);
 	}
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public class Font : Object { }
 
 	public class GUISkin : ScriptableObject
 	{
-		internal Font font;
 		public GUIStyle box = new GUIStyle { name = "box" }, label = new GUIStyle { name = "label" }, button = new GUIStyle { name = "button" },
 			textField = new GUIStyle { name = "textfield" }, textArea = new GUIStyle { name = "textarea" }, window = new GUIStyle { name = "window" },
-			toggle = new GUIStyle { name = "toggle" }, verticalSlider = new GUIStyle { name = "verticalslider" },
-			horizontalSlider = new GUIStyle { name = "horizontalslider" }, scrollView = new GUIStyle { name = "scrollview" };
-		public GUIStyle[] customStyles = new GUIStyle[0];
+			verticalSlider = new GUIStyle { name = "verticalslider" };
 		readonly Dictionary<string, GUIStyle> named = new Dictionary<string, GUIStyle>(StringComparer.OrdinalIgnoreCase);
 		public GUIStyle GetStyle(string styleName)
 		{
-			var own = new[] { box, label, button, textField, textArea, window, toggle, verticalSlider, horizontalSlider, scrollView }.Concat(customStyles)
+			var own = new[] { box, label, button, textField, textArea, window, verticalSlider }
 				.FirstOrDefault(s => s != null && string.Equals(s.name, styleName, StringComparison.OrdinalIgnoreCase));
 			if (own != null) return own;
 			if (!named.TryGetValue(styleName, out var st)) named[styleName] = st = new GUIStyle { name = styleName };
 			return st;
 		}
-	}
-
-	public class GUIContent
-	{
-		public string text;
-		internal Texture image;
-		public GUIContent(string text) { this.text = text; }
-		public GUIContent(Texture image) { this.image = image; text = ""; }
 	}
 
 	public class GUILayoutOption { }
@@ -76,9 +58,8 @@ namespace UnityEngine
 
 		static GUISkin currentSkin = defaultSkin;
 		public static GUISkin skin { get => currentSkin; set => currentSkin = value ?? defaultSkin; }
-		public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
+		public static Color color = Color.white;
 		public static int depth;
-		public static bool enabled = true;
 
 		internal static void Reset() { clicks.Clear(); typed.Clear(); drawn = new List<Drawn>(); drawing = new List<Drawn>(); }
 
@@ -89,11 +70,11 @@ namespace UnityEngine
 			foreach (var m in scripts)
 			{
 				if (Engine.Methods(m.GetType(), "OnGUI").Length == 0) continue;
-				currentSkin = defaultSkin; color = Color.white; depth = 0; enabled = true;
+				currentSkin = defaultSkin; color = Color.white; depth = 0;
 				Engine.Call(m, "OnGUI", null, false);
 				// As in Unity, a script's windows run after its OnGUI has returned.
 				for (int w = 0; w < windows.Count; w++)
-					try { windows[w](); } catch (Exception e) { Debug.LogError($"{e.GetType().Name}: {e.Message} ({m.GetType().Name}.window)"); }
+					try { windows[w](); } catch (Exception e) { Engine.Say($"{e.GetType().Name}: {e.Message} ({m.GetType().Name}.window)"); }
 				windows.Clear();
 			}
 			drawn = drawing;
@@ -107,7 +88,7 @@ namespace UnityEngine
 			var d = new Drawn { kind = kind, caption = caption ?? "", number = ++buttons };
 			drawing.Add(d);
 			int i = clicks.FindIndex(c => c == d.caption || c == "#" + d.number);
-			if (i < 0 || !enabled) return false;
+			if (i < 0) return false;
 			clicks.RemoveAt(i);
 			return true;
 		}
@@ -124,38 +105,18 @@ namespace UnityEngine
 
 		public static void Label(Rect r, string text) => Record("label", text);
 		public static void Label(Rect r, string text, GUIStyle style) => Record("label", text);
-		public static void Label(Rect r, Texture image) => Record("image", Caption(image));
-		public static void Label(Rect r, Texture image, GUIStyle style) => Record("image", Caption(image));
-		public static void Label(Rect r, GUIContent content) => Record("label", content.text);
-		public static void Label(Rect r, GUIContent content, GUIStyle style) => Record("label", content.text);
-		public static void Box(Rect r, string text) => Record("box", text);
-		public static void Box(Rect r, string text, GUIStyle style) => Record("box", text);
-		public static void Box(Rect r, Texture image) => Record("box", Caption(image));
 		public static bool Button(Rect r, string text) => Clickable("button", text);
 		public static bool Button(Rect r, string text, GUIStyle style) => Clickable("button", text);
-		public static bool Button(Rect r, Texture image) => Clickable("button", Caption(image));
-		public static bool Button(Rect r, Texture image, GUIStyle style) => Clickable("button", Caption(image));
-		public static bool Button(Rect r, GUIContent content) => Clickable("button", content.text);
-		public static bool Button(Rect r, GUIContent content, GUIStyle style) => Clickable("button", content.text);
 		public static bool RepeatButton(Rect r, string text) => Clickable("button", text);
 		public static bool RepeatButton(Rect r, string text, GUIStyle style) => Clickable("button", text);
-		public static bool RepeatButton(Rect r, Texture image) => Clickable("button", Caption(image));
-		public static bool RepeatButton(Rect r, Texture image, GUIStyle style) => Clickable("button", Caption(image));
-		public static bool Toggle(Rect r, bool value, string text) => Clickable("toggle", text) ? !value : value;
-		public static bool Toggle(Rect r, bool value, string text, GUIStyle style) => Toggle(r, value, text);
 		public static void DrawTexture(Rect r, Texture image) => Record("texture", $"{Caption(image)} {r.width:0.#}x{r.height:0.#}");
 		public static void DrawTexture(Rect r, Texture image, ScaleMode mode) => DrawTexture(r, image);
-		public static void DrawTexture(Rect r, Texture image, ScaleMode mode, bool alphaBlend) => DrawTexture(r, image);
 		public static string TextField(Rect r, string text) => Field("textfield", text);
 		public static string TextField(Rect r, string text, int maxLength)
 		{
 			var t = Field("textfield", text);
 			return t != null && t.Length > maxLength ? t.Substring(0, maxLength) : t;
 		}
-		public static string TextField(Rect r, string text, GUIStyle style) => Field("textfield", text);
-		public static string PasswordField(Rect r, string text, char mask) => Field("password", text);
-		public static float HorizontalSlider(Rect r, float value, float left, float right) => value;
-		public static float VerticalSlider(Rect r, float value, float top, float bottom) => value;
 		public static Vector2 BeginScrollView(Rect position, Vector2 scroll, Rect view) => scroll;
 		public static void EndScrollView() { }
 		static readonly List<Action> windows = new List<Action>();
@@ -164,9 +125,7 @@ namespace UnityEngine
 			windows.Add(() => { Record("window", title); func(id); });
 			return r;
 		}
-		public static Rect Window(int id, Rect r, WindowFunction func, string title, GUIStyle style) => Window(id, r, func, title);
 		public static void DragWindow(Rect r) { }
-		public static void DragWindow() { }
 		public static void BringWindowToFront(int id) { }
 	}
 
@@ -177,47 +136,30 @@ namespace UnityEngine
 		public static GUILayoutOption MinHeight(float h) => new GUILayoutOption();
 
 		public static void Label(string text, params GUILayoutOption[] o) => GUI.Record("label", text);
-		public static void Label(string text, GUIStyle style, params GUILayoutOption[] o) => GUI.Record("label", text);
-		public static void Label(Texture image, params GUILayoutOption[] o) => GUI.Record("image", image?.name);
-		public static void Box(string text, params GUILayoutOption[] o) => GUI.Record("box", text);
 		public static void Box(string text, GUIStyle style, params GUILayoutOption[] o) => GUI.Record("box", text);
 		public static bool Button(string text, params GUILayoutOption[] o) => GUI.Clickable("button", text);
-		public static bool Button(string text, GUIStyle style, params GUILayoutOption[] o) => GUI.Clickable("button", text);
-		public static bool Button(Texture image, params GUILayoutOption[] o) => GUI.Clickable("button", "<" + image?.name + ">");
-		public static bool RepeatButton(string text, params GUILayoutOption[] o) => GUI.Clickable("button", text);
 		public static bool Toggle(bool value, string text, params GUILayoutOption[] o) => GUI.Clickable("toggle", text) ? !value : value;
-		public static string TextField(string text, params GUILayoutOption[] o) => GUI.Field("textfield", text);
-		public static string TextField(string text, int maxLength, params GUILayoutOption[] o) => GUI.Field("textfield", text);
 		public static float VerticalSlider(float value, float top, float bottom, params GUILayoutOption[] o) => value;
-		public static float HorizontalSlider(float value, float left, float right, params GUILayoutOption[] o) => value;
 		public static void Space(float pixels) { }
 		public static void FlexibleSpace() { }
 		public static void BeginHorizontal(params GUILayoutOption[] o) { }
-		public static void BeginHorizontal(GUIStyle style, params GUILayoutOption[] o) { }
 		public static void EndHorizontal() { }
 		public static void BeginVertical(params GUILayoutOption[] o) { }
-		public static void BeginVertical(GUIStyle style, params GUILayoutOption[] o) { }
 		public static void EndVertical() { }
 		public static Vector2 BeginScrollView(Vector2 scroll, params GUILayoutOption[] o) => scroll;
 		public static void EndScrollView() { }
 		public static Rect Window(int id, Rect r, GUI.WindowFunction func, string title, params GUILayoutOption[] o) => GUI.Window(id, r, func, title);
 	}
 
-	public struct Matrix4x4 { }
-
 	public class GUIElement : Behaviour { }
 	public class GUIText : GUIElement
 	{
 		public string text = "";
 		public Vector2 pixelOffset;
-		internal Material material;
-		public Color color;
-		public int fontSize;
 	}
 	public class GUITexture : GUIElement
 	{
 		public Texture texture;
 		public Rect pixelInset;
-		public Color color;
 	}
 }

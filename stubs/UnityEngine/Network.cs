@@ -35,7 +35,6 @@ namespace UnityEngine
 		public string ipAddress => "127.0.0.1";
 		public int port => index == 0 ? Network.listenPort : 50000 + index;
 		public string guid => (Environment.ProcessId * 100 + index).ToString(CultureInfo.InvariantCulture);
-		public string externalIP => ipAddress;
 		public static bool operator ==(NetworkPlayer a, NetworkPlayer b) => a.index == b.index;
 		public static bool operator !=(NetworkPlayer a, NetworkPlayer b) => a.index != b.index;
 		public override bool Equals(object o) => o is NetworkPlayer p && p == this;
@@ -58,8 +57,6 @@ namespace UnityEngine
 	public struct NetworkMessageInfo
 	{
 		public NetworkPlayer sender { get; internal set; }
-		public double timestamp { get; internal set; }
-		public NetworkView networkView { get; internal set; }
 	}
 
 	public class NetworkView : Behaviour
@@ -75,7 +72,7 @@ namespace UnityEngine
 			bool here = mode == RPCMode.All || mode == RPCMode.AllBuffered || (mode == RPCMode.Server && Network.isServer);
 			if (!here) Engine.Say($"RPC {name} to {mode}: " + string.Join(", ", args));
 			if (!here) return;
-			var info = new NetworkMessageInfo { sender = Network.player, timestamp = Time.time, networkView = this };
+			var info = new NetworkMessageInfo { sender = Network.player };
 			bool found = false;
 			foreach (var c in gameObject.components.ToList())
 			{
@@ -88,18 +85,18 @@ namespace UnityEngine
 				for (int i = 0; i < ps.Length; i++)
 					call[i] = i < args.Length ? Engine.Convert(args[i], ps[i].ParameterType) : ps[i].ParameterType == typeof(NetworkMessageInfo) ? info : null;
 				try { if (mi.Invoke(m, call) is System.Collections.IEnumerator ie) Engine.StartCoroutine(m, ie); }
-				catch (TargetInvocationException e) { Debug.LogError($"{e.InnerException.GetType().Name}: {e.InnerException.Message} (RPC {name})"); }
+				catch (TargetInvocationException e) { Engine.Say($"{e.InnerException.GetType().Name}: {e.InnerException.Message} (RPC {name})"); }
 			}
-			if (!found) Debug.LogError("RPC call failed because the function '" + name + "' does not exist in any script attached to'" + gameObject.name + "'");
+			if (!found) Engine.Say("RPC call failed because the function '" + name + "' does not exist in any script attached to'" + gameObject.name + "'");
 		}
-		public void RPC(string name, NetworkPlayer target, params object[] args) { if (target == Network.player) RPC(name, RPCMode.All, args); }
-		public static NetworkView Find(NetworkViewID id) => Network.Views().FirstOrDefault(v => v.viewID == id);
+		internal static NetworkView Find(NetworkViewID id) => Network.Views().FirstOrDefault(v => v.viewID == id);
 	}
 
 	public class HostData
 	{
 		public bool useNat;
-		public string gameType = "", gameName = "", comment = "", guid = "";
+		public string gameName = "", comment = "";
+		internal string gameType = "", guid = "";
 		public int connectedPlayers, playerLimit, port;
 		public string[] ip = new string[0];
 		public bool passwordProtected;
@@ -121,7 +118,6 @@ namespace UnityEngine
 		public static string incomingPassword = "";
 		public static string natFacilitatorIP = "127.0.0.1";
 		public static int natFacilitatorPort = 50005;
-		internal static double time => Time.time;
 
 		internal static void Reset()
 		{
@@ -143,14 +139,11 @@ namespace UnityEngine
 			Engine.SendToAll("OnServerInitialized");
 			return NetworkConnectionError.NoError;
 		}
-		public static NetworkConnectionError InitializeServer(int connections, int listenPort) => InitializeServer(connections, listenPort, false);
 
 		public static NetworkConnectionError Connect(HostData host) => Connect(host, "");
 		public static NetworkConnectionError Connect(HostData host, string password) =>
 			host == null ? NetworkConnectionError.EmptyConnectTarget : Connect(host.ip.FirstOrDefault() ?? "", host.port, password);
-		public static NetworkConnectionError Connect(string[] ips, int port) => Connect(ips.FirstOrDefault() ?? "", port, "");
-		public static NetworkConnectionError Connect(string ip, int port) => Connect(ip, port, "");
-		public static NetworkConnectionError Connect(string ip, int port, string password)
+		static NetworkConnectionError Connect(string ip, int port, string password)
 		{
 			if (peerType != NetworkPeerType.Disconnected) return NetworkConnectionError.AlreadyConnectedToAnotherServer;
 			if (string.IsNullOrEmpty(ip)) return NetworkConnectionError.EmptyConnectTarget;
@@ -215,7 +208,7 @@ namespace UnityEngine
 			view.viewID = AllocateViewID();
 			view.group = group;
 			Engine.Say("Network.Instantiate " + go.name);
-			var info = new NetworkMessageInfo { sender = player, timestamp = Time.time, networkView = view };
+			var info = new NetworkMessageInfo { sender = player };
 			if (from != null) view.viewID.owner = info.sender = from.Value;
 			foreach (var c in go.components.ToList())
 				if (c is MonoBehaviour m && !m.destroyed) Engine.TryCall(m, "OnNetworkInstantiate", info, true, out _);
@@ -289,7 +282,6 @@ namespace UnityEngine
 			Save(hosts);
 		}
 
-		public static void RegisterHost(string gameType, string gameName) => RegisterHost(gameType, gameName, "");
 		public static void RegisterHost(string gameType, string gameName, string comment)
 		{
 			if (!Network.isServer) return;
@@ -322,6 +314,5 @@ namespace UnityEngine
 			polled = Hosts().Where(h => h.gameType == gameType).ToArray();
 		}
 		public static HostData[] PollHostList() => polled;
-		public static void ClearHostList() => polled = new HostData[0];
 	}
 }

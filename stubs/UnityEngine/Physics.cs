@@ -15,14 +15,12 @@ namespace UnityEngine
 		public float distance { get; internal set; }
 		public Collider collider { get; internal set; }
 		public Transform transform => collider?.transform;
-		internal Rigidbody rigidbody => collider?.attachedRigidbody;
 	}
 
 	public class Collider : Component
 	{
 		public bool enabled = true;
 		internal bool isTrigger;
-		internal Material material;
 		public Rigidbody attachedRigidbody => GetComponent<Rigidbody>();
 		internal virtual float Radius => 0.5f * Scale;
 		internal float Scale { get { var s = transform.lossyScale; return Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); } }
@@ -104,26 +102,10 @@ namespace UnityEngine
 		}
 	}
 
-	public class MeshCollider : Collider { public Mesh sharedMesh; public bool convex; }
-	public class TerrainCollider : Collider { }
-	public class WheelCollider : Collider { public float motorTorque, brakeTorque, steerAngle, radius = 0.5f; }
-
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-	public enum RigidbodyConstraints { None = 0, FreezeRotation = 112, FreezeAll = 126 }
 	public class Rigidbody : Component
 	{
-		internal Vector3 velocity, angularVelocity;
-		internal float mass = 1, drag, angularDrag = 0.05f;
-		internal bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
-		internal void AddForce(Vector3 f) => AddForce(f, ForceMode.Force);
-		internal void AddForce(Vector3 f, ForceMode mode) =>
-			velocity += mode == ForceMode.Impulse ? f / mass : mode == ForceMode.VelocityChange ? f : mode == ForceMode.Acceleration ? f * Time.deltaTime : f / mass * Time.deltaTime;
-		public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
-		public void AddRelativeForce(Vector3 f) => AddForce(transform.TransformDirection(f));
-		public void AddRelativeForce(Vector3 f, ForceMode mode) => AddForce(transform.TransformDirection(f), mode);
-		public void AddExplosionForce(float force, Vector3 position, float radius) { }
-		public void MovePosition(Vector3 p) => transform.position = p;
-		public void MoveRotation(Quaternion r) => transform.rotation = r;
+		internal Vector3 velocity;
+		internal bool isKinematic;
 	}
 
 	public class Collision
@@ -131,19 +113,9 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Collider collider { get; internal set; }
 		public Transform transform => gameObject.transform;
-		public Rigidbody rigidbody => gameObject.GetComponent<Rigidbody>();
-		public Vector3 relativeVelocity { get; internal set; }
-		public ContactPoint[] contacts { get; internal set; } = new ContactPoint[0];
 	}
-	public struct ContactPoint { public Vector3 point, normal; }
-
-	public class PhysicMaterial : Object { }
-
 	public static class Physics
 	{
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-		/// <summary>Whether rigidbodies fall under gravity in the stand-in (off: no ground is modelled).</summary>
-		internal static bool simulateGravity;
 		const int DefaultMask = ~(1 << 2);
 		static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
@@ -192,7 +164,6 @@ namespace UnityEngine
 			foreach (var rb in Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Rigidbody>().ToList())
 			{
 				if (rb.isKinematic) continue;
-				if (simulateGravity && rb.useGravity) rb.velocity += gravity * Time.deltaTime;
 				rb.transform.position += rb.velocity * Time.deltaTime;
 			}
 			var cols = All().ToList();
@@ -213,9 +184,8 @@ namespace UnityEngine
 					}
 					else
 					{
-						var v = (a.attachedRigidbody?.velocity ?? Vector3.zero) - (b.attachedRigidbody?.velocity ?? Vector3.zero);
-						Enter(a, "OnCollisionEnter", new Collision { gameObject = b.gameObject, collider = b, relativeVelocity = v });
-						Enter(b, "OnCollisionEnter", new Collision { gameObject = a.gameObject, collider = a, relativeVelocity = -v });
+						Enter(a, "OnCollisionEnter", new Collision { gameObject = b.gameObject, collider = b });
+						Enter(b, "OnCollisionEnter", new Collision { gameObject = a.gameObject, collider = a });
 					}
 				}
 			foreach (var (a, b) in now.Where(p => touching.Contains(p)).ToList())

@@ -14,7 +14,6 @@ namespace UnityEngine
 		public static float deltaTime { get; private set; }
 		public static float timeScale = 1;
 		public static float realtimeSinceStartup { get; private set; }
-		public static int frameCount => Engine.FrameCount;
 		// Unity keeps its clock in double, so tiny scaled steps (timeScale 0.0001) still add up late in a run.
 		static double clock;
 		internal static void Reset() { time = deltaTime = realtimeSinceStartup = 0; timeScale = 1; clock = 0; }
@@ -88,8 +87,8 @@ namespace UnityEngine
 				+ (kv.Value is string s ? Uri.EscapeDataString(s) : System.Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
 	}
 
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, OSXWebPlayer, OSXDashboardPlayer, WindowsWebPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum RuntimePlatform { OSXWebPlayer, WindowsWebPlayer, WindowsEditor, IPhonePlayer, Android }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application
 	{
@@ -108,13 +107,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) => Engine.Say(message?.ToString() ?? "Null");
-		public static void Log(object message, Object context) => Log(message);
-		public static void LogWarning(object message) => Log(message);
-		public static void LogError(object message) => Log(message);
-		public static void DrawLine(Vector3 a, Vector3 b) { }
-		public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
-		public static void DrawRay(Vector3 a, Vector3 d) { }
-		public static void DrawRay(Vector3 a, Vector3 d, Color c) { }
 	}
 
 	public static class Handheld
@@ -132,8 +124,7 @@ namespace UnityEngine
 	public static class QualitySettings
 	{
 		public static string[] names = { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" };
-		public static int level { get; private set; } = 3;
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) => level = index;
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { }
 	}
 
 	public static class RenderSettings
@@ -144,7 +135,7 @@ namespace UnityEngine
 		public static float fogDensity;
 	}
 
-	public enum KeyCode { None, Escape, Home, C, X, Z, F2, Space, Return, Menu }
+	public enum KeyCode { Escape, Home, C, X, Z, F2 }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
@@ -152,7 +143,6 @@ namespace UnityEngine
 		public Vector2 position { get; internal set; }
 		public Vector2 deltaPosition { get; internal set; }
 		public TouchPhase phase { get; internal set; }
-		public int fingerId { get; internal set; }
 	}
 
 	public class Gyroscope
