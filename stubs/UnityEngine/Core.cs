@@ -107,7 +107,7 @@ namespace UnityEngine
 		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed);
 		public T GetComponent<T>() => (T)(object)components.FirstOrDefault(c => c is T && !c.destroyed);
 		public Component[] GetComponents(Type t) => components.Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray();
-		public T GetComponentInChildren<T>() where T : Component =>
+		internal T GetComponentInChildren<T>() where T : Component =>
 			GetComponent<T>() ?? transform.children.Select(c => c.gameObject.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
 		public bool CompareTag(string t) => tag == t;
 
@@ -116,8 +116,8 @@ namespace UnityEngine
 		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
 		public void SendMessage(string methodName, object value, SendMessageOptions options) => Engine.Send(this, methodName, value, options, false);
 		internal void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		public void BroadcastMessage(string methodName, object value) => BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver);
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) => Engine.Send(this, methodName, value, options, true);
+		internal void BroadcastMessage(string methodName, object value) => BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver);
+		internal void BroadcastMessage(string methodName, object value, SendMessageOptions options) => Engine.Send(this, methodName, value, options, true);
 		internal void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
 
 		public static GameObject Find(string name)
@@ -147,7 +147,7 @@ namespace UnityEngine
 		public Component GetComponent(string t) => gameObject.GetComponent(t);
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public Component[] GetComponents(Type t) => gameObject.GetComponents(t);
-		public T GetComponentInChildren<T>() where T : Component => gameObject.GetComponentInChildren<T>();
+		internal T GetComponentInChildren<T>() where T : Component => gameObject.GetComponentInChildren<T>();
 		public bool CompareTag(string t) => gameObject.tag == t;
 		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 		public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
@@ -155,7 +155,7 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value, SendMessageOptions options) => gameObject.SendMessage(methodName, value, options);
 		internal void BroadcastMessage(string methodName) => gameObject.BroadcastMessage(methodName);
 		internal void BroadcastMessage(string methodName, object value) => gameObject.BroadcastMessage(methodName, value);
-		public void BroadcastMessage(string methodName, object value, SendMessageOptions options) => gameObject.BroadcastMessage(methodName, value, options);
+		internal void BroadcastMessage(string methodName, object value, SendMessageOptions options) => gameObject.BroadcastMessage(methodName, value, options);
 	}
 
 	public class Behaviour : Component
@@ -174,7 +174,6 @@ namespace UnityEngine
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public Coroutine StartCoroutine(string methodName) => Engine.StartCoroutine(this, Engine.Call(this, methodName, null) as IEnumerator);
 		public void Invoke(string methodName, float time) => Engine.Invoke(this, methodName, time, -1);
-		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Invoke(this, methodName, time, repeatRate);
 		internal void CancelInvoke() => Engine.CancelInvoke(this, null);
 		internal void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
 		public static void print(object message) => Debug.Log(message);
@@ -209,10 +208,10 @@ namespace UnityEngine
 		public void DetachChildren() { foreach (var c in children.ToList()) c.parent = null; }
 
 		public Vector3 localPosition { get => localPos; set => localPos = value; }
-		public Quaternion localRotation { get => localRot; set => localRot = value; }
+		internal Quaternion localRotation { get => localRot; set => localRot = value; }
 		public Vector3 localScale { get => localScl; set => localScl = value; }
 		public Vector3 localEulerAngles { get => localRot.eulerAngles; set => localRot = Quaternion.Euler(value); }
-		public Vector3 lossyScale => parentTransform == null ? localScl : Vector3.Scale(parentTransform.lossyScale, localScl);
+		internal Vector3 lossyScale => parentTransform == null ? localScl : Vector3.Scale(parentTransform.lossyScale, localScl);
 
 		public Vector3 position
 		{
@@ -260,7 +259,7 @@ namespace UnityEngine
 			if (space == Space.Self) localRot = localRot * Quaternion.AngleAxis(angle, axis);
 			else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
 		}
-		public void RotateAround(Vector3 point, Vector3 axis, float angle)
+		internal void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
 			var q = Quaternion.AngleAxis(angle, axis);
 			position = point + q * (position - point);

@@ -21,7 +21,7 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		internal bool isTrigger;
-		public Rigidbody attachedRigidbody => GetComponent<Rigidbody>();
+		internal Rigidbody attachedRigidbody => GetComponent<Rigidbody>();
 		internal virtual float Radius => 0.5f * Scale;
 		internal float Scale { get { var s = transform.lossyScale; return Math.Max(Math.Abs(s.x), Math.Max(Math.Abs(s.y), Math.Abs(s.z))); } }
 		internal virtual Vector3 Center => transform.position;

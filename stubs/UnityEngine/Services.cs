@@ -150,8 +150,6 @@ namespace UnityEngine
 		public bool enabled;
 		public Quaternion attitude { get; internal set; } = Quaternion.identity;
 		public Vector3 rotationRateUnbiased { get; internal set; }
-		public Vector3 rotationRate => rotationRateUnbiased;
-		public Vector3 gravity => Input.acceleration;
 	}
 
 	public static class Input
@@ -208,14 +206,12 @@ namespace UnityEngine
 		public static bool GetButton(string b) => GetKey(b);
 		public static bool GetButtonDown(string b) => GetKeyDown(b);
 		public static float GetAxis(string a) => axes.TryGetValue(a, out var v) ? v : 0;
-		public static float GetAxisRaw(string a) => GetAxis(a);
 
 		public static int touchCount => current.Length;
 		public static Touch[] touches => current.ToArray();
 		public static Touch GetTouch(int i) => current[i];
 		public static bool GetMouseButton(int b) => b == 0 && current.Length > 0 && current[0].phase != TouchPhase.Ended;
 		public static bool GetMouseButtonDown(int b) => b == 0 && touchBegan;
-		public static bool GetMouseButtonUp(int b) => b == 0 && current.Length > 0 && current[0].phase == TouchPhase.Ended;
 		public static Vector3 mousePosition => current.Length > 0 ? (Vector3)current[0].position : lastTouch ?? Vector2.zero;
 	}
 }
