@@ -90,8 +90,8 @@ static class Program
 				case "--screen": { var (w, h) = Pair(Next(), 'x'); Screen.width = int.Parse(w); Screen.height = int.Parse(h); break; }
 				case "--platform": Application.platform = Enum.Parse<RuntimePlatform>(Next(), true); break;
 				case "--level": { var n = Next(); after.Add(() => Engine.SetLevel(n)); break; }
-				case "--pref": { var (k, v) = Pair(Next(), '='); PlayerPrefs.SetParsed(k, v); PlayerPrefs.Changed.Add(k); break; }
-				case "--prefs": prefsFile = Next(); PlayerPrefs.Load(prefsFile); break;
+				case "--pref": { var (k, v) = Pair(Next(), '='); Engine.SetPref(k, v); break; }
+				case "--prefs": prefsFile = Next(); Engine.LoadPrefs(prefsFile); break;
 				case "--set": { var (target, v) = Pair(Next(), '='); var (o, f) = Pair(target, '.'); sets.Add((o, f, v)); break; }
 				case "--tag": { var (o, t) = Pair(Next(), '='); after.Add(() => Obj(o).tag = t); break; }
 				case "--at": { var (o, p) = Pair(Next(), '='); after.Add(() => Obj(o).transform.position = V(p)); break; }
@@ -130,15 +130,15 @@ static class Program
 						{
 							var go = Obj(n);
 							if (prefabs.Contains(n))
-								Network.InstantiateFrom(Network.connections.Length > 0 ? Network.connections.Last() : throw new ArgumentException("--remote needs --join or a server"), go, Vector3.zero, Quaternion.identity, 0);
-							else Network.GiveTo(go.GetComponent<NetworkView>(), 1);
+								Engine.InstantiateFrom(Network.connections.Length > 0 ? Network.connections.Last() : throw new ArgumentException("--remote needs --join or a server"), go, Vector3.zero, Quaternion.identity, 0);
+							else Engine.GiveTo(go.GetComponent<NetworkView>(), 1);
 						});
 						break;
 					}
-				case "--web": { var w = Next(); int k = w.LastIndexOf('='); if (k < 0) throw new ArgumentException("expected = in " + w); WWW.Answers[w.Substring(0, k)] = w.Substring(k + 1); break; }
+				case "--web": { var w = Next(); int k = w.LastIndexOf('='); if (k < 0) throw new ArgumentException("expected = in " + w); Engine.Answer(w.Substring(0, k), w.Substring(k + 1)); break; }
 				default:
-					if (a.StartsWith("--join")) { var (_, f) = Timed(a); At(f, () => Network.AddPlayer()); break; }
-					if (a.StartsWith("--leave")) { var (_, f) = Timed(a); At(f, () => Network.RemovePlayer(Network.connections.Last())); break; }
+					if (a.StartsWith("--join")) { var (_, f) = Timed(a); At(f, () => Engine.Join()); break; }
+					if (a.StartsWith("--leave")) { var (_, f) = Timed(a); At(f, () => Engine.Leave(Network.connections.Last())); break; }
 					if (a.StartsWith("--")) throw new ArgumentException("unknown option " + a);
 					var eq = a.IndexOf('=');
 					objects.Add(eq < 0 ? (a, new[] { a }) : (a.Substring(0, eq), a.Substring(eq + 1).Split('+', StringSplitOptions.RemoveEmptyEntries)));
@@ -167,9 +167,9 @@ static class Program
 		}
 
 		Console.WriteLine($"after {frames} frames ({Time.time:0.00}s), level \"{Application.loadedLevelName}\"");
-		foreach (var k in PlayerPrefs.Changed) Console.WriteLine($"  pref {k} = {PlayerPrefs.Format(k)}");
+		foreach (var k in Engine.ChangedPrefs) Console.WriteLine($"  pref {k} = {Engine.ShowPref(k)}");
 		foreach (var s in shows) Console.WriteLine("  " + s + " = " + Show(s));
-		if (prefsFile != null) PlayerPrefs.SaveTo(prefsFile);
+		if (prefsFile != null) Engine.SavePrefs(prefsFile);
 		return 0;
 	}
 

@@ -432,6 +432,27 @@ namespace UnityEngine
 		public static void Gyro(Quaternion attitude, Vector3 rate) => Input.SetGyro(attitude, rate);
 		/// <summary>Puts a finger on the screen at a point (pixels from the bottom left), or moves it there; null lifts it.</summary>
 		public static void Touch(Vector2? position) => Input.SetTouch(position);
+		/// <summary>The answer the network gives for a URL, instead of WWW fetching it.</summary>
+		public static void Answer(string url, string text) => WWW.Answers[url] = text;
+		/// <summary>The file that holds the stand-in master server's hosts.</summary>
+		public static string HostFile { get => MasterServer.HostFile; set => MasterServer.HostFile = value; }
+		/// <summary>Another player joins this peer's server.</summary>
+		public static NetworkPlayer Join() => Network.AddPlayer();
+		/// <summary>A player leaves this peer's server.</summary>
+		public static void Leave(NetworkPlayer player) => Network.RemovePlayer(player);
+		/// <summary>Gives a view to another player, as if that player had instantiated its object.</summary>
+		public static void GiveTo(NetworkView view, int player) => Network.GiveTo(view, player);
+		/// <summary>Another player's Network.Instantiate reaches this peer: the copy is that player's.</summary>
+		public static Object InstantiateFrom(NetworkPlayer sender, Object prefab, Vector3 position, Quaternion rotation, int group) =>
+			Network.InstantiateFrom(sender, prefab, position, rotation, group);
+		/// <summary>A PlayerPrefs key as text: a whole number is stored as int, a decimal as float, "..." or else as string.</summary>
+		public static void SetPref(string key, string text) { PlayerPrefs.SetParsed(key, text); PlayerPrefs.Changed.Add(key); }
+		/// <summary>The PlayerPrefs keys written since the last Reset (and those SetPref gave), and how each reads now.</summary>
+		public static IEnumerable<string> ChangedPrefs => PlayerPrefs.Changed;
+		public static string ShowPref(string key) => PlayerPrefs.Format(key);
+		/// <summary>Loads PlayerPrefs from a file, and saves them back to it.</summary>
+		public static void LoadPrefs(string path) => PlayerPrefs.Load(path);
+		public static void SavePrefs(string path) => PlayerPrefs.SaveTo(path);
 		/// <summary>What the last GUI pass drew.</summary>
 		public static IReadOnlyList<Drawn> Drawn => GUI.drawn;
 		public static bool Shows(string caption) => GUI.drawn.Any(d => d.caption == caption);

@@ -181,7 +181,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Another player joins this server (host).</summary>
-		public static NetworkPlayer AddPlayer()
+		internal static NetworkPlayer AddPlayer()
 		{
 			var p = new NetworkPlayer { index = peers.Count + 1 };
 			peers.Add(p);
@@ -191,7 +191,7 @@ namespace UnityEngine
 			return p;
 		}
 		/// <summary>A player leaves this server (host).</summary>
-		public static void RemovePlayer(NetworkPlayer p)
+		internal static void RemovePlayer(NetworkPlayer p)
 		{
 			peers.Remove(p);
 			MasterServer.Join(MasterServer.registered, -1);
@@ -216,10 +216,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>Gives a view to another player, as if that player had instantiated its object (host).</summary>
-		public static void GiveTo(NetworkView v, int player) => v.viewID = new NetworkViewID { id = ++lastViewID, owner = new NetworkPlayer { index = player } };
+		internal static void GiveTo(NetworkView v, int player) => v.viewID = new NetworkViewID { id = ++lastViewID, owner = new NetworkPlayer { index = player } };
 		static NetworkPlayer? from;
 		/// <summary>Another player's Network.Instantiate reaches this peer (host): the copy is that player's.</summary>
-		public static Object InstantiateFrom(NetworkPlayer sender, Object prefab, Vector3 position, Quaternion rotation, int group)
+		internal static Object InstantiateFrom(NetworkPlayer sender, Object prefab, Vector3 position, Quaternion rotation, int group)
 		{
 			Engine.Say($"Network: player {sender.index} instantiates {prefab.name}");
 			from = sender;
@@ -253,7 +253,7 @@ namespace UnityEngine
 		public static string ipAddress = "127.0.0.1";
 		public static int port = 23466;
 		/// <summary>The file that holds the stand-in master server's hosts (host).</summary>
-		public static string HostFile = Path.Combine(Path.GetTempPath(), "unity-masterserver-hosts.txt");
+		internal static string HostFile = Path.Combine(Path.GetTempPath(), "unity-masterserver-hosts.txt");
 		static HostData[] polled = new HostData[0];
 		internal static HostData registered;
 

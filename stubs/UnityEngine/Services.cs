@@ -38,7 +38,7 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<string, object> store = new Dictionary<string, object>();
 		/// <summary>Keys written since the last Reset (the player prints them at the end).</summary>
-		public static readonly SortedSet<string> Changed = new SortedSet<string>();
+		internal static readonly SortedSet<string> Changed = new SortedSet<string>();
 
 		public static int GetInt(string key) => GetInt(key, 0);
 		public static int GetInt(string key, int defaultValue) => store.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
@@ -58,20 +58,20 @@ namespace UnityEngine
 		/// <summary>The stored value of a key, or null (host).</summary>
 		internal static object Value(string key) => store.TryGetValue(key, out var v) ? v : null;
 		/// <summary>A key as the host gives it: a whole number is stored as int, a decimal as float, else as string.</summary>
-		public static void SetParsed(string key, string text)
+		internal static void SetParsed(string key, string text)
 		{
 			if (text.Length > 1 && text[0] == '"' && text[text.Length - 1] == '"') store[key] = text.Substring(1, text.Length - 2); // "1214": a string of digits
 			else if (int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var i)) store[key] = i;
 			else if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var f)) store[key] = f;
 			else store[key] = text;
 		}
-		public static string Format(string key)
+		internal static string Format(string key)
 		{
 			var v = Value(key);
 			return v == null ? "(deleted)" : v is float f ? f.ToString("0.0##", CultureInfo.InvariantCulture) + "f" : v is string s ? "\"" + s + "\"" : v.ToString();
 		}
 		/// <summary>Loads the store from a file of "key<TAB>type<TAB>value" lines.</summary>
-		public static void Load(string path)
+		internal static void Load(string path)
 		{
 			if (!File.Exists(path)) return;
 			foreach (var line in File.ReadAllLines(path))
@@ -82,7 +82,7 @@ namespace UnityEngine
 					: p[1] == "float" ? float.Parse(p[2], CultureInfo.InvariantCulture) : (object)Uri.UnescapeDataString(p[2]);
 			}
 		}
-		public static void SaveTo(string path) =>
+		internal static void SaveTo(string path) =>
 			File.WriteAllLines(path, store.Select(kv => kv.Key + "\t" + (kv.Value is int ? "int" : kv.Value is float ? "float" : "string") + "\t"
 				+ (kv.Value is string s ? Uri.EscapeDataString(s) : System.Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
 	}

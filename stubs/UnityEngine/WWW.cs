@@ -10,7 +10,7 @@ namespace UnityEngine
 	public class WWW
 	{
 		/// <summary>Answers the host gives for URLs instead of the network (host).</summary>
-		public static readonly Dictionary<string, string> Answers = new Dictionary<string, string>();
+		internal static readonly Dictionary<string, string> Answers = new Dictionary<string, string>();
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(3) };
 		readonly Task<string> fetch;
 		internal string url { get; }

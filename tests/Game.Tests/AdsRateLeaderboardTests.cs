@@ -6,7 +6,7 @@ public class AdsRateLeaderboardTests : SceneTest
 {
 	static RatePrompt Prompt(int launches)
 	{
-		WWW.Answers["https://play.google.com/store/apps/details?id=com.examplestudio.eagle"] = "ok";
+		Engine.Answer("https://play.google.com/store/apps/details?id=com.examplestudio.eagle", "ok");
 		PlayerPrefs.SetInt("pojav", launches);
 		var rate = Add<RatePrompt>();
 		rate.meni = new GameObject("menu");
@@ -45,7 +45,7 @@ public class AdsRateLeaderboardTests : SceneTest
 	[Fact]
 	public void StartadAsksTheInterstitialThenShowsTheMenuAfterItsWait()
 	{
-		WWW.Answers["https://unity3d.com"] = "ok";
+		Engine.Answer("https://unity3d.com", "ok");
 		PlayerPrefs.SetInt("tutor", 1);
 		var start = Add<startad>();
 		start.adObject = Engine.Create("ads", typeof(AdService));

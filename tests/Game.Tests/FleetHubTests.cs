@@ -102,7 +102,7 @@ public class FleetHubTests : SceneTest
 		var start = Add<startad>();
 		start.lobanja = new GameObject("lobanja");
 		start.lobanja.SetActive(false);
-		WWW.Answers["https://unity3d.com"] = "ok";
+		Engine.Answer("https://unity3d.com", "ok");
 		var typer = Engine.Create("info", typeof(ShipInfoTyper), typeof(AudioSource)).GetComponent<ShipInfoTyper>();
 		typer.prica1 = new string[8];
 		typer.storyIndex = 6;

@@ -34,11 +34,11 @@ public class NetworkSpawnTests : SceneTest
 		Assert.Equal(new[] { false, false, false, false, true }, mine.avioni.Select(m => m.active));
 		Assert.Equal(mine.transform, cam.target);
 
-		var other = Network.AddPlayer();
-		var remote = (Transform)Network.InstantiateFrom(other, plane.transform, Vector3.zero, Quaternion.identity, 0);
+		var other = Engine.Join();
+		var remote = (Transform)Engine.InstantiateFrom(other, plane.transform, Vector3.zero, Quaternion.identity, 0);
 		Assert.False(remote.GetComponent<SpeedController>().getUserInput);
 		Assert.False(remote.GetComponent<okrettopa1>().enabled);
-		Network.RemovePlayer(other);
+		Engine.Leave(other);
 		Engine.Step();
 		Assert.True(remote == null);
 		Assert.True(mine != null);
@@ -55,7 +55,7 @@ public class NetworkSpawnTests : SceneTest
 		foe.tag = "neprijatelj";
 		Engine.MakePrefab(foe);
 		Network.InitializeServer(4, 25000, false);
-		var copy = ((GameObject)Network.InstantiateFrom(Network.AddPlayer(), foe, Vector3.zero, Quaternion.identity, 0)).GetComponent<NewBehaviourScript89>();
+		var copy = ((GameObject)Engine.InstantiateFrom(Engine.Join(), foe, Vector3.zero, Quaternion.identity, 0)).GetComponent<NewBehaviourScript89>();
 		Engine.Step();
 		Assert.Equal("robot", own.name);
 		Assert.True(wings[1].active && !wings[0].active);

@@ -8,7 +8,7 @@ public class PurchaseTests : SceneTest
 	// and the hub that pays the grants.
 	static kupiafr Shop()
 	{
-		WWW.Answers["https://unity3d.com"] = "ok";
+		Engine.Answer("https://unity3d.com", "ok");
 		var shop = Add<kupiovin>("shop");
 		shop.mesta = new Texture[8];
 		var window = Add<kupiafr>("window");

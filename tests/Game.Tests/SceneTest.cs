@@ -11,10 +11,10 @@ public abstract class SceneTest : IDisposable
 	protected SceneTest()
 	{
 		Engine.Reset();
-		MasterServer.HostFile = Path.Combine(Path.GetTempPath(), "game-tests-hosts-" + Guid.NewGuid().ToString("N") + ".txt");
+		Engine.HostFile = Path.Combine(Path.GetTempPath(), "game-tests-hosts-" + Guid.NewGuid().ToString("N") + ".txt");
 	}
 
-	public void Dispose() => File.Delete(MasterServer.HostFile);
+	public void Dispose() => File.Delete(Engine.HostFile);
 
 	/// <summary>Builds a scene object carrying one script, as a scene would hold it.</summary>
 	protected static T Add<T>(string name = null) where T : Component => Engine.Create(name ?? typeof(T).Name, typeof(T)).GetComponent<T>();
