@@ -154,7 +154,7 @@ static class Program
 		foreach (var g in Engine.Objects) built.TryAdd(g.name, g);
 
 		string lastDrawn = "";
-		Engine.Hooks.AfterGui = () =>
+		Engine.AfterGui = () =>
 		{
 			var drawn = string.Join("\n", Engine.Drawn.Select(d => "  " + d));
 			if (drawn != lastDrawn) Console.WriteLine($"frame {Engine.FrameCount} ({Time.time:0.00}s) drew:" + (drawn == "" ? " nothing" : "\n" + drawn));

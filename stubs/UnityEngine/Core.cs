@@ -172,10 +172,7 @@ namespace UnityEngine
 	{
 		internal bool awoken, started;
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-		public Coroutine StartCoroutine(string methodName) => Engine.StartCoroutine(this, Engine.Call(this, methodName, null) as IEnumerator);
-		public void Invoke(string methodName, float time) => Engine.Invoke(this, methodName, time, -1);
-		internal void CancelInvoke() => Engine.CancelInvoke(this, null);
-		internal void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
+		public void Invoke(string methodName, float time) => Engine.Invoke(this, methodName, time);
 		public static void print(object message) => Debug.Log(message);
 	}
 
@@ -274,7 +271,7 @@ namespace UnityEngine
 	}
 
 	public class YieldInstruction { }
-	public class Coroutine : YieldInstruction { internal IEnumerator routine; internal MonoBehaviour owner; internal bool done; }
+	public class Coroutine : YieldInstruction { internal bool done; }
 	public class WaitForSeconds : YieldInstruction
 	{
 		internal float seconds;

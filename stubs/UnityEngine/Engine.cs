@@ -21,7 +21,7 @@ namespace UnityEngine
 		public static int FrameCount;
 
 		class Routine { public MonoBehaviour owner; public Coroutine handle; public Stack<IEnumerator> stack = new Stack<IEnumerator>(); public object wait; public float until; public int frame; }
-		class Invocation { public MonoBehaviour owner; public string method; public float at, repeat; }
+		class Invocation { public MonoBehaviour owner; public string method; public float at; }
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<(Object obj, float at)> destroys = new List<(Object, float)>();
@@ -37,15 +37,11 @@ namespace UnityEngine
 			Screen.width = 1200; Screen.height = 720;
 			Application.loadedLevelName = ""; Application.loadedLevelIndex = 0;
 			GUI.Reset(); Input.Reset(); Network.Reset(); Physics.Reset(); WWW.Answers.Clear();
-			Hooks.Reset?.Invoke();
 			Billing.SetPaid(false);
 		}
 
-		/// <summary>Points where later parts of the stand-in hook into the loop.</summary>
-		public static class Hooks
-		{
-			public static Action Reset, BeforeUpdate, AfterUpdate, AfterGui;
-		}
+		/// <summary>Runs after each GUI pass (the player prints what was drawn).</summary>
+		public static Action AfterGui;
 
 		// ---- lifecycle ----
 		internal static void Added(Component c)
@@ -60,13 +56,13 @@ namespace UnityEngine
 		}
 		internal static void Enabled(Behaviour b)
 		{
-			if (b is MonoBehaviour m && m.awoken && b.gameObject.inScene) Call(m, "OnEnable", null, false);
+			if (b is MonoBehaviour m && m.awoken && b.gameObject.inScene) Call(m, "OnEnable");
 		}
 		static void Wake(MonoBehaviour m)
 		{
 			if (m.destroyed) return;
-			if (!m.awoken) { m.awoken = true; Call(m, "Awake", null, false); }
-			if (m.enabled && m.gameObject.activeInHierarchy) Call(m, "OnEnable", null, false);
+			if (!m.awoken) { m.awoken = true; Call(m, "Awake"); }
+			if (m.enabled && m.gameObject.activeInHierarchy) Call(m, "OnEnable");
 		}
 
 		static IEnumerable<MonoBehaviour> Live() =>
@@ -86,22 +82,20 @@ namespace UnityEngine
 			Time.Advance(FrameTime);
 			Input.BeginFrame();
 			foreach (var m in Live().ToList())
-				if (Runs(m) && !m.started) { m.started = true; Call(m, "Start", null, false); }
+				if (Runs(m) && !m.started) { m.started = true; Call(m, "Start"); }
 			Physics.Step();
-			Hooks.BeforeUpdate?.Invoke();
-			foreach (var m in Live().ToList()) if (Runs(m) && m.started) Call(m, "Update", null, false);
-			Hooks.AfterUpdate?.Invoke();
+			foreach (var m in Live().ToList()) if (Runs(m) && m.started) Call(m, "Update");
 			foreach (var inv in invokes.ToList())
 			{
 				if (inv.at > Time.time || !invokes.Contains(inv)) continue;
 				if (inv.owner.destroyed) { invokes.Remove(inv); continue; }
-				if (inv.repeat > 0) inv.at += inv.repeat; else invokes.Remove(inv);
-				Call(inv.owner, inv.method, null, false);
+				invokes.Remove(inv);
+				Call(inv.owner, inv.method);
 			}
 			ResumeRoutines(false);
-			foreach (var m in Live().ToList()) if (Runs(m) && m.started) Call(m, "LateUpdate", null, false);
+			foreach (var m in Live().ToList()) if (Runs(m) && m.started) Call(m, "LateUpdate");
 			GUI.Pass(Live().Where(m => Runs(m) && m.started).ToList());
-			Hooks.AfterGui?.Invoke();
+			AfterGui?.Invoke();
 			ResumeRoutines(true);
 			foreach (var d in destroys.ToList())
 				if (d.at <= Time.time) { destroys.Remove(d); DestroyNow(d.obj); }
@@ -121,19 +115,18 @@ namespace UnityEngine
 			return methodCache[(t, name)] = list.ToArray();
 		}
 
-		/// <summary>Calls a script's method by name as Unity does (a coroutine starts); false when it has none.</summary>
-		internal static object Call(object target, string name, object arg, bool hasArg, bool coroutine = true) =>
-			TryCall(target, name, arg, hasArg, out var result, coroutine) ? result : null;
-		internal static object Call(object target, string name, object arg) => Call(target, name, arg, arg != null);
+		/// <summary>Calls a script's engine callback by name, if it has one (a coroutine starts).</summary>
+		internal static void Call(object target, string name) => TryCall(target, name, null);
 
-		internal static bool TryCall(object target, string name, object arg, bool hasArg, out object result, bool coroutine = true)
+		/// <summary>Calls a script's method by name as Unity does, with the argument if one is given (a coroutine starts); false when it has none.</summary>
+		internal static bool TryCall(object target, string name, object arg)
 		{
-			result = null;
 			var ms = Methods(target.GetType(), name);
-			var mi = ms.FirstOrDefault(m => m.GetParameters().Length == (hasArg ? 1 : 0)) ?? ms.FirstOrDefault(m => m.GetParameters().Length <= 1);
+			var mi = ms.FirstOrDefault(m => m.GetParameters().Length == (arg != null ? 1 : 0)) ?? ms.FirstOrDefault(m => m.GetParameters().Length <= 1);
 			if (mi == null) return false;
 			var ps = mi.GetParameters();
 			object[] args = ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) };
+			object result;
 			try
 			{
 				result = mi.Invoke(target, args);
@@ -143,7 +136,7 @@ namespace UnityEngine
 				Error(e.InnerException, target, name);
 				return true;
 			}
-			if (coroutine && result is IEnumerator ie && target is MonoBehaviour mb) result = StartCoroutine(mb, ie);
+			if (result is IEnumerator ie && target is MonoBehaviour mb) StartCoroutine(mb, ie);
 			return true;
 		}
 
@@ -167,7 +160,7 @@ namespace UnityEngine
 			var targets = broadcast ? Tree(go).Where(g => g.activeInHierarchy) : new[] { go }.Where(g => g.activeInHierarchy);
 			foreach (var g in targets.ToList())
 				foreach (var c in g.components.ToList())
-					if (c is MonoBehaviour m && !m.destroyed && TryCall(m, name, value, value != null, out _)) received = true;
+					if (c is MonoBehaviour m && !m.destroyed && TryCall(m, name, value)) received = true;
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Engine.Say("SendMessage " + name + " has no receiver!");
 		}
@@ -182,7 +175,7 @@ namespace UnityEngine
 		// ---- coroutines and invokes ----
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator e)
 		{
-			var handle = new Coroutine { routine = e, owner = owner };
+			var handle = new Coroutine();
 			if (e == null) { handle.done = true; return handle; }
 			var r = new Routine { owner = owner, handle = handle };
 			r.stack.Push(e);
@@ -234,10 +227,8 @@ namespace UnityEngine
 		}
 
 
-		internal static void Invoke(MonoBehaviour m, string method, float time, float repeat) =>
-			invokes.Add(new Invocation { owner = m, method = method, at = Time.time + time, repeat = repeat });
-		internal static void CancelInvoke(MonoBehaviour m, string method) =>
-			invokes.RemoveAll(i => i.owner == m && (method == null || i.method == method));
+		internal static void Invoke(MonoBehaviour m, string method, float time) =>
+			invokes.Add(new Invocation { owner = m, method = method, at = Time.time + time });
 
 		// ---- instantiate and destroy ----
 		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
@@ -304,7 +295,7 @@ namespace UnityEngine
 			if (o is GameObject g) Remove(g);
 			else if (o is Component c && !(c is Transform))
 			{
-				if (c is MonoBehaviour m) Call(m, "OnDestroy", null, false);
+				if (c is MonoBehaviour m) Call(m, "OnDestroy");
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
 			}
@@ -316,7 +307,7 @@ namespace UnityEngine
 		{
 			if (g.destroyed) return;
 			foreach (var child in g.transform.children.ToList()) Remove(child.gameObject);
-			foreach (var c in g.components.ToList()) if (c is MonoBehaviour m && m.awoken) Call(m, "OnDestroy", null, false);
+			foreach (var c in g.components.ToList()) if (c is MonoBehaviour m && m.awoken) Call(m, "OnDestroy");
 			g.destroyed = true;
 			foreach (var c in g.components) c.destroyed = true;
 			g.transform.parent?.children.Remove(g.transform);

@@ -71,7 +71,7 @@ namespace UnityEngine
 			{
 				if (Engine.Methods(m.GetType(), "OnGUI").Length == 0) continue;
 				currentSkin = defaultSkin; color = Color.white; depth = 0;
-				Engine.Call(m, "OnGUI", null, false);
+				Engine.Call(m, "OnGUI");
 				// As in Unity, a script's windows run after its OnGUI has returned.
 				for (int w = 0; w < windows.Count; w++)
 					try { windows[w](); } catch (Exception e) { Engine.Say($"{e.GetType().Name}: {e.Message} ({m.GetType().Name}.window)"); }

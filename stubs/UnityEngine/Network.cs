@@ -211,7 +211,7 @@ namespace UnityEngine
 			var info = new NetworkMessageInfo { sender = player };
 			if (from != null) view.viewID.owner = info.sender = from.Value;
 			foreach (var c in go.components.ToList())
-				if (c is MonoBehaviour m && !m.destroyed) Engine.TryCall(m, "OnNetworkInstantiate", info, true, out _);
+				if (c is MonoBehaviour m && !m.destroyed) Engine.TryCall(m, "OnNetworkInstantiate", info);
 			return o;
 		}
 

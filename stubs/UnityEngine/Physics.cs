@@ -197,7 +197,7 @@ namespace UnityEngine
 		{
 			if (self.destroyed || !self.gameObject.activeInHierarchy) return;
 			foreach (var c in self.gameObject.components.ToList())
-				if (c is MonoBehaviour m && !m.destroyed && m.enabled) Engine.TryCall(m, message, other, true, out _);
+				if (c is MonoBehaviour m && !m.destroyed && m.enabled) Engine.TryCall(m, message, other);
 		}
 	}
 }
