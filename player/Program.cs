@@ -151,7 +151,6 @@ static class Program
 		foreach (var (o, f, v) in sets) Set(o, f, v);
 		foreach (var a in after) a();
 		foreach (var p in prefabs) Engine.MakePrefab(Obj(p));
-		foreach (var g in Engine.Objects) built.TryAdd(g.name, g);
 
 		string lastDrawn = "";
 		Engine.AfterGui = () =>
@@ -185,32 +184,26 @@ static class Program
 
 	static string Show(string what)
 	{
-		int dot = what.IndexOf('.');
+		var path = what.Split('.');
 		// The object given under that name while it is in the scene (scripts may rename it), else
 		// a scene object of that name (a prefab's copy), else the prefab itself.
-		var name = dot < 0 ? what : what.Substring(0, dot);
-		var b = built.TryGetValue(name, out var given) && given != null ? given : null;
-		var go = b != null && Engine.Objects.Contains(b) ? b : Engine.Objects.FirstOrDefault(g => g.name == name) ?? b;
+		var given = built.TryGetValue(path[0], out var b) && b != null ? b : null;
+		var go = given != null && Engine.Objects.Contains(given) ? given : Engine.Objects.FirstOrDefault(g => g.name == path[0]) ?? given;
 		if (go == null) return "(gone)";
-		var path = what.Split('.');
-		if (path.Length > 2) // Name.field.member...: a member of a field's (or property's) value
-			return Convert.ToString(path.Skip(2).Aggregate(go.GetComponents(typeof(Component)).FirstOrDefault(c => c.GetType().Name == path[1])
-				?? go.GetComponents(typeof(Component)).Select(c => Member(c, path[1])).FirstOrDefault(v => v != null), Member), CultureInfo.InvariantCulture);
-		if (dot < 0)
+		if (path.Length == 1)
 			return $"position {go.transform.position}, rotation {go.transform.eulerAngles}, {(go.activeInHierarchy ? "active" : "inactive")}";
-		var field = what.Substring(dot + 1);
-		foreach (var c in go.GetComponents(typeof(Component)))
+		// Name.field, or further: Name.field.member... and Name.Component.member...
+		var comps = go.GetComponents(typeof(Component));
+		object value = path.Length > 2 ? comps.FirstOrDefault(c => c.GetType().Name == path[1]) : null;
+		if (value == null)
 		{
-			var f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (f == null) continue;
-			var v = f.GetValue(c);
-			return v is Array a ? "[" + string.Join(", ", a.Cast<object>()) + "]" : Convert.ToString(v, CultureInfo.InvariantCulture);
+			var owner = comps.FirstOrDefault(c => c.GetType().GetField(path[1], Fields) != null) ?? comps.FirstOrDefault(c => c.GetType().GetProperty(path[1]) != null);
+			if (owner == null) return "(no such field)";
+			value = path.Skip(1).Aggregate((object)owner, Member);
 		}
-		foreach (var c in go.GetComponents(typeof(Component)))
-			if (c.GetType().GetProperty(field) is PropertyInfo p) return Convert.ToString(p.GetValue(c), CultureInfo.InvariantCulture);
-		return "(no such field)";
+		else value = path.Skip(2).Aggregate(value, Member);
+		return value is Array a ? "[" + string.Join(", ", a.Cast<object>()) + "]" : Convert.ToString(value, CultureInfo.InvariantCulture);
 	}
-
 
 	static void SendAt(string s, int frame)
 	{
@@ -221,18 +214,22 @@ static class Program
 		At(frame, () => go.SendMessage(m, v == null || p == null || p.Length == 0 ? null : Parse(v, p[0].ParameterType, m)));
 	}
 
+	const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+	/// <summary>A field (public or not), else a property, of an object.</summary>
 	static object Member(object o, string name) =>
-		o == null ? null : o.GetType().GetField(name)?.GetValue(o) ?? o.GetType().GetProperty(name)?.GetValue(o);
+		o?.GetType().GetField(name, Fields) is FieldInfo f ? f.GetValue(o) : o?.GetType().GetProperty(name)?.GetValue(o);
 
-	static GameObject Obj(string name) =>
-		(built.TryGetValue(name, out var b) && b ? b : null) ?? Engine.Objects.FirstOrDefault(g => g.name == name) ?? throw new ArgumentException("no object called " + name);
+	/// <summary>The object built under that name, else a scene object of that name.</summary>
+	static GameObject Find(string name) =>
+		(built.TryGetValue(name, out var b) && b ? b : null) ?? Engine.Objects.FirstOrDefault(g => g.name == name);
+	static GameObject Obj(string name) => Find(name) ?? throw new ArgumentException("no object called " + name);
 
 	static void Set(string obj, string field, string value)
 	{
 		var go = Obj(obj);
 		foreach (var c in go.GetComponents(typeof(Component)))
 		{
-			var f = c.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			var f = c.GetType().GetField(field, Fields);
 			if (f == null) continue;
 			f.SetValue(c, Parse(value, f.FieldType, field));
 			return;
@@ -263,7 +260,7 @@ static class Program
 		}
 		if (typeof(UnityEngine.Object).IsAssignableFrom(t))
 		{
-			var go = built.TryGetValue(s, out var b) ? b : Engine.Objects.FirstOrDefault(g => g.name == s);
+			var go = Find(s);
 			if (go == null) return Engine.Placeholder(t, s);
 			if (t == typeof(GameObject)) return go;
 			if (t == typeof(Transform)) return go.transform;
