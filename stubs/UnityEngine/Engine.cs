@@ -126,6 +126,13 @@ namespace UnityEngine
 			if (mi == null) return false;
 			var ps = mi.GetParameters();
 			object[] args = ps.Length == 0 ? null : new[] { Convert(arg, ps[0].ParameterType) };
+			Run(target, mi, args);
+			return true;
+		}
+
+		/// <summary>Runs a script's method as the engine does: an exception is logged, a coroutine starts.</summary>
+		internal static void Run(object target, MethodInfo mi, object[] args)
+		{
 			object result;
 			try
 			{
@@ -133,11 +140,10 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e)
 			{
-				Error(e.InnerException, target, name);
-				return true;
+				Error(e.InnerException, target, mi.Name);
+				return;
 			}
 			if (result is IEnumerator ie && target is MonoBehaviour mb) StartCoroutine(mb, ie);
-			return true;
 		}
 
 		internal static object Convert(object value, Type to)

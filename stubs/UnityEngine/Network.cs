@@ -8,7 +8,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -70,8 +69,11 @@ namespace UnityEngine
 		public void RPC(string name, RPCMode mode, params object[] args)
 		{
 			bool here = mode == RPCMode.All || mode == RPCMode.AllBuffered || (mode == RPCMode.Server && Network.isServer);
-			if (!here) Engine.Say($"RPC {name} to {mode}: " + string.Join(", ", args));
-			if (!here) return;
+			if (!here)
+			{
+				Engine.Say($"RPC {name} to {mode}: " + string.Join(", ", args));
+				return;
+			}
 			var info = new NetworkMessageInfo { sender = Network.player };
 			bool found = false;
 			foreach (var c in gameObject.components.ToList())
@@ -84,8 +86,7 @@ namespace UnityEngine
 				var call = new object[ps.Length];
 				for (int i = 0; i < ps.Length; i++)
 					call[i] = i < args.Length ? Engine.Convert(args[i], ps[i].ParameterType) : ps[i].ParameterType == typeof(NetworkMessageInfo) ? info : null;
-				try { if (mi.Invoke(m, call) is System.Collections.IEnumerator ie) Engine.StartCoroutine(m, ie); }
-				catch (TargetInvocationException e) { Engine.Say($"{e.InnerException.GetType().Name}: {e.InnerException.Message} (RPC {name})"); }
+				Engine.Run(m, mi, call);
 			}
 			if (!found) Engine.Say("RPC call failed because the function '" + name + "' does not exist in any script attached to'" + gameObject.name + "'");
 		}
@@ -199,17 +200,19 @@ namespace UnityEngine
 			Engine.SendToAll("OnPlayerDisconnected", p);
 		}
 
-		public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group)
+		public static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group) => Instantiate(prefab, position, rotation, group, player);
+
+		/// <summary>Instantiates on the network a copy that the given player owns.</summary>
+		static Object Instantiate(Object prefab, Vector3 position, Quaternion rotation, int group, NetworkPlayer owner)
 		{
 			var o = Object.Instantiate(prefab, position, rotation);
 			var go = o as GameObject ?? (o as Component)?.gameObject;
 			if (go == null) return o;
 			var view = go.GetComponent<NetworkView>() ?? go.AddComponent<NetworkView>();
-			view.viewID = AllocateViewID();
+			view.viewID = new NetworkViewID { id = ++lastViewID, owner = owner };
 			view.group = group;
 			Engine.Say("Network.Instantiate " + go.name);
-			var info = new NetworkMessageInfo { sender = player };
-			if (from != null) view.viewID.owner = info.sender = from.Value;
+			var info = new NetworkMessageInfo { sender = owner };
 			foreach (var c in go.components.ToList())
 				if (c is MonoBehaviour m && !m.destroyed) Engine.TryCall(m, "OnNetworkInstantiate", info);
 			return o;
@@ -217,13 +220,11 @@ namespace UnityEngine
 
 		/// <summary>Gives a view to another player, as if that player had instantiated its object (host).</summary>
 		internal static void GiveTo(NetworkView v, int player) => v.viewID = new NetworkViewID { id = ++lastViewID, owner = new NetworkPlayer { index = player } };
-		static NetworkPlayer? from;
 		/// <summary>Another player's Network.Instantiate reaches this peer (host): the copy is that player's.</summary>
 		internal static Object InstantiateFrom(NetworkPlayer sender, Object prefab, Vector3 position, Quaternion rotation, int group)
 		{
 			Engine.Say($"Network: player {sender.index} instantiates {prefab.name}");
-			from = sender;
-			try { return Instantiate(prefab, position, rotation, group); } finally { from = null; }
+			return Instantiate(prefab, position, rotation, group, sender);
 		}
 
 		public static NetworkViewID AllocateViewID() => new NetworkViewID { id = ++lastViewID, owner = player };
