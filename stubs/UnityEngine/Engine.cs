@@ -100,7 +100,6 @@ namespace UnityEngine
 			foreach (var d in destroys.ToList())
 				if (d.at <= Time.time) { destroys.Remove(d); DestroyNow(d.obj); }
 			if (pendingLevel != null) LoadNow();
-			Input.EndFrame();
 		}
 
 		// ---- messages ----
@@ -154,7 +153,7 @@ namespace UnityEngine
 			return value;
 		}
 
-		static void Error(Exception e, object target, string method)
+		internal static void Error(Exception e, object target, string method)
 		{
 			var at = e.StackTrace?.Split('\n').Select(l => l.Trim()).FirstOrDefault(l => l.Contains(".cs:line")) ?? "";
 			Engine.Say($"{e.GetType().Name}: {e.Message} ({target.GetType().Name}.{method}) {at}".TrimEnd());

@@ -74,7 +74,7 @@ namespace UnityEngine
 				Engine.Call(m, "OnGUI");
 				// As in Unity, a script's windows run after its OnGUI has returned.
 				for (int w = 0; w < windows.Count; w++)
-					try { windows[w](); } catch (Exception e) { Engine.Say($"{e.GetType().Name}: {e.Message} ({m.GetType().Name}.window)"); }
+					try { windows[w](); } catch (Exception e) { Engine.Error(e, m, "window"); }
 				windows.Clear();
 			}
 			drawn = drawing;

@@ -158,7 +158,6 @@ namespace UnityEngine
 		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		static Vector2? touchAt, lastTouch;
 		static Touch[] current = new Touch[0];
-		static bool touchBegan;
 
 		public static Vector3 acceleration { get; internal set; }
 		public static Gyroscope gyro { get; private set; } = new Gyroscope();
@@ -186,17 +185,15 @@ namespace UnityEngine
 				var p = touchAt.Value;
 				var phase = lastTouch == null ? TouchPhase.Began : (p - lastTouch.Value).magnitude > 0 ? TouchPhase.Moved : TouchPhase.Stationary;
 				current = new[] { new Touch { position = p, deltaPosition = lastTouch.HasValue ? p - lastTouch.Value : Vector2.zero, phase = phase } };
-				touchBegan = phase == TouchPhase.Began;
 				lastTouch = p;
 			}
 			else if (lastTouch.HasValue)
 			{
 				current = new[] { new Touch { position = lastTouch.Value, phase = TouchPhase.Ended } };
-				lastTouch = null; touchBegan = false;
+				lastTouch = null;
 			}
 			else current = new Touch[0];
 		}
-		internal static void EndFrame() { }
 
 		static string Name(KeyCode k) => k.ToString().ToLowerInvariant();
 		public static bool GetKey(KeyCode k) => GetKey(Name(k));
@@ -211,7 +208,7 @@ namespace UnityEngine
 		public static Touch[] touches => current.ToArray();
 		public static Touch GetTouch(int i) => current[i];
 		public static bool GetMouseButton(int b) => b == 0 && current.Length > 0 && current[0].phase != TouchPhase.Ended;
-		public static bool GetMouseButtonDown(int b) => b == 0 && touchBegan;
+		public static bool GetMouseButtonDown(int b) => b == 0 && current.Length > 0 && current[0].phase == TouchPhase.Began;
 		public static Vector3 mousePosition => current.Length > 0 ? (Vector3)current[0].position : lastTouch ?? Vector2.zero;
 	}
 }
