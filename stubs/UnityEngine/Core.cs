@@ -107,18 +107,12 @@ namespace UnityEngine
 		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed);
 		public T GetComponent<T>() => (T)(object)components.FirstOrDefault(c => c is T && !c.destroyed);
 		public Component[] GetComponents(Type t) => components.Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray();
-		internal T GetComponentInChildren<T>() where T : Component =>
-			GetComponent<T>() ?? transform.children.Select(c => c.gameObject.GetComponentInChildren<T>()).FirstOrDefault(c => c != null);
 		public bool CompareTag(string t) => tag == t;
 
 		public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
 		public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
-		public void SendMessage(string methodName, object value, SendMessageOptions options) => Engine.Send(this, methodName, value, options, false);
-		internal void BroadcastMessage(string methodName) => BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-		internal void BroadcastMessage(string methodName, object value) => BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver);
-		internal void BroadcastMessage(string methodName, object value, SendMessageOptions options) => Engine.Send(this, methodName, value, options, true);
-		internal void BroadcastMessage(string methodName, SendMessageOptions options) => BroadcastMessage(methodName, null, options);
+		public void SendMessage(string methodName, object value, SendMessageOptions options) => Engine.Send(this, methodName, value, options);
 
 		public static GameObject Find(string name)
 		{
@@ -147,15 +141,11 @@ namespace UnityEngine
 		public Component GetComponent(string t) => gameObject.GetComponent(t);
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 		public Component[] GetComponents(Type t) => gameObject.GetComponents(t);
-		internal T GetComponentInChildren<T>() where T : Component => gameObject.GetComponentInChildren<T>();
 		public bool CompareTag(string t) => gameObject.tag == t;
 		public void SendMessage(string methodName) => gameObject.SendMessage(methodName);
 		public void SendMessage(string methodName, object value) => gameObject.SendMessage(methodName, value);
 		public void SendMessage(string methodName, SendMessageOptions options) => gameObject.SendMessage(methodName, options);
 		public void SendMessage(string methodName, object value, SendMessageOptions options) => gameObject.SendMessage(methodName, value, options);
-		internal void BroadcastMessage(string methodName) => gameObject.BroadcastMessage(methodName);
-		internal void BroadcastMessage(string methodName, object value) => gameObject.BroadcastMessage(methodName, value);
-		internal void BroadcastMessage(string methodName, object value, SendMessageOptions options) => gameObject.BroadcastMessage(methodName, value, options);
 	}
 
 	public class Behaviour : Component

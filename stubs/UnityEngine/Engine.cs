@@ -159,12 +159,11 @@ namespace UnityEngine
 			Engine.Say($"{e.GetType().Name}: {e.Message} ({target.GetType().Name}.{method}) {at}".TrimEnd());
 		}
 
-		internal static void Send(GameObject go, string name, object value, SendMessageOptions options, bool broadcast)
+		internal static void Send(GameObject go, string name, object value, SendMessageOptions options)
 		{
 			bool received = false;
-			var targets = broadcast ? Tree(go).Where(g => g.activeInHierarchy) : new[] { go }.Where(g => g.activeInHierarchy);
-			foreach (var g in targets.ToList())
-				foreach (var c in g.components.ToList())
+			if (go.activeInHierarchy)
+				foreach (var c in go.components.ToList())
 					if (c is MonoBehaviour m && !m.destroyed && TryCall(m, name, value)) received = true;
 			if (!received && options == SendMessageOptions.RequireReceiver)
 				Engine.Say("SendMessage " + name + " has no receiver!");
@@ -174,7 +173,7 @@ namespace UnityEngine
 		/// <summary>Sends a message to every active object of the scene, as the engine does with its own events.</summary>
 		public static void SendToAll(string name, object value = null)
 		{
-			foreach (var g in Objects.ToList()) if (g.activeInHierarchy && g.inScene) Send(g, name, value, SendMessageOptions.DontRequireReceiver, false);
+			foreach (var g in Objects.ToList()) if (g.activeInHierarchy && g.inScene) Send(g, name, value, SendMessageOptions.DontRequireReceiver);
 		}
 
 		// ---- coroutines and invokes ----
@@ -338,7 +337,7 @@ namespace UnityEngine
 			Application.loadedLevelName = name;
 			Application.loadedLevelIndex = LevelIndex(name);
 			Say("Loaded level " + name);
-			foreach (var g in Objects.ToList()) Send(g, "OnLevelWasLoaded", Application.loadedLevelIndex, SendMessageOptions.DontRequireReceiver, false);
+			SendToAll("OnLevelWasLoaded", Application.loadedLevelIndex);
 		}
 		/// <summary>Names the scene being played, without loading anything (host).</summary>
 		public static void SetLevel(string name)
