@@ -13,7 +13,9 @@ static class Program
 	const string Usage = @"usage: dotnet run --project player -- [options] OBJECT...
   OBJECT                 Name=Comp1+Comp2, or just Comp: a GameObject with those components
   --set Name.field=V     a public field of a component of Name (numbers, strings, bools, enums,
-                         x,y[,z] vectors, comma-separated arrays, other objects by name)
+                         x,y[,z] vectors, comma-separated arrays, other objects by name, or
+                         null for an object field left empty); Name.Component.field=V sets
+                         that component's field where two components have one of that name
   --tag Name=tag  --at Name=x,y,z  --parent Child=Parent  --inactive Name
   --prefab Name          Name is a prefab, not in the scene: it does not run, Instantiate copies it
   --pref key=value       a PlayerPrefs key before the first frame
@@ -227,11 +229,13 @@ static class Program
 	static void Set(string obj, string field, string value)
 	{
 		var go = Obj(obj);
-		foreach (var c in go.GetComponents(typeof(Component)))
+		// Name.Component.field sets that component's field, where two have one name.
+		var (comp, name) = field.Contains('.') ? Pair(field, '.') : (null, field);
+		foreach (var c in go.GetComponents(typeof(Component)).Where(c => comp == null || c.GetType().Name == comp))
 		{
-			var f = c.GetType().GetField(field, Fields);
+			var f = c.GetType().GetField(name, Fields);
 			if (f == null) continue;
-			f.SetValue(c, Parse(value, f.FieldType, field));
+			f.SetValue(c, Parse(value, f.FieldType, name));
 			return;
 		}
 		throw new ArgumentException($"{obj} has no field {field}");
@@ -260,6 +264,7 @@ static class Program
 		}
 		if (typeof(UnityEngine.Object).IsAssignableFrom(t))
 		{
+			if (s == "null") return null;
 			var go = Find(s);
 			if (go == null) return Engine.Placeholder(t, s);
 			if (t == typeof(GameObject)) return go;

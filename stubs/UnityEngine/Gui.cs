@@ -78,7 +78,8 @@ namespace UnityEngine
 				windows.Clear();
 			}
 			drawn = drawing;
-			typed.Clear();
+			// As in Unity, a tap or text that no control took in this pass is lost.
+			clicks.Clear(); typed.Clear();
 		}
 
 		internal static void Record(string kind, string caption) => drawing.Add(new Drawn { kind = kind, caption = caption ?? "" });

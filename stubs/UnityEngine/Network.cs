@@ -229,7 +229,13 @@ namespace UnityEngine
 
 		public static NetworkViewID AllocateViewID() => new NetworkViewID { id = ++lastViewID, owner = player };
 
-		public static void Destroy(GameObject go) { if (go != null) { Engine.Say("Network.Destroy " + go.name); Object.Destroy(go); } }
+		public static void Destroy(GameObject go)
+		{
+			if (go == null) return;
+			if (go.GetComponent<NetworkView>() == null) { Engine.Say("Couldn't destroy game object because no network view is attached to it."); return; }
+			Engine.Say("Network.Destroy " + go.name);
+			Object.Destroy(go);
+		}
 		public static void Destroy(Object o) => Destroy(o as GameObject ?? (o as Component)?.gameObject);
 		public static void Destroy(NetworkViewID id) => Destroy(NetworkView.Find(id)?.gameObject);
 		public static void DestroyPlayerObjects(NetworkPlayer p)

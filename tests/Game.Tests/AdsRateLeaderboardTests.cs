@@ -69,7 +69,9 @@ public class AdsRateLeaderboardTests : SceneTest
 		Run(1);
 		Assert.Contains("Leaderboard: ConncetButtonPress", Engine.Log);
 		Assert.False(Engine.Shows("NEXT"));
+		Engine.Click("NEXT");
 		Run(3);
+		Assert.Equal("", Engine.Level); // the tap before NEXT showed is lost
 		Engine.Click("NEXT");
 		Engine.Step();
 		Assert.Equal("loader", Engine.Level);

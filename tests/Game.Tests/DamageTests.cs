@@ -52,4 +52,28 @@ public class DamageTests : SceneTest
 		Assert.Contains("Network.Instantiate brodtone(Clone)", Engine.Log);
 		Assert.False(PlayerPrefs.HasKey("3nosacx"));
 	}
+
+	[Fact]
+	public void ServerHitDamagesOnlyThePlaneOfThatView()
+	{
+		Add<ConnectGui4>();
+		var srv = Engine.Create("Srv", typeof(server), typeof(NetworkView)).GetComponent<server>();
+		srv.amount = 35;
+		var carrier = Ship("Carrier").transform;
+		Health Plane(string name, string side)
+		{
+			var plane = Engine.Create(name, typeof(Health), typeof(NetworkView)).GetComponent<Health>();
+			plane.tag = side;
+			plane.Carrier = carrier;
+			return plane;
+		}
+		var red = Plane("Red", "amerika");
+		var blue = Plane("Blue", "srbija");
+		Run(0.2f);
+		float full = blue.health;
+		srv.SendMessage("ReportHit", red.GetComponent<NetworkView>().viewID);
+		Engine.Step();
+		Assert.Equal(full - 35, red.health);
+		Assert.Equal(full, blue.health);
+	}
 }

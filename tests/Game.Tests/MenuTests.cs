@@ -68,4 +68,17 @@ public class MenuTests : SceneTest
 		Engine.Step();
 		Assert.Equal("teren", Engine.Level);
 	}
+
+	[Fact]
+	public void EndScreenLeavesTheSessionAndPlayAgainLoadsTheMenu()
+	{
+		Add<ConnectGui4>();
+		Add<StartMenuGUI9>();
+		Run(2.1f);
+		Assert.False(Network.isServer);
+		Assert.Contains("Couldn't destroy game object because no network view is attached to it.", Engine.Log);
+		Engine.Click("PLAY AGAIN");
+		Engine.Step();
+		Assert.Equal("meni", Engine.Level);
+	}
 }

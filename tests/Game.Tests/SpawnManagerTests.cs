@@ -59,7 +59,7 @@ public class SpawnManagerTests : SceneTest
 		fleet.limiti = new[] { 0, 0, 0, 0, 10000 };
 		fleet.botov = bot.transform;
 		fleet.gameObject.active = false;
-		var bs = Add<BotSpawner>();
+		var bs = Engine.Create("BotSpawner", typeof(BotSpawner), typeof(NetworkView)).GetComponent<BotSpawner>();
 		bs.spawn = (GameObject)Engine.Placeholder(typeof(GameObject), "spawn");
 		bs.spawn.AddComponent<StartMenuGUI2>();
 		bs.spawbot = fleet.gameObject;
