@@ -23,6 +23,7 @@ public class HandReach : UnityEngine.MonoBehaviour
         this.stage = 1;
         yield return new UnityEngine.WaitForSeconds(0.5f);
         this.stage = 2;
+        this.brod.active = true;
         yield return new UnityEngine.WaitForSeconds(1.5f);
         this.defaultObject.active = false;
         yield return new UnityEngine.WaitForSeconds(1f);
@@ -34,7 +35,6 @@ public class HandReach : UnityEngine.MonoBehaviour
         if ((this.stage == 2))
         {
             this.handTransform.position = UnityEngine.Vector3.Lerp(this.handTransform.position, this.targ.position, UnityEngine.Time.deltaTime);
-            this.brod.active = true;
         }
         if ((this.stage == 1))
         {

@@ -68,8 +68,10 @@ public class Health2 : MonoBehaviour
 		 if (dead)
 			return;
 		  health -= amount;
-		  // Regeneration waits 3 seconds after this time.
+		  // Regeneration waits 3 seconds after this time; a hit turns the script on again after a
+		  // recovery, so it regenerates again.
 		  lastDamageTime = Time.time;
+		  enabled = true;
 			 
 			if (health<=0){
 			

@@ -98,8 +98,10 @@ public class ResultScreen : MonoBehaviour {
 		}
 		else { 
 		int didi = Random.Range(0,dijplus+rank);
-		if(didi == 0) PlayerPrefs.SetInt("dijamant", PlayerPrefs.GetInt("dijamant")+1);
+		if(didi == 0){
+		PlayerPrefs.SetInt("dijamant", PlayerPrefs.GetInt("dijamant")+1);
 		BonusState = 4;
+		}
 		}
 		GameObject[] brodovii = GameObject.FindGameObjectsWithTag(nosacko);
 			for(int i = 0; i < brodovii.Length; i++)

@@ -34,12 +34,11 @@ public void Update ()
 
 // Every frame starts from the slow-move state; any tagged object within 55 units switches it to
 // chase, and a later match overrides an earlier one's facing.
+ga();
 foreach(GameObject imena in GameObject.FindGameObjectsWithTag(targetTag))
 {
 if((imena.transform.position - transform.position).magnitude<55)
 {
-// Resetting first means the chase values below always win when in range.
-ga();
 Vector3 velocity = vatr.GetComponent<EllipsoidParticleEmitter>().localVelocity;
 velocity.z = chaseVelocityZ;
 vatr.GetComponent<EllipsoidParticleEmitter>().localVelocity = velocity;

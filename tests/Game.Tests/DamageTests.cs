@@ -76,4 +76,16 @@ public class DamageTests : SceneTest
 		Assert.Equal(full - 35, red.health);
 		Assert.Equal(full, blue.health);
 	}
+
+	[Fact]
+	public void HealthRegeneratesAfterEveryHitNotOnlyTheFirst()
+	{
+		var jet = Engine.Create("Jet", typeof(Health2), typeof(NetworkView)).GetComponent<Health2>();
+		jet.regenerateSpeed = 5;
+		Run(5);
+		Assert.False(jet.enabled);
+		jet.SendMessage("OnDamage", 30f);
+		Run(11);
+		Assert.Equal(100, jet.health);
+	}
 }

@@ -63,4 +63,21 @@ public class EnemyAITests : SceneTest
 		Assert.False(PlayerPrefs.HasKey("3mersx"));
 		Assert.Equal(1, spawn.pogoda);
 	}
+
+	[Fact]
+	public void ChaserChasesATargetInRangeAndIdlesOnceItIsGone()
+	{
+		var chaser = Add<TagChaser>();
+		chaser.vatr = Engine.Create("Fire", typeof(EllipsoidParticleEmitter), typeof(ParticleAnimator));
+		var jet = Engine.Create("Jet");
+		jet.tag = "amerika";
+		jet.transform.position = new Vector3(0, 0, 30);
+		Engine.Step();
+		Assert.Equal(0.2f, chaser.moveSpeed);
+		Assert.Equal(43, chaser.vatr.GetComponent<EllipsoidParticleEmitter>().localVelocity.z);
+		jet.transform.position = new Vector3(0, 0, 150);
+		Engine.Step();
+		Assert.Equal(8, chaser.moveSpeed);
+		Assert.Equal(4, chaser.vatr.GetComponent<EllipsoidParticleEmitter>().localVelocity.z);
+	}
 }

@@ -21,6 +21,23 @@ public class ResultTests : SceneTest
 		Assert.Equal("prekid", Engine.Level);
 	}
 
+	[Theory]
+	[InlineData(0, 1)]
+	[InlineData(1000000, 0)]
+	public void AWinWithoutARankShowsThePlusOneOnlyWithTheDiamond(int dijplus, int diamonds)
+	{
+		PlayerPrefs.SetInt("avion", 1);
+		PlayerPrefs.SetInt("rank", 1);
+		Engine.Create("scor", typeof(ScoreCounter), typeof(GUIText));
+		Add<mesecina>("mesec");
+		Engine.Create("Spawn");
+		Add<ResultScreen>().dijplus = dijplus;
+		Run(10); // 5 s of game time at timeScale 0.5
+		Assert.Equal(1, PlayerPrefs.GetInt("rank"));
+		Assert.Equal(diamonds, PlayerPrefs.GetInt("dijamant"));
+		Assert.Equal(diamonds == 1, Engine.Shows("+1"));
+	}
+
 	[Fact]
 	public void ServerClockRunsDownThroughItsReplacementsIntoTheScores()
 	{

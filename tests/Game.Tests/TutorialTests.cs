@@ -94,4 +94,15 @@ public class TutorialTests : SceneTest
 		Run(0.2f);
 		Assert.Equal("meni", Engine.Level);
 	}
+
+	[Fact]
+	public void HandReachShowsTheBoatThenHidesItForGood()
+	{
+		var hand = Add<HandReach>();
+		Run(1.1f);
+		Assert.True(hand.brod.active);
+		Run(3);
+		Assert.False(hand.brod.active);
+		Assert.False(hand.defaultObject.active);
+	}
 }
