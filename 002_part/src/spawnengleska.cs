@@ -78,17 +78,21 @@ pogoci = new int[] {5,5,3,3,6,7,11,6,12,9,6,6,8,10,9};
 		else SkyMaterial.SetColor("_Emission",new Vector4(0.3f,0.3f,0.3f,1));
 		
 	
-		if (PlayerPrefs.GetInt("nivo")>0){
+		// Levels 1 to 15 play their scripted wave; the levels past them play nivoran1.
+		if (LevelNumber<16){
+			pogodak1 = pogoci[LevelNumber-1];
+			StartCoroutine("nivo"+LevelNumber);
+		}
+		else {
 			StartCoroutine( nivoran1());
-	// Past level 15, nivoran sends brojran targets and the mission ends after them. Random.Range
-	// with ints excludes the upper bound: level 20 gives 14, 15 or 16.
+	// nivoran1 loops a fixed 1000 times and never reads brojran, so this range only feeds the
+	// remaining-hit count pogodak uses past level 15, and the mission ends when it reaches 0.
+	// Random.Range with ints excludes the upper bound: level 20 gives 14, 15 or 16.
 	brojran= Random.Range(LevelNumber-6,LevelNumber-3);
 		pogodak1 = brojran;
-		if (LevelNumber>15) StartCoroutine(nivoran());
 		int ra = Random.Range(0,4);
-		// This overwrites any skybox chosen above, so every level gets a random one of
-		// oblacno[0..3]; oblacno needs at least four entries. The _Emission colour set above is
-		// kept.
+		// Levels past 15 get a random one of oblacno[0..3]; oblacno needs at least four entries.
+		// The _Emission colour set above is kept.
 		RenderSettings.skybox = oblacno[ra];
 	}	
 		
@@ -97,7 +101,7 @@ pogoci = new int[] {5,5,3,3,6,7,11,6,12,9,6,6,8,10,9};
 
 public void pogodak(int broj)
 {if (LevelNumber<16)
-{pogoda+=broj;	pogodak1 = pogoci[LevelNumber-1]-pogoda;}
+{pogoda+=broj;	pogodak1 = pogoci[LevelNumber-1]-pogoda; if (pogodak1<0) pogodak1 = 0;}
 	if (LevelNumber>15)
 	{
 		// Past level 15 there is no fixed target. pogodaks is the running score that OnGUI shows
@@ -121,13 +125,15 @@ if (LevelNumber<16)
 		if (pogoda>pogoci[LevelNumber-1]-1)
 		StartCoroutine( uspeh());
 	}
+	else if (pogodak1<1 && MissionResult==0)
+		StartCoroutine(FailMission());
 	
 
 }
 
 /// <summary>
-/// Spawns brojran targets with random gaps, using LevelNumber to set the pace, then ends the
-/// mission.
+/// Spawns brojran targets with random gaps, using LevelNumber to set the pace. Only nivoran1 is
+/// started in Start.
 /// </summary>
 IEnumerator nivoran()
 	{
@@ -152,7 +158,7 @@ IEnumerator nivoran()
 		// 19 seconds, and the cap of 40 keeps it at 4 or more.
 		vreran = Random.Range(2.0f,24.0f-bbb/2);
 		}
-		StartCoroutine(FailMission());
+
 	}
 
 	IEnumerator nivoran1()

@@ -11,7 +11,7 @@ public class MissionTests : SceneTest
 		var mission = Engine.Create("spawn", typeof(spawnengleska), typeof(AudioSource)).GetComponent<spawnengleska>();
 		mission.enemi = Enumerable.Range(0, 15).Select(i => (Transform)Engine.Placeholder(typeof(Transform), "enemy" + i)).ToArray();
 		mission.pozicije = Enumerable.Range(0, 5).Select(i => (Transform)Engine.Placeholder(typeof(Transform), "point" + i)).ToArray();
-		mission.oblacno = new Material[4];
+		mission.oblacno = Enumerable.Range(0, 4).Select(i => new Material()).ToArray();
 		mission.ThreatTextures = new Texture[3];
 		return mission;
 	}
@@ -21,11 +21,16 @@ public class MissionTests : SceneTest
 	{
 		var mission = Mission(3);
 		Engine.Step();
+		Assert.Same(mission.oblacno[1], RenderSettings.skybox);
+		Assert.True(Engine.Shows("3"));
 		mission.gameObject.SendMessage("pogodak", 2);
 		Run(1);
+		Assert.True(Engine.Shows("1"));
 		Assert.Equal(3, PlayerPrefs.GetInt("nivo"));
 		Assert.Equal(1, PlayerPrefs.GetInt("lako"));
-		mission.gameObject.SendMessage("pogodak", 1);
+		mission.gameObject.SendMessage("pogodak", 2);
+		Engine.Step();
+		Assert.True(Engine.Shows("0") && Engine.Shows("Mission Complete"));
 		Run(3.1f);
 		Assert.Equal(4, PlayerPrefs.GetInt("nivo"));
 		Assert.Equal(0, PlayerPrefs.GetInt("lako"));
@@ -33,12 +38,16 @@ public class MissionTests : SceneTest
 	}
 
 	[Fact]
-	public void WavesSpawnAtTheSpawnPoints()
+	public void TheLevelsScriptedWaveSpawnsAtTheSpawnPointsSlowedByLako()
 	{
+		PlayerPrefs.SetInt("lako", 2);
 		var mission = Mission(1);
 		foreach (var point in mission.pozicije) point.position = new Vector3(5, 6, 7);
-		Run(40);
-		Assert.Contains(Engine.Objects, g => g.name.StartsWith("enemy") && g.transform.position == new Vector3(5, 6, 7));
+		Run(12);
+		Assert.Single(Engine.Objects, g => g.name.StartsWith("enemy"));
+		Assert.Contains(Engine.Objects, g => g.name == "enemy0(Clone)" && g.transform.position == new Vector3(5, 6, 7));
+		Run(4);
+		Assert.Equal(2, Engine.Objects.Count(g => g.name.StartsWith("enemy")));
 	}
 
 	[Fact]
@@ -48,9 +57,12 @@ public class MissionTests : SceneTest
 		Engine.Step();
 		mission.gameObject.SendMessage("pogodak", 4);
 		Engine.FrameTime = 0.25f;
-		Run(400);
+		Run(100);
+		Assert.Equal("", Engine.Level);
+		mission.gameObject.SendMessage("pogodak", 8); // brojran is 10 to 12 on level 16
+		Run(2);
 		Assert.Equal("pocetakeng16", Engine.Level);
-		Assert.Equal(4, PlayerPrefs.GetInt("hsenga"));
+		Assert.Equal(12, PlayerPrefs.GetInt("hsenga"));
 		Assert.Equal(16, PlayerPrefs.GetInt("nivo"));
 	}
 
