@@ -370,7 +370,7 @@ namespace UnityEngine
 			{
 				var c = go.AddComponent(t);
 				// Each NetworkView of a scene has its own id, owned by the server.
-				if (c is NetworkView v) v.viewID = new NetworkViewID { id = ++Network.lastViewID };
+				if (c is NetworkView v) v.viewID = Network.NewViewID(new NetworkPlayer());
 				for (var ft = t; ft != null && ft.Assembly != typeof(Engine).Assembly; ft = ft.BaseType)
 					foreach (var f in ft.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 					{

@@ -106,8 +106,8 @@ namespace UnityEngine
 
 	public static class Network
 	{
-		internal static int listenPort, lastViewID, maxConnections;
-		static int joined;
+		internal static int listenPort, maxConnections;
+		static int lastViewID, joined;
 		static readonly List<NetworkPlayer> peers = new List<NetworkPlayer>();
 		static HostData connectedTo;
 		public static NetworkPeerType peerType { get; private set; }
@@ -209,7 +209,7 @@ namespace UnityEngine
 			var go = o as GameObject ?? (o as Component)?.gameObject;
 			if (go == null) return o;
 			var view = go.GetComponent<NetworkView>() ?? go.AddComponent<NetworkView>();
-			view.viewID = new NetworkViewID { id = ++lastViewID, owner = owner };
+			view.viewID = NewViewID(owner);
 			view.group = group;
 			Engine.Say("Network.Instantiate " + go.name);
 			var info = new NetworkMessageInfo { sender = owner };
@@ -219,7 +219,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Gives a view to another player, as if that player had instantiated its object (host).</summary>
-		internal static void GiveTo(NetworkView v, int player) => v.viewID = new NetworkViewID { id = ++lastViewID, owner = new NetworkPlayer { index = player } };
+		internal static void GiveTo(NetworkView v, int player) => v.viewID = NewViewID(new NetworkPlayer { index = player });
 		/// <summary>Another player's Network.Instantiate reaches this peer (host): the copy is that player's.</summary>
 		internal static Object InstantiateFrom(NetworkPlayer sender, Object prefab, Vector3 position, Quaternion rotation, int group)
 		{
@@ -227,7 +227,9 @@ namespace UnityEngine
 			return Instantiate(prefab, position, rotation, group, sender);
 		}
 
-		public static NetworkViewID AllocateViewID() => new NetworkViewID { id = ++lastViewID, owner = player };
+		public static NetworkViewID AllocateViewID() => NewViewID(player);
+		/// <summary>The next view id, owned by the given player.</summary>
+		internal static NetworkViewID NewViewID(NetworkPlayer owner) => new NetworkViewID { id = ++lastViewID, owner = owner };
 
 		public static void Destroy(GameObject go)
 		{

@@ -4,14 +4,21 @@ using Xunit;
 /// <summary>Job 15: match clock, scores and results.</summary>
 public class ResultTests : SceneTest
 {
+	/// <summary>The objects the result screen finds: the score, the moon and the spawn.</summary>
+	static ScoreCounter ResultScene()
+	{
+		var score = Engine.Create("scor", typeof(ScoreCounter), typeof(GUIText)).GetComponent<ScoreCounter>();
+		Add<mesecina>("mesec");
+		Engine.Create("Spawn");
+		return score;
+	}
+
 	[Fact]
 	public void AWinPaysCoinsRaisesTheRankAndLoadsTheBreak()
 	{
 		PlayerPrefs.SetInt("avion", 1);
 		PlayerPrefs.SetInt("parice1", 1000);
-		Engine.Create("scor", typeof(ScoreCounter), typeof(GUIText)).GetComponent<ScoreCounter>().score = 100;
-		Add<mesecina>("mesec");
-		Engine.Create("Spawn");
+		ResultScene().score = 100;
 		Add<ResultScreen>();
 		Engine.Step();
 		Assert.Equal(1000 + 300 * 2 + 100 * 6, PlayerPrefs.GetInt("parice"));
@@ -28,9 +35,7 @@ public class ResultTests : SceneTest
 	{
 		PlayerPrefs.SetInt("avion", 1);
 		PlayerPrefs.SetInt("rank", 1);
-		Engine.Create("scor", typeof(ScoreCounter), typeof(GUIText));
-		Add<mesecina>("mesec");
-		Engine.Create("Spawn");
+		ResultScene();
 		Add<ResultScreen>().dijplus = dijplus;
 		Run(10); // 5 s of game time at timeScale 0.5
 		Assert.Equal(1, PlayerPrefs.GetInt("rank"));
