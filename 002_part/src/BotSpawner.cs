@@ -60,7 +60,7 @@ public class BotSpawner : MonoBehaviour
 			}
 		}
 		
-		if (!(StartTime + 0.0059f >= Time.time))
+		if (!(StartTime + 0.0059f >= Time.time) && Phase == 0)
 			Phase = 1;
 		
 		mok = GameObject.FindGameObjectsWithTag("mokro");

@@ -103,6 +103,8 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
  	public virtual void OnFailedToConnect(NetworkConnectionError info)
 	{
 		Debug.Log(info);
+		// The lobby comes back, so another host or password can be tried.
+		showGUI = true;
 	}
 	
  	public virtual void showPassword()
@@ -383,14 +385,17 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 						// connecting clients are checked against it.
 						Network.incomingPassword = password;
 						// useNat is whatever the connection test has decided so far; starting a
-						// server before the test finishes uses the current value.
-						Network.InitializeServer(maxPlayers, serverPort, useNat);
-						// The mode id travels as the host comment ("1", "2" or "3").
-						// MakeInfoWindow maps it back, and any other value reads as All Out War,
-						// so keep both in step.
-						MasterServer.RegisterHost(gameName, serverName, pickedMode.ToString());
-						// Hides the whole lobby; nothing in this class turns showGUI back on.
-						showGUI = false;
+						// server before the test finishes uses the current value. A server that
+						// fails to start is not registered, and the lobby stays up.
+						if (Network.InitializeServer(maxPlayers, serverPort, useNat) == NetworkConnectionError.NoError)
+						{
+							// The mode id travels as the host comment ("1", "2" or "3").
+							// MakeInfoWindow maps it back, and any other value reads as All Out
+							// War, so keep both in step.
+							MasterServer.RegisterHost(gameName, serverName, pickedMode.ToString());
+							// Hides the whole lobby; only a failed connection shows it again.
+							showGUI = false;
+						}
 					}
 				}
 			}

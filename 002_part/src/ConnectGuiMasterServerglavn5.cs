@@ -116,12 +116,14 @@ public class ConnectGuiMasterServerglavn5 : MonoBehaviour{
 	if(this.GameState== 0)ok.normal.background= backdrop;
 	GUI.Label(new Rect(0,0, Screen.width, Screen.height), "", ok);
 	//DEFININJE VELICINE SVIH STYLOVA
+	if(gSkin){
 	gSkin.textField.fontSize= Screen.height/25;
 	gSkin.textArea.fontSize= 4;
 	gSkin.button.fontSize= Screen.height/17;
 	gSkin.window.fontSize= Screen.height/37;
 	gSkin.box.fontSize= Screen.height/37;
 	gSkin.label.fontSize= Screen.height/18;
+	}
 	if(this.GameState== 0 && ControlsHidden== 0){
 	    windowRect= GUILayout.Window(0, (Rect) windowRect, MakeWindow, "Server Controls");
 	    //CLIENT AUTOMATIC BEGINING

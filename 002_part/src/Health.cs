@@ -160,8 +160,10 @@ public class Health : MonoBehaviour
 			// view.
 			Network.RemoveRPCs(GetComponent<NetworkView>().viewID);
 			Network.Destroy(gameObject);
+			// Only the owner's copy spawns the effect, which reaches every peer over the network.
+			if(GetComponent<NetworkView>().isMine){
 			GameObject ClonedDamageEffect=(GameObject)Network.Instantiate(damagePrefab,transform.position,transform.rotation,1);
-			if(GetComponent<NetworkView>().isMine)Instantiate(staklo);
+			Instantiate(staklo);}
 		}
 	}
 	public void nosac(float rib){

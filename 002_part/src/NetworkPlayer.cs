@@ -49,9 +49,10 @@ public class NetworkPlayer : UnityEngine.MonoBehaviour
             num = ((ScoreCounter) UnityEngine.GameObject.FindGameObjectWithTag("scor").GetComponent(typeof(ScoreCounter))).score;
             if ((this.bestScore < num))
             {
+                // Only the rise over the best score so far is added, so each point counts once.
+                UnityEngine.PlayerPrefs.SetInt("novac", (UnityEngine.PlayerPrefs.GetInt("novac") + num - this.bestScore));
+                UnityEngine.PlayerPrefs.SetInt("novac1", (num - this.bestScore + UnityEngine.PlayerPrefs.GetInt("novac1")));
                 this.bestScore = num;
-                UnityEngine.PlayerPrefs.SetInt("novac", (UnityEngine.PlayerPrefs.GetInt("novac") + num));
-                UnityEngine.PlayerPrefs.SetInt("novac1", (num + UnityEngine.PlayerPrefs.GetInt("novac1")));
             }
             base.gameObject.name = this.playerName;
             string name = base.gameObject.name;

@@ -32,6 +32,7 @@ public class NewBehaviourScript21 : MonoBehaviour {
               if (curDistance < distance)  
               {
                  smallest     =     og;
+                 distance     =     curDistance;
               }
                // Spawns planePrefab at go whenever smallest lies over 100 units from it, for each
                // go and og pair, every frame.

@@ -34,12 +34,14 @@ transform.Rotate (16 * Time.deltaTime ,0,0);
   if( State == 2 ) {
 transform.Rotate ( -16 * Time.deltaTime ,0,0);
 }
-	// Euler x reads back in the range 0 to 360, so any pitch below 350 is set to 350.
-	if(transform.localEulerAngles.x < 350 ) {
+	// Euler x reads back in the range 0 to 360; below 180 it is read as 360 to 540, so the pitch
+	// is kept between 350 and 375 (-10 to 15 degrees).
+	float pitch = transform.localEulerAngles.x; if (pitch < 180) pitch += 360;
+	if(pitch < 350 ) {
 Vector3 v = transform.localEulerAngles; v.x=350; transform.localEulerAngles = v;
 }
 
-	if(transform.localEulerAngles.x > 375 ) {
+	if(pitch > 375 ) {
 Vector3 c = transform.localEulerAngles; c.x=375; transform.localEulerAngles = c;
 }
 }

@@ -42,7 +42,7 @@ public class Projectile : MonoBehaviour
 		if (GetComponent<NetworkView>().isMine)
 		{
 			GameObject.Find("scor").SendMessage("OnDamage", amount, SendMessageOptions.DontRequireReceiver);
-			var razbi = Instantiate(ExplosionPrefab, hit.point, Quaternion.FromToRotation(Vector3.forward, -hit.normal));
+			var razbi = Instantiate(ExplosionPrefab, ForwardHit.point, Quaternion.FromToRotation(Vector3.forward, -ForwardHit.normal));
 			tekst = RuntimeServices.op_Addition(RuntimeServices.op_Addition(name, " hit "), ForwardHit.transform.name);
 			GameObject.Find("obaves").SendMessage("OnDamage", tekst, SendMessageOptions.DontRequireReceiver);
 			ForwardHit.transform.SendMessage("OnDamage", amount, SendMessageOptions.DontRequireReceiver);

@@ -49,7 +49,7 @@ public class ResultScreen : MonoBehaviour {
 	}
 	
 	public virtual void  OnApplicationPause(bool pauseStatus){
-		if(!pauseStatus){
+		if(pauseStatus){
 			Network.Disconnect();
 			MasterServer.UnregisterHost();
 			Application.LoadLevel("prekid");
@@ -91,7 +91,8 @@ public class ResultScreen : MonoBehaviour {
 		
 		uspeh = 1;
 		
-		if(PlayerPrefs.GetInt("parice1")>=rankovov){
+		// The last rank, 17, is the highest: rankovi has no threshold past it.
+		if(PlayerPrefs.GetInt("parice1")>=rankovov && rank < rankovi.Length - 1){
 		PlayerPrefs.SetInt("rank", PlayerPrefs.GetInt("rank")+1);
 		PlayerPrefs.SetInt("dijamant", PlayerPrefs.GetInt("dijamant")+rank+2);
 		uspeh = 2;

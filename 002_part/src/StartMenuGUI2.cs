@@ -181,8 +181,8 @@ IEnumerator SpawnFormations()
 	// Positions are scaled after the offset, e.g. z 500 on kind 0 with scal 1 gives -19500.
 	Transform bto = Network.Instantiate(brodoviavioni[k], new Vector3(PlayerPrefs.GetInt (i.ToString("f0")+brodiav[k]+"x"), brodoviavioni[k].position.y , PlayerPrefs.GetInt (i.ToString("f0")+brodiav[k]+"z")*ku+poza)*scal, brodoviavioni[k].rotation, 3)as Transform;
 	bto.name =i.ToString("f0")+brodoviavioni[k].name;
-		// Buffered, so players who join later also apply the rename.
-		GetComponent<NetworkView>().RPC("NPDamage", RPCMode.AllBuffered, bto.name, AircraftType);
+		// Buffered, so players who join later also apply the rename; the copy is found by its view.
+		GetComponent<NetworkView>().RPC("NPDamage", RPCMode.AllBuffered, bto.name, bto.GetComponent<NetworkView>().viewID);
 if(singl == 1)
 		 {
 		 // In single player an opposing copy is mirrored in z and spread 10 percent in x.
@@ -192,11 +192,11 @@ if(singl == 1)
 		}
 		}
 		yield return null;
+		}
 		// ReadyToSpawn is set only after the loops, so the plane cannot spawn before the
 		// formations exist.
 		ReadyToSpawn =1;
 			timok = Time.time; 
-		}
 		if(singl == 1)
 		{
 		Vector3 angles = CarrierSpawnPoints[1].localEulerAngles;
@@ -430,9 +430,9 @@ camglav.GetComponent<Camera>().farClipPlane = 15F*scal;
 	}
 
 	[RPC]
-	void NPDamage(string amount, int dag){
-// Throws if no object has that name on this peer.
-GameObject go = GameObject.Find(amount);
-	go.name = amount;
+	void NPDamage(string amount, NetworkViewID dag){
+// A rename replayed after the copy is gone finds nothing to rename.
+NetworkView go = NetworkView.Find(dag);
+	if(go) go.gameObject.name = amount;
 }
 }

@@ -63,11 +63,14 @@ public class StartMenuGUI3 : MonoBehaviour
 		{
 			GUI.skin = gSkin;
 		}
-		// Font sizes scale with screen height, so text keeps its proportion on any resolution.
-		// This writes to gSkin even when the check above found it missing.
-		gSkin.label.fontSize = (Screen.height / 16);
-		gSkin.button.fontSize = (Screen.height / 12);
-		gSkin.textField.fontSize = (Screen.height / 14);
+		// Font sizes scale with screen height, so text keeps its proportion on any resolution;
+		// without a skin the default one is left as it is.
+		if (((bool)(UnityEngine.Object)gSkin))
+		{
+			gSkin.label.fontSize = (Screen.height / 16);
+			gSkin.button.fontSize = (Screen.height / 12);
+			gSkin.textField.fontSize = (Screen.height / 14);
+		}
 		GUIStyle c = new GUIStyle();
 		c.normal.background = backdrop;
 		GUI.Label(new Rect((0), (0), (Screen.width), (Screen.height)), string.Empty, c);
@@ -80,7 +83,10 @@ public class StartMenuGUI3 : MonoBehaviour
 		namet = PlayerPrefs.GetString("ime");
 		namet = GUI.TextField(new Rect((Screen.width / 2 - Screen.width / 8), (Screen.height / 2), (Screen.width / 4), (Screen.height / 10)), namet, 12);
 		PlayerPrefs.SetString("ime", namet);
-		gSkin.label.fontSize = (Screen.height / 12);
+		if (((bool)(UnityEngine.Object)gSkin))
+		{
+			gSkin.label.fontSize = (Screen.height / 12);
+		}
 		GUI.Label(new Rect(Screen.width / 3.900000f, (Screen.height / 2 + Screen.height / 7), (Screen.width), (Screen.height / 2)), ("RANK: " + rang[cinin]));
 		GUI.DrawTexture(new Rect((Screen.width / 2 - Screen.height / 8), (Screen.height / 5), (Screen.height / 4), (Screen.height / 4)), textu[cinin]);
 		// The fill bar is drawn before the frame texture at the same spot; at 1000 its width is

@@ -89,17 +89,19 @@ public int singl;
 		         targ=z.transform;
                          player=targ.parent;
 					}
-			else if(!targ.parent){
-				targ=GameObject.FindGameObjectWithTag(TargetTag).transform;
+			else if(!z.transform.parent){
+				targ=z.transform;
 				 player=targ;
 					}
 			else{
-					targ=GameObject.FindGameObjectWithTag(TargetTag).transform;
+					targ=z.transform;
 				 player=targ.parent;
 			    }
 		    
 		 
 		}
+	// With no tagged object left there is nothing to aim at or follow.
+	if(!targ) return;
 	var f1 = transform.forward;	
 var tempV = targ.position - transform.position;
  angle = Vector3.Angle(tempV, f1);

@@ -76,7 +76,8 @@ public class brodudar : MonoBehaviour {
 			AudioSource au = GetComponent<AudioSource>();
 				au.Play();
 			}
-		if(zivot <= 0){
+		// Only the hit that takes the ship to zero sinks it, once.
+		if(zivot <= 0 && zivot + am > 0){
 			Network.Instantiate(brodtone, transform.position, transform.rotation, 8);
 			Network.RemoveRPCs(GetComponent<NetworkView>().viewID);
 			Network.Destroy(brod);
@@ -120,7 +121,8 @@ public class brodudar : MonoBehaviour {
 	[RPC]
 	public virtual void daj(float amount, float ziv1, int duz1, string ime)
 	{
-		GameObject nep = GameObject.Find(ime);
+		// The call reaches this ship's own view, so it updates this ship whatever its name.
+		GameObject nep = gameObject;
 		nep.GetComponent<brodudar>().zivot = amount;
 		nep.GetComponent<brodudar>().MaxHealth = ziv1;
 		nep.GetComponent<brodudar>().HealthBarLength = duz1;

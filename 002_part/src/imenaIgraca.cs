@@ -26,18 +26,21 @@ public class imenaIgraca : MonoBehaviour
 
 	public void Start()
 	{
-		// Score is written before it is read, so the read always returns the inspector value, not
-		// an older saved one.
-		PlayerPrefs.SetFloat(RuntimeServices.op_Addition(username, ".Score"), score);
+		// A name seen before keeps its saved score and its one entry; a new name stores the
+		// inspector's score and is registered as the next "User<n>".
+		bool known = PlayerPrefs.HasKey(RuntimeServices.op_Addition(username, ".Score"));
+		if (!known)
+			PlayerPrefs.SetFloat(RuntimeServices.op_Addition(username, ".Score"), score);
 		score = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(username, ".Score"), (float)0);
 		health = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(username, ".Health"), (float)100);
 		points = PlayerPrefs.GetInt(RuntimeServices.op_Addition(username, ".Points"), 0);
 		int userCount = PlayerPrefs.GetInt("NumUsers", 0);
-		// Every Start adds a new entry, even for a name already registered, so duplicates
-		// accumulate.
-		userCount++;
-		PlayerPrefs.SetInt("NumUsers", userCount);
-		PlayerPrefs.SetString(RuntimeServices.op_Addition("User", userCount), username);
+		if (!known)
+		{
+			userCount++;
+			PlayerPrefs.SetInt("NumUsers", userCount);
+			PlayerPrefs.SetString(RuntimeServices.op_Addition("User", userCount), username);
+		}
 	}
 
 	public void Update()

@@ -68,9 +68,9 @@ public class okrettargcam : MonoBehaviour
 		}
 		transform.Rotate((float)0, yawVelocity * rotationSpeed * Time.deltaTime, (float)0);
 		target.Rotate(pitchVelocity * rotationSpeed * Time.deltaTime, (float)0, (float)0);
-		// localEulerAngles.x wraps to 0..360, so a pitch just below 0 reads near 360 and clamps to
-		// 80, not 15.
-		if (target.localEulerAngles.x < 15f)
+		// localEulerAngles.x wraps to 0..360, so a pitch below 0 reads above 180; it clamps to 15 as
+		// well.
+		if (target.localEulerAngles.x < 15f || target.localEulerAngles.x > 180f)
 		{
 			int x = 15;
 			Vector3 localEulerAngles = target.localEulerAngles;

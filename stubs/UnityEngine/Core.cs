@@ -163,7 +163,8 @@ namespace UnityEngine
 		internal bool awoken, started;
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 		public Coroutine StartCoroutine(string methodName) =>
-			Engine.StartCoroutine(this, Engine.Methods(GetType(), methodName).FirstOrDefault()?.Invoke(this, null) as IEnumerator);
+			Engine.StartCoroutine(this, Engine.Methods(GetType(), methodName).FirstOrDefault()?.Invoke(this, null) as IEnumerator, methodName);
+		public void StopCoroutine(string methodName) => Engine.StopCoroutine(this, methodName);
 		public void Invoke(string methodName, float time) => Engine.Invoke(this, methodName, time);
 		public static void print(object message) => Debug.Log(message);
 	}

@@ -20,18 +20,19 @@ namespace UnityEngine
 		public static float FrameTime = 0.02f;
 		public static int FrameCount;
 
-		class Routine { public MonoBehaviour owner; public Coroutine handle; public Stack<IEnumerator> stack = new Stack<IEnumerator>(); public object wait; public float until; public int frame; }
+		class Routine { public MonoBehaviour owner; public string name; public Coroutine handle; public Stack<IEnumerator> stack = new Stack<IEnumerator>(); public object wait; public float until; public int frame; }
 		class Invocation { public MonoBehaviour owner; public string method; public float at; }
 		static readonly List<Routine> routines = new List<Routine>();
 		static readonly List<Invocation> invokes = new List<Invocation>();
 		static readonly List<(Object obj, float at)> destroys = new List<(Object, float)>();
+		static readonly List<Action> answers = new List<Action>();
 		static string pendingLevel;
 		static readonly List<string> levels = new List<string>();
 
 		public static void Reset()
 		{
 			foreach (var g in Objects.ToList()) Remove(g);
-			Objects.Clear(); loading.Clear(); Log.Clear(); routines.Clear(); invokes.Clear(); destroys.Clear();
+			Objects.Clear(); loading.Clear(); Log.Clear(); routines.Clear(); invokes.Clear(); destroys.Clear(); answers.Clear();
 			pendingLevel = null; FrameCount = 0; FrameTime = 0.02f;
 			Time.Reset(); PlayerPrefs.DeleteAll(); PlayerPrefs.Changed.Clear();
 			Screen.width = 1200; Screen.height = 720;
@@ -81,6 +82,7 @@ namespace UnityEngine
 			FrameCount++;
 			Time.Advance(FrameTime);
 			Input.BeginFrame();
+			foreach (var a in answers.ToList()) { answers.Remove(a); a(); }
 			foreach (var m in Live().ToList())
 				if (Runs(m) && !m.started) { m.started = true; Call(m, "Start"); }
 			Physics.Step();
@@ -177,15 +179,21 @@ namespace UnityEngine
 		}
 
 		// ---- coroutines and invokes ----
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator e)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator e, string name = null)
 		{
 			var handle = new Coroutine();
 			if (e == null) { handle.done = true; return handle; }
-			var r = new Routine { owner = owner, handle = handle };
+			var r = new Routine { owner = owner, name = name, handle = handle };
 			r.stack.Push(e);
 			Advance(r);
 			if (!handle.done) routines.Add(r);
 			return handle;
+		}
+
+		/// <summary>Stops the owner's coroutines that were started by this method name, as Unity does.</summary>
+		internal static void StopCoroutine(MonoBehaviour owner, string name)
+		{
+			foreach (var r in routines.Where(r => r.owner == owner && r.name == name).ToList()) { routines.Remove(r); r.handle.done = true; }
 		}
 
 		static void Advance(Routine r)
@@ -230,6 +238,9 @@ namespace UnityEngine
 			}
 		}
 
+
+		/// <summary>Delivers an answer of the network's at the start of the next frame, as it arrives after the call.</summary>
+		internal static void Later(Action answer) => answers.Add(answer);
 
 		internal static void Invoke(MonoBehaviour m, string method, float time) =>
 			invokes.Add(new Invocation { owner = m, method = method, at = Time.time + time });

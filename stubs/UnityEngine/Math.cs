@@ -239,6 +239,8 @@ namespace UnityEngine
 	public static class Random
 	{
 		internal static System.Random rng = new System.Random();
+		static int seedValue;
+		public static int seed { get => seedValue; set { seedValue = value; rng = new System.Random(value); } }
 		public static float Range(float min, float max) => min + (float)rng.NextDouble() * (max - min);
 		public static int Range(int min, int max) => max <= min ? min : rng.Next(min, max);
 		public static float value => (float)rng.NextDouble();

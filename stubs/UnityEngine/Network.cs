@@ -90,7 +90,7 @@ namespace UnityEngine
 			}
 			if (!found) Engine.Say("RPC call failed because the function '" + name + "' does not exist in any script attached to'" + gameObject.name + "'");
 		}
-		internal static NetworkView Find(NetworkViewID id) => Network.Views().FirstOrDefault(v => v.viewID == id);
+		public static NetworkView Find(NetworkViewID id) => Network.Views().FirstOrDefault(v => v.viewID == id);
 	}
 
 	public class HostData
@@ -157,7 +157,7 @@ namespace UnityEngine
 			if (result != NetworkConnectionError.NoError)
 			{
 				Engine.Say("Network: failed to connect: " + result);
-				Engine.SendToAll("OnFailedToConnect", result);
+				Engine.Later(() => Engine.SendToAll("OnFailedToConnect", result));
 				return NetworkConnectionError.NoError;
 			}
 			connectedTo = host;

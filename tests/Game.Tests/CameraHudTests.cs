@@ -70,4 +70,19 @@ public class CameraHudTests : SceneTest
 		Assert.Equal(2f, near.transform.localScale.x, 3);
 		Assert.Equal(6f, far.transform.localScale.x, 3);
 	}
+
+	[Fact]
+	public void OrbitPitchStopsAtItsLowerLimitAfterAFastDrag()
+	{
+		Engine.Create("Main Camera", typeof(Camera)).tag = "MainCamera";
+		var orbit = Add<okrettargcam>();
+		orbit.target = Engine.Create("Pivot").transform;
+		Engine.Step();
+		Assert.Equal(15, orbit.target.localEulerAngles.x, 3);
+		Engine.Touch(new Vector2(600, 300));
+		Engine.Step();
+		Engine.Touch(new Vector2(600, 330));
+		Engine.Step();
+		Assert.Equal(15, orbit.target.localEulerAngles.x, 3);
+	}
 }

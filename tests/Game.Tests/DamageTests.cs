@@ -47,10 +47,38 @@ public class DamageTests : SceneTest
 		Engine.Step();
 		Assert.True(Engine.Shows("-You are in big problem"));
 		ship.SendMessage("OnDamager", 15f);
+		ship.SendMessage("OnDamager", 15f); // a second hit before the wreck is gone
 		Engine.Step();
 		Assert.False(ship);
-		Assert.Contains("Network.Instantiate brodtone(Clone)", Engine.Log);
+		Assert.Single(Engine.Log, l => l == "Network.Instantiate brodtone(Clone)");
 		Assert.False(PlayerPrefs.HasKey("3nosacx"));
+	}
+
+	[Fact]
+	public void ShipsThatDrewTheSameNameKeepTheirOwnHealth()
+	{
+		Engine.Create("Cam", typeof(Camera)).tag = "MainCamera";
+		var first = Ship("Ship");
+		var second = Ship("Ship");
+		Engine.Step();
+		second.name = first.name; // both drew the same suffix
+		second.SendMessage("OnDamager", 5f);
+		Assert.Equal(15, first.zivot);
+		Assert.Equal(10, second.zivot);
+	}
+
+	[Fact]
+	public void AnotherPlayersPlaneLeavesItsDeathEffectToItsOwner()
+	{
+		Engine.Create("Cam", typeof(Camera)).tag = "MainCamera";
+		var plane = Engine.Create("Plane", typeof(Health), typeof(NetworkView)).GetComponent<Health>();
+		plane.Carrier = Ship("Carrier").transform;
+		Engine.GiveTo(plane.GetComponent<NetworkView>(), 1);
+		Engine.Step();
+		plane.GetComponent<NetworkView>().RPC("daj", RPCMode.All, 0f, plane.name); // its owner's last health
+		Engine.Step();
+		Assert.False(plane);
+		Assert.DoesNotContain("Network.Instantiate damagePrefab(Clone)", Engine.Log);
 	}
 
 	[Fact]

@@ -21,4 +21,14 @@ public class EffectsTests : SceneTest
 		Run(0.5f);
 		Assert.False(wreck.gameObject);
 	}
+
+	[Fact]
+	public void PitchingObjectStaysWithinItsBand()
+	{
+		var boat = Add<NewBehaviourScript91>();
+		Run(3);
+		Assert.Equal(0, boat.transform.localEulerAngles.x, 3);
+		Run(1);
+		Assert.Equal(15, boat.transform.localEulerAngles.x, 3);
+	}
 }

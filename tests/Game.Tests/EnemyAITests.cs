@@ -80,4 +80,23 @@ public class EnemyAITests : SceneTest
 		Assert.Equal(8, chaser.moveSpeed);
 		Assert.Equal(4, chaser.vatr.GetComponent<EllipsoidParticleEmitter>().localVelocity.z);
 	}
+
+	[Fact]
+	public void FighterAimsAtTheLastTaggedObjectAndDamagesItsParent()
+	{
+		var fighter = Add<avionmersm11>("Fighter");
+		fighter.radar = Engine.Create("radar", typeof(MeshRenderer));
+		fighter.targ = null; // the scene leaves it unset
+		var boat = Engine.Create("Boat");
+		boat.tag = "srbija";
+		boat.transform.position = new Vector3(0, 0, 500);
+		var ship = Engine.Create("Ship");
+		ship.transform.position = new Vector3(0, 0, 800);
+		var gun = Engine.Create("Gun");
+		gun.tag = "srbija";
+		gun.transform.SetParent(ship.transform, false);
+		Engine.Step();
+		Assert.Equal(gun.transform, fighter.targ);
+		Assert.Equal(ship.transform, fighter.player);
+	}
 }

@@ -190,15 +190,18 @@ public class HangarTests : SceneTest
 		Assert.False(menu.gameObject.active);
 	}
 
-	[Fact]
-	public void GalleryPagesBackThroughTheFirstImageAndRoundToTheLast()
+	/// <summary>plus is the index on _MainTex, which each page turn sets in either direction.</summary>
+	[Theory]
+	[InlineData(-1)]
+	[InlineData(1)]
+	public void GalleryPagesRoundPastEitherEnd(int swipe)
 	{
 		var gallery = Engine.Create("gallery", typeof(okretanjeslika), typeof(MeshRenderer)).GetComponent<okretanjeslika>();
 		gallery.slike = new Texture2D[3];
 		Engine.Step();
 		Engine.Touch(new Vector2(600, 100));
 		Engine.Step();
-		Engine.Touch(new Vector2(599, 100));
+		Engine.Touch(new Vector2(600 + swipe, 100));
 		var seen = new List<int> { 0 };
 		for (int i = 0; i < 400; i++)
 		{

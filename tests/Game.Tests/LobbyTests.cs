@@ -39,9 +39,10 @@ public class LobbyTests : SceneTest
 		Engine.Type(1, "kriva");
 		Engine.Step();
 		Engine.Click("#" + System.Linq.Enumerable.Last(Engine.Drawn, d => d.caption == "Connect").number);
-		Engine.Step();
+		Engine.Step(2);
 		Assert.Equal(NetworkPeerType.Disconnected, Network.peerType);
 		Assert.Contains("InvalidPassword", Engine.Log);
+		Assert.True(Engine.Shows("Bitka"));
 	}
 
 	[Fact]
@@ -75,12 +76,21 @@ public class LobbyTests : SceneTest
 		Assert.NotNull(GameObject.Find("playerPrefab(Clone)"));
 	}
 
-	static void Lobby<T>(string game) where T : MonoBehaviour
+	static T Lobby<T>(string game) where T : MonoBehaviour
 	{
 		var go = Engine.Create("Lobby", typeof(T), typeof(NetworkView));
 		typeof(T).GetField("gameName").SetValue(go.GetComponent<T>(), game);
 		typeof(T).GetField("level").SetValue(go.GetComponent<T>(), new[] { "mapa1", "mapa2", "mapa3" });
 		typeof(T).GetField("imelevel").SetValue(go.GetComponent<T>(), new[] { "Sea", "Island", "Bay" });
+		return go.GetComponent<T>();
+	}
+
+	[Fact]
+	public void LobbyWithoutASkinStillDrawsItsControls()
+	{
+		Lobby<ConnectGuiMasterServerglavn5>("flota").gSkin = null;
+		Engine.Step();
+		Assert.True(Engine.Shows("Server Controls"));
 	}
 
 	[Fact]

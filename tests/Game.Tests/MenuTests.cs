@@ -42,6 +42,17 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
+	public void ProfileWithoutASkinStillDraws()
+	{
+		var profile = Add<StartMenuGUI3>();
+		profile.rang = new[] { "Cadet", "Pilot" };
+		profile.textu = new Texture2D[2];
+		profile.gSkin = null;
+		Engine.Step();
+		Assert.True(Engine.Shows("WRITE NAME") && Engine.Shows("RANK: Cadet"));
+	}
+
+	[Fact]
 	public void SideChoiceStoresTheSideAndLoadsTheMenu()
 	{
 		Add<StartMenuGUI5>();

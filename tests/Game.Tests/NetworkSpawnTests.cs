@@ -67,4 +67,40 @@ public class NetworkSpawnTests : SceneTest
 		Engine.Step();
 		Assert.True(keels[2].active && !keels[0].active);
 	}
+
+	[Fact]
+	public void PlayersBestScoreAddsEachPointOnce()
+	{
+		var score = Engine.Create("scor", typeof(ScoreCounter), typeof(GUIText)).GetComponent<ScoreCounter>();
+		score.tag = "scor";
+		Engine.Create("Player", typeof(NetworkPlayer), typeof(NetworkView));
+		score.score = 10;
+		Engine.Step();
+		score.score = 25;
+		Engine.Step();
+		Assert.Equal(25, PlayerPrefs.GetInt("novac"));
+		Assert.Equal(25, PlayerPrefs.GetInt("novac1"));
+	}
+
+	[Fact]
+	public void PlaneSpawnsOnlyWhenTheNearestOtherIsFarAway()
+	{
+		var plane = Engine.Create("plane");
+		Engine.MakePrefab(plane);
+		var spawner = Engine.Create("Spawner", typeof(NewBehaviourScript21), typeof(NetworkView)).GetComponent<NewBehaviourScript21>();
+		spawner.avion = "amerika";
+		spawner.planePrefab = plane.transform;
+		Engine.Create("Base").tag = "amerika";
+		var near = Engine.Create("Near");
+		near.tag = "tag";
+		near.transform.position = new Vector3(10, 0, 0);
+		var far = Engine.Create("Far");
+		far.tag = "tag";
+		far.transform.position = new Vector3(300, 0, 0);
+		Engine.Step();
+		Assert.Null(GameObject.Find("plane(Clone)"));
+		near.transform.position = new Vector3(250, 0, 0);
+		Engine.Step();
+		Assert.NotNull(GameObject.Find("plane(Clone)"));
+	}
 }

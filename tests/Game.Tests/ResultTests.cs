@@ -44,6 +44,32 @@ public class ResultTests : SceneTest
 	}
 
 	[Fact]
+	public void TheHighestRankIsKept()
+	{
+		PlayerPrefs.SetInt("avion", 1);
+		PlayerPrefs.SetInt("rank", 17);
+		PlayerPrefs.SetInt("parice1", 9000000);
+		ResultScene();
+		Add<ResultScreen>();
+		Engine.Step();
+		Assert.Equal(17, PlayerPrefs.GetInt("rank"));
+	}
+
+	[Fact]
+	public void OnlyAPauseLeavesTheResultForTheBreak()
+	{
+		ResultScene();
+		var result = Add<ResultScreen>();
+		Engine.Step();
+		result.SendMessage("OnApplicationPause", false); // as the engine sends at start and on resume
+		Engine.Step();
+		Assert.Equal("", Engine.Level);
+		result.SendMessage("OnApplicationPause", true);
+		Engine.Step();
+		Assert.Equal("prekid", Engine.Level);
+	}
+
+	[Fact]
 	public void ServerClockRunsDownThroughItsReplacementsIntoTheScores()
 	{
 		Network.InitializeServer(4, 25000, false);

@@ -65,6 +65,8 @@ public class SpawnManagerTests : SceneTest
 		bs.spawbot = fleet.gameObject;
 		bs.prot = bot;
 		bs.nosaci = Blanks<Transform>("BotCarrier", 3);
+		while (!PlayerPrefs.HasKey("imenica")) Engine.Step();
+		int pilot = PlayerPrefs.GetInt("imenica"); // the bot is drawn once, when the spawn starts
 		Run(40);
 		var spawned = Engine.Objects.Where(g => g.name.StartsWith("Ship")).ToList();
 		Assert.NotEmpty(spawned);
@@ -72,7 +74,7 @@ public class SpawnManagerTests : SceneTest
 		Assert.All(fleet.brodoviav, t => Assert.Equal(5, t.name.Length));
 		Assert.True(GameObject.Find("BotCarrier0(Clone)"));
 		var flying = GameObject.FindWithTag("bot");
-		Assert.Equal("Pilot" + PlayerPrefs.GetInt("imenica"), flying.name);
+		Assert.Equal("Pilot" + pilot, flying.name);
 		Assert.True(flying.GetComponent<botom>().avioni[Mathf.Clamp(PlayerPrefs.GetInt("botko"), 0, 10)].active);
 		Object.Destroy(flying);
 		Time.timeScale = 1; // as StartMenuGUI2's ResetTimeScale does
@@ -97,5 +99,16 @@ public class SpawnManagerTests : SceneTest
 		Assert.Equal(new[] { false, true, false }, kinds.Select(k => k.active));
 		Assert.Equal(new[] { true, false }, guns.Select(g => g.active));
 		Assert.Equal(1600, carrier.GetComponent<brodudar>().zivot);
+	}
+
+	[Fact]
+	public void FormationRenameReachesTheCopyOfAnotherPlayer()
+	{
+		var manager = Engine.Create("spawn", typeof(StartMenuGUI2), typeof(NetworkView));
+		var copy = Engine.Create("Ship(Clone)", typeof(NetworkView)).GetComponent<NetworkView>();
+		Engine.GiveTo(copy, 1);
+		// the buffered rename that the formation's owner sent, as it reaches this peer
+		manager.GetComponent<NetworkView>().RPC("NPDamage", RPCMode.All, "0Ship", copy.viewID);
+		Assert.Equal("0Ship", copy.name);
 	}
 }

@@ -43,6 +43,23 @@ public class StartupTests : SceneTest
 	}
 
 	[Fact]
+	public void StatsKeepASavedScoreAndRegisterEachNameOnce()
+	{
+		PlayerPrefs.SetFloat("Ana.Score", 50);
+		PlayerPrefs.SetInt("NumUsers", 1);
+		PlayerPrefs.SetString("User1", "Ana");
+		var ana = Add<imenaIgraca>();
+		ana.username = "Ana";
+		var bob = Add<imenaIgraca>();
+		bob.username = "Bob";
+		Engine.Step();
+		Assert.Equal(50, ana.score);
+		Assert.Equal(3.3f, PlayerPrefs.GetFloat("Bob.Score"));
+		Assert.Equal(2, PlayerPrefs.GetInt("NumUsers"));
+		Assert.Equal("Bob", PlayerPrefs.GetString("User2"));
+	}
+
+	[Fact]
 	public void LaunchCounterRisesEachRun()
 	{
 		Add<kvalitet>();

@@ -80,6 +80,10 @@ public class WeaponsTests : SceneTest
 		Engine.Step();
 		crate.tag = "nalazbrra";
 		rockets.poklon = 1;
+		// ResetShot rerolls the reward at the pickup; this seed makes the reroll the next reward, 1000 coins.
+		int seed = 0;
+		do Random.seed = ++seed; while (Random.Range(0, 14) != 2);
+		Random.seed = seed;
 		padob.transform.position = new Vector3(0, 0, 2);
 		Engine.Step();
 		Assert.Equal(500, PlayerPrefs.GetInt("parice"));
@@ -123,5 +127,16 @@ public class WeaponsTests : SceneTest
 		Run(0.1f);
 		Assert.Equal(199, target.health);
 		Assert.Equal(101, GameObject.Find("scor").GetComponent<ScoreCounter>().score);
+
+		// Between 70 and 77 units only the masked ray meets the target; the blast is still there.
+		var far = Make<Health2>("far", new Vector3(20, 0, 74), typeof(NetworkView), typeof(SphereCollider));
+		far.health = 300;
+		var third = Make<Projectile>("third", new Vector3(20, 0, 0), typeof(NetworkView));
+		third.mask = -1;
+		third.ExplosionPrefab = Engine.Create("blast");
+		Engine.MakePrefab(third.ExplosionPrefab);
+		Engine.Step();
+		Assert.Equal(199, far.health);
+		Assert.Equal(73.5f, GameObject.Find("blast(Clone)").transform.position.z, 3);
 	}
 }
