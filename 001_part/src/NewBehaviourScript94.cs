@@ -137,10 +137,11 @@ public class NewBehaviourScript94 : MonoBehaviour
 		    
 	}}
 	
-		// The aircraft panel closes on X or five seconds after opening.
+		// The aircraft panel closes on X or five seconds after opening; X stops that timer, so it
+		// cannot close a panel opened again.
 		if(karma==0)
 			if(GUI.Button(new Rect(Screen.width/2.7f+4*Screen.width/12,11.5f*Screen.height/14,Screen.height/14,Screen.height/14),"+"))
-				{karma=1;StartCoroutine (ClosePanelAfterDelay());}
+				{karma=1;StartCoroutine ("ClosePanelAfterDelay");}
 		
 	
 	
@@ -152,6 +153,7 @@ public class NewBehaviourScript94 : MonoBehaviour
 			if(GUI.Button(new Rect(Screen.width/6.5f+8.3f*Screen.width/12,Screen.height/3.8f,Screen.height/10,Screen.height/10),"X"))
 				{
 				karma=0;
+				StopCoroutine ("ClosePanelAfterDelay");
 			}
 			
 			// The panel shows brojaviona+2 slots, eight per row. For example, b=9 gives Row 1 and

@@ -47,7 +47,8 @@ public class kupiovin : MonoBehaviour
 
 /// <summary>
 /// A horizontal drag sets the scroll speed directly, doubled and inverted so content follows the
-/// finger; once the touch ends the speed decays toward zero each frame.
+/// finger; a finger held still stops it, and once the touch ends the speed decays toward zero
+/// each frame.
 /// </summary>
 public void Update () {
       
@@ -58,7 +59,9 @@ public void Update () {
               {
                   SwipeDelta = -2 * touch.deltaPosition.x;
                    ScrollVelocity = SwipeDelta;
-              }}
+              }
+              if(touch.phase == TouchPhase.Stationary) ScrollVelocity = 0;
+              }
               else
               {
                   // Lerp by deltaTime removes roughly that fraction per frame, so at 60 fps about

@@ -163,7 +163,8 @@ if(tims + 14 >= Time.time || PlayerPrefs.GetInt("trosak") != 0)HandObject.active
 if(timi + 4 < Time.time)ContainerState = 0;
 
 // When coins are within 500 of the limit, ToggleState flips every ToggleInterval seconds to blink
-// the upgrade hint.
+// the upgrade hint. The coins are read again each frame, after Start's top-up and any reward.
+pare = PlayerPrefs.GetInt("parice");
 if (TutorialStage > 0 && pare > limit - 500){
      if (titi + ToggleInterval < Time.time){if (ToggleState == 1) titi = Time.time; ToggleState = 0;}
       if (titi + ToggleInterval < Time.time && ToggleState == 0){titi = Time.time; ToggleState = 1;}}

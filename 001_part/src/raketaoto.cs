@@ -168,7 +168,7 @@ public class raketaoto : MonoBehaviour {
 	 Transform rock = (Transform)Network.Instantiate(rocketPrefab, mesto.position, transform.rotation, 6) ;
 	 
    // Extra shots need levelIndex above 6 and a rocket left. Each costs a rocket, and a third shot
-   // follows above 9.
+   // follows above 9 while a rocket is left.
    if (levelIndex > 6 && broj > 0) StartCoroutine(dupla());
 	
 	 rock.name = avion.name;
@@ -305,7 +305,7 @@ public class raketaoto : MonoBehaviour {
 	   Transform rock1 = (Transform)Network.Instantiate(rocketPrefab, mesto1.position, transform.rotation, 6) ;
 	   rock1.name = avion.name;
 
-if (levelIndex > 9)
+if (levelIndex > 9 && broj > 0)
 {	
 
            yield return new WaitForSeconds(vredupla);

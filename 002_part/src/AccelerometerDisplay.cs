@@ -39,10 +39,11 @@ public class AccelerometerDisplay : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        this.referenceZ = UnityEngine.Mathf.RoundToInt(UnityEngine.Input.acceleration.z * this.scale);
+        // Update compares and mixes these two with raw readings, so they are kept raw too.
+        this.referenceZ = UnityEngine.Input.acceleration.z;
         this.startZ = UnityEngine.Mathf.RoundToInt(UnityEngine.Input.acceleration.z * this.scale);
         this.referenceY = UnityEngine.Mathf.RoundToInt(UnityEngine.Input.acceleration.y * this.scale);
-        this.lastY = UnityEngine.Mathf.RoundToInt(UnityEngine.Input.acceleration.y * this.scale);
+        this.lastY = UnityEngine.Input.acceleration.y;
         this.startX = UnityEngine.Mathf.RoundToInt(UnityEngine.Input.acceleration.x * this.scale);
         if (UnityEngine.SystemInfo.supportsGyroscope)
         {

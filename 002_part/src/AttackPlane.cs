@@ -48,7 +48,8 @@ public class AttackPlane : MonoBehaviour
 
     public virtual void Update()
     {
-        if (!(this.transform.position.y >= -120))
+        // Only the owner's copy explodes; its network explosion and destroy reach the other peers.
+        if (!(this.transform.position.y >= -120) && this.GetComponent<NetworkView>().isMine)
         {
             Instantiate(this.staklo);
             var eksplozija = (Transform) Network.Instantiate(this.ExplosionPrefab,

@@ -87,7 +87,7 @@ public class ShellProjectile : MonoBehaviour
 			if (ForwardHit.transform.name == "voda")
 			{
 				if (vodoskok)
-					Instantiate(vodoskok, ForwardHit.point, new Quaternion(0, 0, 0, 0));
+					Instantiate(vodoskok, ForwardHit.point, Quaternion.identity);
 				
 				Network.RemoveRPCs(GetComponent<NetworkView>().viewID);
 				Network.Destroy(gameObject);

@@ -41,7 +41,7 @@ public class SpeedController : MonoBehaviour {
 				else SpeedTier = 5;
 				TargetSpeed = brzine[SpeedTier] * scal;
 				TargetSpeed += 30 * PlayerPrefs.GetInt("speed" + (SpeedTier+1).ToString("f0")) * scal;
-				BoostMultiplier = 3.3f + 3 * (PlayerPrefs.GetInt("EXTRASPEED") - 1) / 6;
+				BoostMultiplier = 3.3f + 3 * (PlayerPrefs.GetInt("EXTRASPEED") - 1) / 6f;
 				ReferenceSpeed = TargetSpeed;
 				float yy = transform.position.y;
 				yield return new WaitForSeconds(3);
@@ -114,8 +114,8 @@ public class SpeedController : MonoBehaviour {
 		}
 			
 		}
-		}
 		
+		// Touch mode boosts only while user input is enabled, as the button above does.
 		if(vreal == 1){
 		if(LowSpeedFlag==0 && (Input.GetButton("Fire3") || prsti == 1)){
 				((SmoothFollow)ChaseCamera.GetComponent(typeof(SmoothFollow))).distanc = 14 * scal;
@@ -130,5 +130,6 @@ public class SpeedController : MonoBehaviour {
 				((SmoothFollow)ChaseCamera.GetComponent(typeof(SmoothFollow))).distanc = 10 * scal;
 		}
 	}
+		}
 	}
 }

@@ -11,15 +11,15 @@ public class StartMenuGUI9 : MonoBehaviour
 	private bool isLoading;
 	
 	/// <summary>
-	/// End screen: after two seconds leaves the network session, drops the master server listing
-	/// and removes this object across the network.
+	/// End screen: after two seconds removes this object across the network while still
+	/// connected, then leaves the network session and drops the master server listing.
 	/// </summary>
 	public System.Collections.IEnumerator Start()
 	{
 		yield return new WaitForSeconds((2));
+		Network.Destroy(gameObject);
 		Network.Disconnect();
 		MasterServer.UnregisterHost();
-		Network.Destroy(gameObject);
 	}
 	
 	public virtual void OnGUI()

@@ -136,7 +136,7 @@ public class TargetPlane : MonoBehaviour
                 Instantiate(this.staklo);
                 var eksplozija = (Transform)
                     Network.Instantiate(this.vodoskok, this.transform.position,
-                    new Quaternion(0, 0, 0, 0), 2);
+                    Quaternion.identity, 2);
                 Network.RemoveRPCs(this.GetComponent<NetworkView>().viewID);
                 Network.Destroy(this.gameObject);
             }

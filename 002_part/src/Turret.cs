@@ -100,6 +100,8 @@ public class Turret : MonoBehaviour
 	public virtual void damn(string amount, float dem)
 	{
 		GameObject go = GameObject.Find((string)amount);
-		go.SendMessage("OnDamager", (float)dem);
+		// A call replayed after the target is gone finds nothing to damage.
+		if (go)
+			go.SendMessage("OnDamager", (float)dem);
 	}
 }

@@ -199,7 +199,8 @@ void SetObjectName(string amount){
 [RPC]
 void DamageByName(string amount, int dem){
 GameObject qw = GameObject.Find(amount);
-qw.SendMessage("OnDamager", dem);
+// A call that arrives after the target is gone finds nothing to damage.
+if (qw) qw.SendMessage("OnDamager", dem);
 }
 void demig(){
 Destroy (gameObject);

@@ -13,17 +13,16 @@ public class nosaci : MonoBehaviour {
 	// Only the owning instance reads local prefs, then broadcasts its choice to every peer.
 	if(GetComponent<NetworkView>().isMine){
 	SelectedPlane=PlayerPrefs.GetInt("avion");
-	// Only the matching plane activates a carrier locally here, but the RPC below goes out for any
-	// plane.
+	// Only the matching plane activates a carrier, here and, through the RPC below, on every peer.
 	if(SelectedPlane==srbiavion)	{
 	if(PlayerPrefs.GetInt("nosac")==100) CarrierOne.SetActive(true);
 	if(PlayerPrefs.GetInt("nosac")==101) CarrierTwo.SetActive(true);
 	if(PlayerPrefs.GetInt("nosac")==102) CarrierThree.SetActive(true);
-	}
 	var amount= PlayerPrefs.GetInt("nosac");
 			// With AllBuffered, players who join later also receive the carrier choice. The RPC
 			// runs on this sender too.
 			GetComponent<NetworkView>().RPC("dam", RPCMode.AllBuffered, amount);
+	}
 	}
 	}
 	

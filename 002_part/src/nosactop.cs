@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Activates up to two carrier guns from the stored upgrade count for "top" + broj. The buffered
-/// RPC makes clients that join later get the same guns.
+/// Activates up to two carrier guns from the owner's stored upgrade count for "top" + broj. The
+/// buffered RPC makes the other peers, and clients that join later, get the same guns.
 /// </summary>
 public class nosactop : MonoBehaviour {
 public int broj=100;
@@ -14,6 +14,7 @@ public int Busy;
 public int dalj = 300;
 
 	 void  Start (){
+	if(!GetComponent<NetworkView>().isMine) return;
 	var po=broj.ToString("f0");
 	  var dag=PlayerPrefs.GetInt("top"+po);
 	    if(dag>0)topovi[0].active=true;

@@ -138,13 +138,12 @@ public class okrettopa : MonoBehaviour {
 		
 		if(PadState==1)
 		anim.CrossFade("pad");
-		// When one axis is more than twice the other, the weaker axis is slowed to a sixth so
-		// mostly straight input stays straight. The values are restored from rsx/rsy later in the
-		// frame.
+		// When one axis is more than twice the other, the weaker axis of this frame's input is
+		// slowed to a sixth so mostly straight input stays straight.
 		if(Mathf.Abs(rotateJoystick.position.x)>Mathf.Abs(rotateJoystick.position.y)*2)
-		rotationSpeed.y=rsy/6;
+		input.y=input.y/6;
 		if(2*Mathf.Abs(rotateJoystick.position.x)<Mathf.Abs(rotateJoystick.position.y))
-		rotationSpeed.x=rsx/6;
+		input.x=input.x/6;
 	 	 
 		//assign Y rotation fully, the character will look left or right
 		

@@ -57,9 +57,12 @@ public class torpboat : MonoBehaviour
 			int temp_array_length = temp_array.Length;
 			while (i < temp_array_length)
 			{
+				// The search ends only once the target named "metan" is found.
 				if (((UnityEngine.Object)temp_array[i]).name == "metan")
+				{
 					Target = temp_array[i];
-				TargetsFound = 1;
+					TargetsFound = 1;
+				}
 				i += 1;
 			}
 		}

@@ -140,6 +140,8 @@ public class torpedo : MonoBehaviour
 	public virtual void dan(string amount, int damag)
 	{
 		GameObject go = GameObject.Find((string)amount);
-		go.SendMessage("OnDamager", (int)damag);
+		// A call replayed after the target is gone finds nothing to damage.
+		if (go)
+			go.SendMessage("OnDamager", (int)damag);
 	}
 }
