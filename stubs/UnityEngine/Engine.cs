@@ -38,7 +38,7 @@ namespace UnityEngine
 			Screen.width = 1200; Screen.height = 720;
 			Application.loadedLevelName = ""; Application.loadedLevelIndex = 0;
 			GUI.Reset(); Input.Reset(); Network.Reset(); Physics.Reset(); WWW.Answers.Clear();
-			Billing.SetPaid(false);
+			Billing.SetPaid(false); Random.rng = new System.Random();
 		}
 
 		/// <summary>Runs after each GUI pass (the player prints what was drawn).</summary>
