@@ -190,7 +190,7 @@ public class HangarTests : SceneTest
 		Assert.False(menu.gameObject.active);
 	}
 
-	/// <summary>plus is the index on _MainTex, which each page turn sets in either direction.</summary>
+	/// <summary>plus, the index on _MainTex, steps 0, 2, 1 round whichever way the pages turn.</summary>
 	[Theory]
 	[InlineData(-1)]
 	[InlineData(1)]
