@@ -59,14 +59,11 @@ public class StartMenuGUI3 : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		if (((bool)(UnityEngine.Object)gSkin))
-		{
-			GUI.skin = gSkin;
-		}
 		// Font sizes scale with screen height, so text keeps its proportion on any resolution;
 		// without a skin the default one is left as it is.
 		if (((bool)(UnityEngine.Object)gSkin))
 		{
+			GUI.skin = gSkin;
 			gSkin.label.fontSize = (Screen.height / 16);
 			gSkin.button.fontSize = (Screen.height / 12);
 			gSkin.textField.fontSize = (Screen.height / 14);
