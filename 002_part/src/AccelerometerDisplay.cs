@@ -81,20 +81,20 @@ public class AccelerometerDisplay : UnityEngine.MonoBehaviour
     {
         UnityEngine.GUI.skin = this.skin;
         this.skin.label.fontSize = (UnityEngine.Screen.height / 12);
-        UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(10)), ((float)((UnityEngine.Screen.height / 8))), ((float)(3000)), ((float)(200))), (Boo.Lang.Runtime.RuntimeServices.op_Addition("X  ", this.accelX.ToString("f3"))));
-        UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(10)), ((float)(((2 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), (Boo.Lang.Runtime.RuntimeServices.op_Addition("Y ", this.scaledY.ToString("f3"))));
-        UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(10)), ((float)(((3 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), (Boo.Lang.Runtime.RuntimeServices.op_Addition("Z ", this.tiltZ.ToString("f3"))));
-        UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(10)), ((float)(((4 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), (Boo.Lang.Runtime.RuntimeServices.op_Addition("gr ", this.state.ToString("f0"))));
-        UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(10)), ((float)(((5 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), (Boo.Lang.Runtime.RuntimeServices.op_Addition("Yyy ", this.accelY.ToString("f3"))));
-        UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(10)), ((float)(((6 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), (Boo.Lang.Runtime.RuntimeServices.op_Addition("gir ", this.gyroState.ToString("f0"))));
+        UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(10)), ((float)((UnityEngine.Screen.height / 8))), ((float)(3000)), ((float)(200))), ("X  " + this.accelX.ToString("f3")));
+        UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(10)), ((float)(((2 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), ("Y " + this.scaledY.ToString("f3")));
+        UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(10)), ((float)(((3 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), ("Z " + this.tiltZ.ToString("f3")));
+        UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(10)), ((float)(((4 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), ("gr " + this.state.ToString("f0")));
+        UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(10)), ((float)(((5 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), ("Yyy " + this.accelY.ToString("f3")));
+        UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(10)), ((float)(((6 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), ("gir " + this.gyroState.ToString("f0")));
         if ((this.gyroState == 5))
         {
-            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(250)), ((float)((UnityEngine.Screen.height / 8))), ((float)(3000)), ((float)(200))), (Boo.Lang.Runtime.RuntimeServices.op_Addition("Xg  ", UnityEngine.Input.gyro.attitude.x.ToString("f3"))));
-            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(250)), ((float)(((2 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), (Boo.Lang.Runtime.RuntimeServices.op_Addition("Yg  ", UnityEngine.Input.gyro.attitude.y.ToString("f3"))));
-            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(250)), ((float)(((3 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), (Boo.Lang.Runtime.RuntimeServices.op_Addition("Zg  ", UnityEngine.Input.gyro.attitude.z.ToString("f3"))));
-            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(500)), ((float)((UnityEngine.Screen.height / 8))), ((float)(3000)), ((float)(200))), (Boo.Lang.Runtime.RuntimeServices.op_Addition("Xgi  ", UnityEngine.Input.gyro.rotationRateUnbiased.x.ToString("f3"))));
-            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(500)), ((float)(((2 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), (Boo.Lang.Runtime.RuntimeServices.op_Addition("Ygi  ", UnityEngine.Input.gyro.rotationRateUnbiased.y.ToString("f3"))));
-            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(500)), ((float)(((3 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), (Boo.Lang.Runtime.RuntimeServices.op_Addition("Zgi  ", UnityEngine.Input.gyro.rotationRateUnbiased.z.ToString("f3"))));
+            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(250)), ((float)((UnityEngine.Screen.height / 8))), ((float)(3000)), ((float)(200))), ("Xg  " + UnityEngine.Input.gyro.attitude.x.ToString("f3")));
+            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(250)), ((float)(((2 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), ("Yg  " + UnityEngine.Input.gyro.attitude.y.ToString("f3")));
+            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(250)), ((float)(((3 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), ("Zg  " + UnityEngine.Input.gyro.attitude.z.ToString("f3")));
+            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(500)), ((float)((UnityEngine.Screen.height / 8))), ((float)(3000)), ((float)(200))), ("Xgi  " + UnityEngine.Input.gyro.rotationRateUnbiased.x.ToString("f3")));
+            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(500)), ((float)(((2 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), ("Ygi  " + UnityEngine.Input.gyro.rotationRateUnbiased.y.ToString("f3")));
+            UnityEngine.GUI.Label(new UnityEngine.Rect(((float)(500)), ((float)(((3 * UnityEngine.Screen.height) / 8))), ((float)(3000)), ((float)(200))), ("Zgi  " + UnityEngine.Input.gyro.rotationRateUnbiased.z.ToString("f3")));
         }
         if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)(0)), ((float)(0)), ((float)(200)), ((float)(100))), "+dod10"))
         {

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -20,7 +19,7 @@ public class CarNetworkInit7 : MonoBehaviour
         }
         else
         {
-            name = RuntimeServices.op_Addition(name, "Remote");
+            name = name + "Remote";
             ((radar)GetComponent(typeof(radar))).SetEnableUserInput(false);
             torusi.SetActiveRecursively(false);
         }

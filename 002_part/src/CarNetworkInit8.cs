@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -8,6 +7,6 @@ public class CarNetworkInit8 : MonoBehaviour
     public virtual void OnNetworkInstantiate(NetworkMessageInfo msg)
     {
         // Copies owned by another player get "Remote" appended to their name.
-        if (!GetComponent<NetworkView>().isMine) name = RuntimeServices.op_Addition(name, "Remote");
+        if (!GetComponent<NetworkView>().isMine) name = name + "Remote";
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -44,11 +43,10 @@ public class ConnectGui2 : MonoBehaviour
         // The GUID is only logged when NAT punchthrough is on.
         if (useNat)
         {
-            Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition("==> GUID is ", Network.player.guid), ". Use this on clients to connect with NAT punchthrough."));
+            Debug.Log("==> GUID is " + Network.player.guid + ". Use this on clients to connect with NAT punchthrough.");
         }
 
-        Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("==> Local IP/port is ", Network.player.ipAddress), "/"), (object) Network.player.port),
-            ". Use this on clients to connect directly."));
+        Debug.Log("==> Local IP/port is " + Network.player.ipAddress + "/" + Network.player.port + ". Use this on clients to connect directly.");
     }
 
     public virtual void OnConnectedToServer()

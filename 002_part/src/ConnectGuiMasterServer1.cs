@@ -2,8 +2,6 @@ using System;
 using System.Runtime;
 using UnityEngine;
 using System.Text.RegularExpressions;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class ConnectGuiMasterServer1 : MonoBehaviour
@@ -239,7 +237,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 			}
 			case ConnectionTesterStatus.PublicIPPortBlocked:
 			{
-				testMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Non-connectble public IP address (port ", serverPort), " blocked), running a server is impossible.");
+				testMessage = "Non-connectble public IP address (port " + serverPort + " blocked), running a server is impossible.";
 				useNat = false;
 				// First pass switches to the NAT test and starts a 10 second window. Later passes
 				// wait for Time.time to pass that point, then give up probing and fall back to NAT
@@ -294,7 +292,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 			}
 			default:
 			{
-				testMessage = RuntimeServices.op_Addition("Error in test routine, got ", connectionTestResult);
+				testMessage = "Error in test routine, got " + connectionTestResult;
 				break;
 			}
 		}
@@ -324,7 +322,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 		serverName = GUI.TextField(new Rect(Screen.width * 0.17f, Screen.height * 0.07f, Screen.width * 0.5f, Screen.height * 0.1f), serverName);
 		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.2f, Screen.width * 0.2f, Screen.height * 0.1f), "Enter port: ");
 		userServerPort = GUI.TextField(new Rect(Screen.width * 0.17f, Screen.height * 0.2f, Screen.width * 0.1f, Screen.height * 0.1f), userServerPort);
-		GUI.Label(new Rect(Screen.width * 0.3f, Screen.height * 0.2f, Screen.width * 0.5f, Screen.height * 0.1f), RuntimeServices.op_Addition(RuntimeServices.op_Addition("(", serverPort.ToString()), " by default)"));
+		GUI.Label(new Rect(Screen.width * 0.3f, Screen.height * 0.2f, Screen.width * 0.5f, Screen.height * 0.1f), "(" + serverPort.ToString() + " by default)");
 		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.33f, Screen.width * 0.5f, Screen.height * 0.1f), "Enter max allowed number of players: ");
 		maxPlayersS = GUI.TextField(new Rect(Screen.width * 0.55f, Screen.height * 0.33f, Screen.width * 0.07f, Screen.height * 0.1f), maxPlayersS);
 		GUI.Label(new Rect(Screen.width * 0.67f, Screen.height * 0.33f, Screen.width * 0.5f, Screen.height * 0.1f), "(10 is max)");
@@ -365,8 +363,8 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 			// ends with the same error title.
 			try 
 			{
-				serverPort = UnityBuiltins.parseInt(userServerPort);
-				maxPlayers = UnityBuiltins.parseInt(maxPlayersS);
+				serverPort = int.Parse(userServerPort);
+				maxPlayers = int.Parse(maxPlayersS);
 				// Accepted player counts are 1 to 10 inclusive.
 				if (maxPlayers > 10 || maxPlayers < 1)
 				{
@@ -380,7 +378,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 					}
 					else
 					{
-						Debug.Log(RuntimeServices.op_Addition("poslao sam ", pickedMode));
+						Debug.Log("poslao sam " + pickedMode);
 						// The incoming password has to be in place before InitializeServer so
 						// connecting clients are checked against it.
 						Network.incomingPassword = password;
@@ -413,10 +411,10 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 	
  	public virtual void MakeInfoWindow(int id)
 	{
-		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.07f, Screen.width, Screen.height * 0.1f), RuntimeServices.op_Addition("Server Name: ", connectionEl.gameName));
-		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.2f, Screen.width, Screen.height * 0.1f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Players: ", connectionEl.connectedPlayers), "/"), connectionEl.playerLimit));
+		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.07f, Screen.width, Screen.height * 0.1f), "Server Name: " + connectionEl.gameName);
+		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.2f, Screen.width, Screen.height * 0.1f), "Players: " + connectionEl.connectedPlayers + "/" + connectionEl.playerLimit);
 		// Only the first advertised address is shown.
-		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.33f, Screen.width, Screen.height * 0.1f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Server IP: ", connectionEl.ip[0]), ":"), connectionEl.port));
+		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.33f, Screen.width, Screen.height * 0.1f), "Server IP: " + connectionEl.ip[0] + ":" + connectionEl.port);
 		object passwordText = null;
 		if (connectionEl.passwordProtected)
 		{
@@ -426,7 +424,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 		{
 			passwordText = "No";
 		}
-		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.46f, Screen.width, Screen.height * 0.1f), RuntimeServices.op_Addition("Is Password Protected: ", passwordText));
+		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.46f, Screen.width, Screen.height * 0.1f), "Is Password Protected: " + passwordText);
 		object gameMode = null;
 		if (connectionEl.comment == "1")
 		{
@@ -443,7 +441,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 				gameMode = "All Out War";
 			}
 		}
-		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.59f, Screen.width, Screen.height * 0.1f), RuntimeServices.op_Addition("Game Mode: ", gameMode));
+		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.59f, Screen.width, Screen.height * 0.1f), "Game Mode: " + gameMode);
 		if (GUI.Button(new Rect(Screen.width * 0.03f, Screen.height * 0.85f, Screen.width * 0.2f, Screen.height * 0.1f), "Back"))
 		{
 			hideInfo();
@@ -483,7 +481,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 				HostData element = data1[i];
 				string hostInfo;
 				// For example, 3 connected of 10 shows "3/10".
-				hostInfo = RuntimeServices.op_Addition(RuntimeServices.op_Addition(element.connectedPlayers, "/"), element.playerLimit);
+				hostInfo = element.connectedPlayers + "/" + element.playerLimit;
 				HostData element0 = element;
 				GUILayout.Label(element0.gameName);
 				GUILayout.Space(Screen.height * 0.05f);
@@ -500,7 +498,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 					{
 						string address = element0.ip[i1];
 						element0.ip[i1] = address;
-						hostInfo1 = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(hostInfo1, separator), address), ":"), element0.port);
+						hostInfo1 = hostInfo1 + separator + address + ":" + element0.port;
 						separator = "; ";
 						++i1;
 					}

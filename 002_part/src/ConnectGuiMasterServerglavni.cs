@@ -1,9 +1,7 @@
-using Boo.Lang.Runtime;
 
 using System;
 using System.Collections;
 using UnityEngine;
-using UnityScript.Lang;
 
 [RequireComponent(typeof(NetworkView))]
 [Serializable]
@@ -156,8 +154,8 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
         PlayerPrefs.SetInt("singl", 0);
         // brter comes from the "nebo" preference (LevelSelect's map) and must be a valid index into level.
         this.levela = level[brter];
-        string text = RuntimeServices.op_Addition(PlayerPrefs.GetString("ime"), " game");
-        this.koment = RuntimeServices.op_Addition((rank + 11).ToString("f0"), PlayerPrefs.GetString("ime"));
+        string text = PlayerPrefs.GetString("ime") + " game";
+        this.koment = (rank + 11).ToString("f0") + PlayerPrefs.GetString("ime");
         this.serv = text;
         PlayerPrefs.SetInt("multip", 1);
         // The server accepts at most 2 connections, matching the fewer-than-two filter in the
@@ -175,7 +173,7 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
         // level.
         base.GetComponent<NetworkView>().RPC("LoadLevel", RPCMode.AllBuffered, levela, LevelPrefix);
         Handheld.StartActivityIndicator();
-        Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Master Server Info:", MasterServer.ipAddress), " :"), MasterServer.port));
+        Debug.Log("Master Server Info:" + MasterServer.ipAddress + " :" + MasterServer.port);
     }
 
     public virtual void Update()
@@ -227,7 +225,7 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
                 {
                     if (connectionTesterStatus == ConnectionTesterStatus.PublicIPPortBlocked)
                     {
-                        testMessage = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Non-connectble public IP address (port ", serverPort), " blocked), running a server is impossible.");
+                        testMessage = "Non-connectble public IP address (port " + serverPort + " blocked), running a server is impossible.";
                         useNat = true;
                         // The NAT test is started only once. Later calls wait until the 10-second
                         // timer runs out, then finish with useNat still true.
@@ -286,7 +284,7 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
                                     }
                                     else
                                     {
-                                        testMessage = RuntimeServices.op_Addition("Error in test routine, got ", connectionTestResult);
+                                        testMessage = "Error in test routine, got " + connectionTestResult;
                                     }
                                 }
                             }
@@ -295,7 +293,7 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
                 }
             }
         }
-        Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(connectionTestResult, " "), probingPublicIP), " "), doneTesting));
+        Debug.Log(connectionTestResult + " " + probingPublicIP + " " + doneTesting);
         testing = 1;
     }
 
@@ -313,7 +311,7 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
             // The first two characters of the comment carry the host's rank plus 11, as written
             // when hosting; a comment shorter than two characters throws here. A rank of 89 or
             // more gives three digits, and only the first two are read.
-            int num = UnityBuiltins.parseInt(comment.Substring(0, 2));
+            int num = int.Parse(comment.Substring(0, 2));
             // Only hosts reporting fewer than two connected players get a label and a Connect
             // button; full games leave an empty row.
             if (array[i].connectedPlayers < 2)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -47,7 +46,7 @@ public class LongRangeProjectile : MonoBehaviour
 		if (GetComponent<NetworkView>().isMine)
 		{
 			GameObject.Find("scor").SendMessage("OnDamage", amount, SendMessageOptions.DontRequireReceiver);
-			tekst = RuntimeServices.op_Addition(RuntimeServices.op_Addition(name, " hit "), ForwardHit.transform.name);
+			tekst = name + " hit " + ForwardHit.transform.name;
 			GameObject.Find("obaves").SendMessage("OnDamage", tekst, SendMessageOptions.DontRequireReceiver);
 			var ene = ForwardHit.transform;
 			if (ene.GetComponent<NetworkView>())

@@ -19,6 +19,6 @@ public class NewBehaviourScript39 : UnityEngine.MonoBehaviour
 	public virtual void OnPlayerConnected( UnityEngine.NetworkPlayer player )
 	{
 		// Logs each joining client's address and port; this fires only on the server.
-		UnityEngine.Debug.Log( Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Player ", playerCount), " connected from "), player.ipAddress), ":"), player.port) );
+		UnityEngine.Debug.Log( "Player " + playerCount + " connected from " + player.ipAddress + ":" + player.port );
 	}
 }

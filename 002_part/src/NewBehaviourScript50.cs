@@ -91,7 +91,7 @@ public class NewBehaviourScript50 : UnityEngine.MonoBehaviour
 					padding = "0";
 				else
 					padding = string.Empty;
-				string text = Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(minutes.ToString("f0"), ":"), padding), seconds.ToString("f0"));
+				string text = minutes.ToString("f0") + ":" + padding + seconds.ToString("f0");
 				this.timeText = text;
 				// dot limits broadcasts to about one per 0.9 seconds instead of one per frame.
 				if ( dot == 0 )

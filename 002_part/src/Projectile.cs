@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -43,7 +42,7 @@ public class Projectile : MonoBehaviour
 		{
 			GameObject.Find("scor").SendMessage("OnDamage", amount, SendMessageOptions.DontRequireReceiver);
 			var razbi = Instantiate(ExplosionPrefab, ForwardHit.point, Quaternion.FromToRotation(Vector3.forward, -ForwardHit.normal));
-			tekst = RuntimeServices.op_Addition(RuntimeServices.op_Addition(name, " hit "), ForwardHit.transform.name);
+			tekst = name + " hit " + ForwardHit.transform.name;
 			GameObject.Find("obaves").SendMessage("OnDamage", tekst, SendMessageOptions.DontRequireReceiver);
 			ForwardHit.transform.SendMessage("OnDamage", amount, SendMessageOptions.DontRequireReceiver);
 			Network.RemoveRPCs(GetComponent<NetworkView>().viewID);

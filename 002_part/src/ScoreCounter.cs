@@ -39,7 +39,7 @@ public class ScoreCounter : UnityEngine.MonoBehaviour
         {
             UnityEngine.GUIText component;
             component = base.GetComponent<UnityEngine.GUIText>();
-            component.text = Boo.Lang.Runtime.RuntimeServices.op_Addition("SCORE  ", this.score.ToString("f0"));
+            component.text = "SCORE  " + this.score.ToString("f0");
         }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -64,7 +63,7 @@ public class ShellProjectile : MonoBehaviour
 				if (voiceidiot && PlayerName == name && tag == ForwardHit.transform.tag)
 					Instantiate(voiceidiot, transform.position, Quaternion.FromToRotation(Vector3.forward, -ForwardHit.normal));
 				
-				tekst = RuntimeServices.op_Addition(RuntimeServices.op_Addition(name, " hit "), ForwardHit.transform.name);
+				tekst = name + " hit " + ForwardHit.transform.name;
 				PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice") + 5);
 				PlayerPrefs.SetInt("parice1", PlayerPrefs.GetInt("parice1") + 5);
 				GameObject.Find("obaves").SendMessage("OnDamage", tekst, SendMessageOptions.DontRequireReceiver);

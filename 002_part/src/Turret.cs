@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -28,7 +27,7 @@ public class Turret : MonoBehaviour
 	public virtual void Start()
 	{
 		string str = UnityEngine.Random.Range((int)0, (int)1000).ToString("f0");
-		name = RuntimeServices.op_Addition(name, (string)str);
+		name = name + str;
 		GetComponent<NetworkView>().RPC("dam", RPCMode.AllBuffered, new object[] { (object)((UnityEngine.Object)gameObject).name });
 	}
 

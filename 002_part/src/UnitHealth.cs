@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -13,7 +12,7 @@ public class UnitHealth : MonoBehaviour
 	
 	IEnumerator Start()
 	{
-		name = RuntimeServices.op_Addition(PlayerPrefs.GetString("ime"), "a");
+		name = PlayerPrefs.GetString("ime") + "a";
 		Health = 100 + 220 * (PlayerPrefs.GetInt("HEALTH") - 1) / 6;
 		string nam = PlayerPrefs.GetString("ime");
 		yield return null;

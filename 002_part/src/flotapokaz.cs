@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -27,9 +26,9 @@ public class flotapokaz : MonoBehaviour
 		{
 			for (int j = 0; j < 8; j++)
 			{
-				if (PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(i.ToString("f0"), brodiav[j]), "x")) != 0)
+				if (PlayerPrefs.GetInt(i.ToString("f0") + brodiav[j] + "x") != 0)
 				{
-					var br = Instantiate(brodoviavioni[j], new Vector3(PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(i.ToString("f0"), brodiav[j]), "x")), brodoviavioni[j].position.y, PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(i.ToString("f0"), brodiav[j]), "z")) * znak + xax) * scal, brodoviavioni[j].rotation);
+					var br = Instantiate(brodoviavioni[j], new Vector3(PlayerPrefs.GetInt(i.ToString("f0") + brodiav[j] + "x"), brodoviavioni[j].position.y, PlayerPrefs.GetInt(i.ToString("f0") + brodiav[j] + "z") * znak + xax) * scal, brodoviavioni[j].rotation);
 					br.transform.SetParent(gameObject.transform);
 				}
 			}

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// Stores this player's stats in PlayerPrefs under "&lt;username&gt;.Score", ".Health" and
@@ -28,18 +27,18 @@ public class imenaIgraca : MonoBehaviour
 	{
 		// A name seen before keeps its saved score and its one entry; a new name stores the
 		// inspector's score and is registered as the next "User<n>".
-		bool known = PlayerPrefs.HasKey(RuntimeServices.op_Addition(username, ".Score"));
+		bool known = PlayerPrefs.HasKey(username + ".Score");
 		if (!known)
-			PlayerPrefs.SetFloat(RuntimeServices.op_Addition(username, ".Score"), score);
-		score = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(username, ".Score"), (float)0);
-		health = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(username, ".Health"), (float)100);
-		points = PlayerPrefs.GetInt(RuntimeServices.op_Addition(username, ".Points"), 0);
+			PlayerPrefs.SetFloat(username + ".Score", score);
+		score = PlayerPrefs.GetFloat(username + ".Score", (float)0);
+		health = PlayerPrefs.GetFloat(username + ".Health", (float)100);
+		points = PlayerPrefs.GetInt(username + ".Points", 0);
 		int userCount = PlayerPrefs.GetInt("NumUsers", 0);
 		if (!known)
 		{
 			userCount++;
 			PlayerPrefs.SetInt("NumUsers", userCount);
-			PlayerPrefs.SetString(RuntimeServices.op_Addition("User", userCount), username);
+			PlayerPrefs.SetString("User" + userCount, username);
 		}
 	}
 

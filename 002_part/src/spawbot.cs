@@ -60,7 +60,7 @@ public class spawbot : UnityEngine.MonoBehaviour
                 {
                     this.limit = (this.limit - this.cene[num2]);
                     UnityEngine.Object ship = UnityEngine.Network.Instantiate(this.brodoviav[num2], (base.transform.position + (new UnityEngine.Vector3(((float)((800 * num3))), 0, ((float)((700 * num4))))*this.scal)), this.brodoviav[num2].rotation, 3);
-                    ship.name = Boo.Lang.Runtime.RuntimeServices.op_Addition(this.brodoviav[num2].name, this.spawnCount.ToString("f0"));
+                    ship.name = this.brodoviav[num2].name + this.spawnCount.ToString("f0");
                 }
             }
         }

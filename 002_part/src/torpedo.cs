@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -68,7 +67,7 @@ public class torpedo : MonoBehaviour
 		MainCamera = GameObject.FindGameObjectWithTag("MainCamera");
 		CurrentHealth = zivot;
 		int rnd = UnityEngine.Random.Range((int)0, (int)1000);
-		name = RuntimeServices.op_Addition(BaseName, (string)rnd.ToString("f0"));
+		name = BaseName + rnd.ToString("f0");
 		GetComponent<NetworkView>().RPC("dam", RPCMode.OthersBuffered, new object[] { (object)((UnityEngine.Object)gameObject).name });
 		yield return new WaitForSeconds((float)5);
 		ArmingComplete = 1;
