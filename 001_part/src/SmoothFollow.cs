@@ -52,21 +52,21 @@ public partial class SmoothFollow : MonoBehaviour
 		if (target){
 
 	float wantedRotationAngle = target.eulerAngles.y;
-	// Despite the names, height here tracks the target's pitch (x angle), not a y offset.
-	float wantedHeight = target.eulerAngles.x;
+	// The target's pitch (x angle), damped below by heightDamping.
+	float wantedPitch = target.eulerAngles.x;
 	
 	float currentRotationAngle = transform.eulerAngles.y;
-	float currentHeight = transform.eulerAngles.x;
+	float currentPitch = transform.eulerAngles.x;
 
 	// Damp the rotation around the y-axis
 	currentRotationAngle = Mathf.LerpAngle (currentRotationAngle, wantedRotationAngle, rotationDamping*Time.deltaTime);
 
-	// Damp the height
-	currentHeight = Mathf.LerpAngle (currentHeight, wantedHeight, heightDamping*Time.deltaTime);
+	// Damp the pitch
+	currentPitch = Mathf.LerpAngle (currentPitch, wantedPitch, heightDamping*Time.deltaTime);
 
 	// Convert the angle into a rotation
 	var currentRotation = Quaternion.Euler (0, currentRotationAngle, 0);
-	var currentHeigh = Quaternion.Euler (currentHeight, 0, 0);
+	var currentPitchRotation = Quaternion.Euler (currentPitch, 0, 0);
 
 	// Set the position of the camera on the x-z plane to:
 	// distance meters behind the target
@@ -78,7 +78,7 @@ public partial class SmoothFollow : MonoBehaviour
 	// Ease distance toward distanc plus extraDistance; in headset mode with scal 1 that is
 	// 12*1.3+5 = 20.6.
 	distance = Mathf.Lerp(distance, distanc + extraDistance,2*Time.deltaTime);
-	transform.position -= currentRotation * currentHeigh * Vector3.forward * distance;
+	transform.position -= currentRotation * currentPitchRotation * Vector3.forward * distance;
 
 	// Always look at the target
 	transform.LookAt (target);
@@ -99,10 +99,6 @@ public partial class SmoothFollow : MonoBehaviour
 	public virtual void  uspor (){
 	distanc -= 7;
 	
-	}
-	
-	public virtual void  Main (){
-		
 	}
 	
 }

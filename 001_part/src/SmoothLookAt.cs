@@ -56,8 +56,4 @@ public partial class SmoothLookAt : MonoBehaviour
 			
 	}
 	
-	public virtual void  Main (){
-		
-	}
-	
 }

@@ -15,8 +15,4 @@ public partial class TimedObjectDestructor : UnityEngine.MonoBehaviour
 		}
 		DestroyObject (gameObject);
 	}
-	
-	public virtual void  Main (){
-		
-	}
 }
