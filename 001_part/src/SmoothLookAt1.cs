@@ -35,7 +35,7 @@ public class SmoothLookAt1 : MonoBehaviour
             TagTarget = GameObject.FindGameObjectWithTag(nisan).transform;
             // The target is taken only within 2500 units and is never cleared. A target that moves
             // away or loses its tag keeps being tracked.
-            if ((this.transform.position - TagTarget.position).magnitude >= (int)2500)
+            if ((this.transform.position - TagTarget.position).magnitude >= 2500)
             {
             }
             else
@@ -47,21 +47,21 @@ public class SmoothLookAt1 : MonoBehaviour
         {
             // Under 500 the damping is 8 and the object spins. Beyond 1500 it is 1.6. Between the
             // two, the last value stays, so at 1000 after a close pass it is still 8.
-            if ((this.transform.position - target.position).magnitude >= (int)500)
+            if ((this.transform.position - target.position).magnitude >= 500)
             {
             }
             else
             {
                 damping = 8;
-                this.transform.Rotate((int)0, rot * Time.deltaTime, (int)0);
+                this.transform.Rotate(0, rot * Time.deltaTime, 0);
             }
-            if ((this.transform.position - target.position).magnitude <= (int)1500)
+            if ((this.transform.position - target.position).magnitude <= 1500)
             {
             }
             else
             {
                 damping = 1.6f;
-                this.transform.Rotate((int)0, (int)0, (int)0);
+                this.transform.Rotate(0, 0, 0);
                 SpinReady = 0;
             }
         }
@@ -114,7 +114,7 @@ public class SmoothLookAt2 : MonoBehaviour
         if (GameObject.FindGameObjectWithTag("MainCamera"))
         {
             TagTarget = GameObject.FindGameObjectWithTag("MainCamera").transform;
-            if ((this.transform.position - TagTarget.position).magnitude >= (int)2500)
+            if ((this.transform.position - TagTarget.position).magnitude >= 2500)
             {
             }
             else
@@ -124,21 +124,21 @@ public class SmoothLookAt2 : MonoBehaviour
         }
         if (target)
         {
-            if ((this.transform.position - target.position).magnitude >= (int)500)
+            if ((this.transform.position - target.position).magnitude >= 500)
             {
             }
             else
             {
                 damping = 8;
-                this.transform.Rotate((int)0, rot * Time.deltaTime, (int)0);
+                this.transform.Rotate(0, rot * Time.deltaTime, 0);
             }
-            if ((this.transform.position - target.position).magnitude <= (int)1500)
+            if ((this.transform.position - target.position).magnitude <= 1500)
             {
             }
             else
             {
                 damping = 1.6f;
-                this.transform.Rotate((int)0, (int)0, (int)0);
+                this.transform.Rotate(0, 0, 0);
                 SpinReady = 0;
             }
         }

@@ -41,8 +41,8 @@ public class SmoothLookAt3oro : MonoBehaviour
     {
         if (OffsetReady == 0)
         {
-            rand = UnityEngine.Random.Range((float)0, 10f);
-            dist = UnityEngine.Random.Range((float)0, 7f);
+            rand = UnityEngine.Random.Range(0f, 10f);
+            dist = UnityEngine.Random.Range(0f, 7f);
             OffsetReady = 1;
             SendMessage("kl");
         }
@@ -54,7 +54,7 @@ public class SmoothLookAt3oro : MonoBehaviour
         if (GameObject.FindGameObjectWithTag(napad))
         {
             TagTarget = GameObject.FindGameObjectWithTag(napad).transform;
-            if ((this.transform.position - TagTarget.position).magnitude >= (int)17500)
+            if ((this.transform.position - TagTarget.position).magnitude >= 17500)
             {
             }
             else
@@ -66,20 +66,20 @@ public class SmoothLookAt3oro : MonoBehaviour
         {
             // Only under 500 does damping stay 0. Between 500 and 900, the block below sets
             // damping to damp and redraws rot every frame.
-            if ((this.transform.position - target.position).magnitude >= (int)900)
+            if ((this.transform.position - target.position).magnitude >= 900)
             {
             }
             else
             {
                 damping = 0;
-                this.transform.Rotate((int)0, rot * Time.deltaTime, (int)0);
+                this.transform.Rotate(0, rot * Time.deltaTime, 0);
             }
-            if ((this.transform.position - target.position).magnitude >= (int)17500)
+            if ((this.transform.position - target.position).magnitude >= 17500)
             {
             }
             else
             {
-                if ((this.transform.position - target.position).magnitude <= (int)500)
+                if ((this.transform.position - target.position).magnitude <= 500)
                 {
                 }
                 else
@@ -101,7 +101,7 @@ public class SmoothLookAt3oro : MonoBehaviour
     }
     public virtual IEnumerator kl()
     {
-        yield return new WaitForSeconds((int)3);
+        yield return new WaitForSeconds(3);
         // Clearing the flag lets the next LateUpdate redraw rand and dist.
         OffsetReady = 0;
     }

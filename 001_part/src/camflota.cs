@@ -15,11 +15,11 @@ public class camflota : MonoBehaviour
             GetComponent<Camera>().fieldOfView = 100;
             // The left eye uses the left half of the screen. With "note4" set to 2, the eyes span
             // 0.08–0.5 and 0.5–0.92.
-            GetComponent<Camera>().rect = new Rect((int)0,(int)0,0.5f,(int)1);
+            GetComponent<Camera>().rect = new Rect(0,0,0.5f,1);
             if (PlayerPrefs.GetInt("note4") == 2)
             {
-                GetComponent<Camera>().rect = new Rect(0.08f,(int)0,0.42f,(int)1);
-                SecondCamera.GetComponent<Camera>().rect = new Rect(0.5f,(int)0,0.42f,(int)1);
+                GetComponent<Camera>().rect = new Rect(0.08f,0,0.42f,1);
+                SecondCamera.GetComponent<Camera>().rect = new Rect(0.5f,0,0.42f,1);
             }
         }
     }
@@ -31,7 +31,7 @@ public class camflota : MonoBehaviour
         if (vreal == 1)
         {
             // The overlay covers the whole screen on every GUI pass.
-            GUI.DrawTexture(new Rect((int)0,(int)0,Screen.width,Screen.height),vrtex);
+            GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),vrtex);
         }
     }
 }

@@ -16,7 +16,7 @@ public class okrettopa1 : MonoBehaviour
 	public bool avion;
 	public Transform avio;
 	public int vreal;
-	public Vector2 camRotation = new Vector2(0, 0);
+	public Vector2 camRotation = Vector2.zero;
 	public float lastVerticalSpeed;
 
 	void Start()
