@@ -107,11 +107,9 @@ yield return new WaitForSeconds(3);
     
 public void Update ()
 {
-   bool ads = true;
-   
    currentHealth = transform.rotation;
 
-    if(getUserInput == ads){
+    if(getUserInput){
 
     if (Application.platform == RuntimePlatform.Android)
     {
@@ -120,10 +118,10 @@ tapy= GetComponent<okrettopa1>().camRotation.y;
     if (vreal == 1)
     {
 
-    var hzz = Input.GetAxis("Horizontal");
-    var vzz = Input.GetAxis("Vertical");
-    VerticalInput = Mathf.Lerp(VerticalInput, vzz, 2* Time.deltaTime);
-    HorizontalInput = Mathf.Lerp(HorizontalInput, hzz, 2 * Time.deltaTime);
+    var stickX = Input.GetAxis("Horizontal");
+    var stickY = Input.GetAxis("Vertical");
+    VerticalInput = Mathf.Lerp(VerticalInput, stickY, 2* Time.deltaTime);
+    HorizontalInput = Mathf.Lerp(HorizontalInput, stickX, 2 * Time.deltaTime);
    
     
     
@@ -145,7 +143,7 @@ tapy= GetComponent<okrettopa1>().camRotation.y;
     // Pitch error is tilt from rest plus half-weighted stick and camera input; positive pitches
     // down in its sign convention.
     PitchError = -BaseAccelZ + AccelZ + VerticalInput/2.5f + tapy;
-    var b = Input.acceleration.x + HorizontalInput/ 2.5f + tapx;
+    var turn = Input.acceleration.x + HorizontalInput/ 2.5f + tapx;
    
 
     if(PitchError <= 0){pitchDirection = 1;}else{pitchDirection = -1;}
@@ -154,24 +152,24 @@ tapy= GetComponent<okrettopa1>().camRotation.y;
 
     // Squared error is capped so pitch and engine pitch stay bounded; 0.048 is reached near an
     // error of 0.22.
-    var cc = PitchError * PitchError;
-    if (cc > 0.048f)cc = 0.048f;
+    var pitchSquared = PitchError * PitchError;
+    if (pitchSquared > 0.048f)pitchSquared = 0.048f;
     
     
-    RollInput = -b ;
+    RollInput = -turn ;
 
     if(RollInput <= 0){rollDirection = -1;}else{rollDirection = 1;}
     
-    var kk = RollInput * RollInput;
-    if (kk > 0.1f)kk = 0.1f;
+    var rollSquared = RollInput * RollInput;
+    if (rollSquared > 0.1f)rollSquared = 0.1f;
 
     
     
-    if (PlayerPrefs.GetInt("avion") == 0) GetComponent<AudioSource>().pitch = 0.8f + cc * 15 + kk * 10;
-    else  GetComponent<AudioSource>().pitch = 0.4f + cc * 2 + kk;
+    if (PlayerPrefs.GetInt("avion") == 0) GetComponent<AudioSource>().pitch = 0.8f + pitchSquared * 15 + rollSquared * 10;
+    else  GetComponent<AudioSource>().pitch = 0.4f + pitchSquared * 2 + rollSquared;
     
     
-    float z;
+    float wantedBank;
     
     if (loop == 0)
     {
@@ -180,22 +178,22 @@ tapy= GetComponent<okrettopa1>().camRotation.y;
         // Above 0.36 normal pitch control stops and the loop branch below rotates the plane
         // instead.
         if (PitchError * inv <= 0.36f){
-      var ad = Mathf.LerpAngle(TargetTransform.eulerAngles.x,  inv * gore * cc * pitchDirection , Time.deltaTime*damping);
-      var am = transform.eulerAngles;
-      am.x=ad;
-      transform.eulerAngles = am;
+      var pitch = Mathf.LerpAngle(TargetTransform.eulerAngles.x,  inv * gore * pitchSquared * pitchDirection , Time.deltaTime*damping);
+      var pitchAngles = transform.eulerAngles;
+      pitchAngles.x=pitch;
+      transform.eulerAngles = pitchAngles;
       }
-    z =170*RollInput;
+    wantedBank =170*RollInput;
     
     // Bank is 170 times roll input, clamped to ±70 degrees.
-    if (z < -70){z = -70;}if (z > 70){z = 70;}
-    var @as = Mathf.LerpAngle(TargetTransform.eulerAngles.z,z, 2 * Time.deltaTime*damping);
-    var bb = transform.eulerAngles;
-    bb.z=@as;
-    transform.eulerAngles = bb;
-     b *= Time.deltaTime;
+    if (wantedBank < -70){wantedBank = -70;}if (wantedBank > 70){wantedBank = 70;}
+    var bank = Mathf.LerpAngle(TargetTransform.eulerAngles.z,wantedBank, 2 * Time.deltaTime*damping);
+    var bankAngles = transform.eulerAngles;
+    bankAngles.z=bank;
+    transform.eulerAngles = bankAngles;
+     turn *= Time.deltaTime;
     
-     transform.Rotate(0,speed * b, 0);
+     transform.Rotate(0,speed * turn, 0);
      }
     
    
