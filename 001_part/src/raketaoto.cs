@@ -51,9 +51,9 @@ public class raketaoto : MonoBehaviour {
     	
     	strel = GameObject.FindGameObjectsWithTag("strela");
     	
-    	foreach (GameObject ua in strel)
+    	foreach (GameObject marker in strel)
     	{
-    	if (kokos > 1)	ua.GetComponent<MeshRenderer>().enabled = false;
+    	if (kokos > 1)	marker.GetComponent<MeshRenderer>().enabled = false;
     	
     	}
     	
@@ -62,9 +62,9 @@ public class raketaoto : MonoBehaviour {
 	
 	// Range is 0 up to 8*rank, exclusive. rank is at least 1 when nothing is stored. 0 gives a
 	// diamond, 1 gives 500 coins, 2 gives 1000 coins, and 3 or more gives 10 rockets.
-	poklon = Random.Range(0,(8*rank)); 
+	poklon = Random.Range(0,8*rank); 
 	
-	int[] b = {14,18,14,22,26,16,30,40,28,44,50,56,60,65,70};
+	int[] rocketsByLevel = {14,18,14,22,26,16,30,40,28,44,50,56,60,65,70};
 
 	vreal = PlayerPrefs.GetInt("vreal");
 	
@@ -74,16 +74,16 @@ public class raketaoto : MonoBehaviour {
 	
 	planeLevel = PlayerPrefs.GetInt("aviii");
 	
-    	int c = PlayerPrefs.GetInt("avprv");
+    	int planeSlot = PlayerPrefs.GetInt("avprv");
 	
     	brparse = PlayerPrefs.GetString("brparse");
     	
-    	// brparse holds two-digit fields, one per plane, starting at index 2*c; subtracting 10
-    	// gives an index into b. Example: c=3 reads characters 6–7, and "12" gives levelIndex 2,
-    	// so 14 rockets.
-    	if ( brparse != "" )	levelIndex = int.Parse(brparse.Substring( ( 2*c ), 2))-10;
+    	// brparse holds two-digit fields, one per plane, starting at index 2*planeSlot; subtracting
+    	// 10 gives an index into rocketsByLevel. Example: planeSlot=3 reads characters 6–7, and
+    	// "12" gives levelIndex 2, so 14 rockets.
+    	if ( brparse != "" )	levelIndex = int.Parse(brparse.Substring(2*planeSlot, 2))-10;
    		
-    	if ( brparse != "" )	broj =  b[levelIndex]; else broj = 42;	
+    	if ( brparse != "" )	broj =  rocketsByLevel[levelIndex]; else broj = 42;	
     	// Each upgrade stored under "rocket" plus levelIndex+1 adds 4 rockets.
     	broj += 4*PlayerPrefs.GetInt("rocket" + (levelIndex+1).ToString("f0"));
 	
@@ -96,10 +96,10 @@ public class raketaoto : MonoBehaviour {
 			// kokos 2 is saved after an ammo pickup, so the markers stay hidden for good.
 			if (kokos > 1) return;
 	
-			foreach (GameObject ua in strel) 
+			foreach (GameObject marker in strel) 
 			{
 			// Markers show only once no rockets remain.
-			if (broj < 1) ua.GetComponent<MeshRenderer>().enabled = true;	else ua.GetComponent<MeshRenderer>().enabled = false;
+			if (broj < 1) marker.GetComponent<MeshRenderer>().enabled = true;	else marker.GetComponent<MeshRenderer>().enabled = false;
 			}
 		
 	}
@@ -149,7 +149,7 @@ public class raketaoto : MonoBehaviour {
 	
 	if(rewardKind == 4)GUI.DrawTexture(new Rect(0,0,Screen.width/2,Screen.height), racke);
 
-	if ( getUserInput == true)
+	if (getUserInput)
 	{
 
 	if (vreal == 0)	if(GUI.Button( new Rect( Screen.width - Screen.height/4,Screen.height - Screen.height/2.3f, Screen.height/5, Screen.height/5), "", "rocket")  || Input.GetMouseButton(1))
@@ -188,7 +188,7 @@ public class raketaoto : MonoBehaviour {
 	
 	// In touch mode, the left half of the screen fires, or autofire fires 0.25 s after the timer
 	// starts.
-	if (vreal == 1 && prsti < 1)	if(GUI.Button( new Rect( 0, 0, Screen.width/2,Screen.height), "", "prazna")  || Input.GetButton("Fire1")    || ( ( (Time.time > (tims+0.25f))  && (sams == 1) ) && auto == 1 ) )
+	if (vreal == 1 && prsti < 1)	if(GUI.Button( new Rect( 0, 0, Screen.width/2,Screen.height), "", "prazna")  || Input.GetButton("Fire1")    || (Time.time > tims+0.25f && sams == 1 && auto == 1) )
 	{	    
 
 
@@ -214,23 +214,22 @@ public class raketaoto : MonoBehaviour {
 	}
 
 	}
-	GameObject[] objekt;
-	objekt = GameObject.FindGameObjectsWithTag("nalazbrra");
-	for(int j = 0; j < objekt.Length; j++)  
+	GameObject[] pickups = GameObject.FindGameObjectsWithTag("nalazbrra");
+	for(int j = 0; j < pickups.Length; j++)  
 	{
 		if (GameObject.FindGameObjectWithTag("nalazbrra"))  //as long as there is a target
 		{
 		
 	       // Pickup radius is 3.2 units. pickupCollected blocks further rewards until 4.5 s after
 	       // ResetShot starts.
-	       if (( Vector3.Distance( objekt[j].transform.position, transform.position) < 3.2f))
+	       if (Vector3.Distance( pickups[j].transform.position, transform.position) < 3.2f)
 		   {
 		  if (pickupCollected == 0)
 		  {
 		   	 Network.Instantiate(puffEffect, transform.position, transform.rotation, 5);
 
 	if (poklon > 2) { 
-              objekt[j].SendMessage("bee");
+              pickups[j].SendMessage("bee");
 	      broj += 10; 
        	      SendMessage("ResetShot");
        	      PlayerPrefs.SetInt("kokos", 2);
@@ -239,7 +238,7 @@ public class raketaoto : MonoBehaviour {
        	       } 	
 
 	else if (poklon == 0) { 
-              objekt[j].SendMessage("bee");
+              pickups[j].SendMessage("bee");
 	      PlayerPrefs.SetInt("dijamant",PlayerPrefs.GetInt("dijamant")+1);  
 	      SendMessage("ResetShot");
 	      pickupCollected = 1;
@@ -248,7 +247,7 @@ public class raketaoto : MonoBehaviour {
 
 
 	else if (poklon == 1) { 
-              objekt[j].SendMessage("bee");
+              pickups[j].SendMessage("bee");
 	      PlayerPrefs.SetInt("parice",PlayerPrefs.GetInt("parice")+500);  
 	      SendMessage("ResetShot");
 	      pickupCollected = 1;
@@ -256,7 +255,7 @@ public class raketaoto : MonoBehaviour {
 	       } 
 
 	else if (poklon == 2) {
-             objekt[j].SendMessage("bee");
+             pickups[j].SendMessage("bee");
 	      PlayerPrefs.SetInt("parice",PlayerPrefs.GetInt("parice")+1000);  
 	      SendMessage("ResetShot");
               pickupCollected = 1;
@@ -285,7 +284,7 @@ public class raketaoto : MonoBehaviour {
 	{
      
         // Each shot rerolls over the wider 14*rank range, so ammo rewards grow likelier.
-        poklon = Random.Range(0,(14*rank));
+        poklon = Random.Range(0,14*rank);
         
 	yield return new WaitForSeconds (1);
 	isFiring = 0;
@@ -302,8 +301,8 @@ public class raketaoto : MonoBehaviour {
            yield return new WaitForSeconds (vredupla);
 	   broj--;
 
-	   Transform rock1 = (Transform)Network.Instantiate(rocketPrefab, mesto1.position, transform.rotation, 6) ;
-	   rock1.name = avion.name;
+	   Transform secondRocket = (Transform)Network.Instantiate(rocketPrefab, mesto1.position, transform.rotation, 6) ;
+	   secondRocket.name = avion.name;
 
 if (levelIndex > 9 && broj > 0)
 {	
@@ -311,8 +310,8 @@ if (levelIndex > 9 && broj > 0)
            yield return new WaitForSeconds(vredupla);
 	   broj--;
 
-	   Transform rock11 = (Transform)Network.Instantiate(rocketPrefab, mesto.position, transform.rotation, 6) ;
-	   rock11.name = avion.name;
+	   Transform thirdRocket = (Transform)Network.Instantiate(rocketPrefab, mesto.position, transform.rotation, 6) ;
+	   thirdRocket.name = avion.name;
 	   
 }
 
