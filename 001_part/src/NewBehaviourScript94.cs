@@ -124,16 +124,16 @@ public class NewBehaviourScript94 : MonoBehaviour
 					Application.LoadLevel("prekid");
 	brparse=PlayerPrefs.GetString("brparse");
 			
-		int a,f;
+		int a,barIcon;
 	
 	// The bottom bar shows only the first five slots.
 	for(a=0;a<brparse.Length/2;a++){if(a<5)	{
 			
 			// This maps a pair to an icon index. For example, "10" gives 0 and "25" gives 15. Any
 			// pair from 41 to 99 (31 to 89 after subtracting) shows icon 11.
-			f=int.Parse(brparse.Substring(2*a,2))-10;
-			if(f>30 && f<90)f=11;
-		GUI.DrawTexture(new Rect(3.5f*Screen.width/12+a*Screen.width/12,Screen.height- Screen.width/14,Screen.width/15,Screen.width/15),avioikone[f]);
+			barIcon=int.Parse(brparse.Substring(2*a,2))-10;
+			if(barIcon>30 && barIcon<90)barIcon=11;
+		GUI.DrawTexture(new Rect(3.5f*Screen.width/12+a*Screen.width/12,Screen.height- Screen.width/14,Screen.width/15,Screen.width/15),avioikone[barIcon]);
 		    
 	}}
 	
@@ -145,7 +145,7 @@ public class NewBehaviourScript94 : MonoBehaviour
 		
 	
 	
-		int b,h;
+		int b,panelIcon;
 		if(karma==1){
 			
 			GUI.DrawTexture(new Rect(Screen.width/6.8f,Screen.height/3.5f,8.3f*Screen.width/12,Screen.width/3.2f),texav);
@@ -159,10 +159,10 @@ public class NewBehaviourScript94 : MonoBehaviour
 			// The panel shows brojaviona+2 slots, eight per row. For example, b=9 gives Row 1 and
 			// column 1. This needs brparse to hold at least 2*(brojaviona+2) characters.
 			for(b=0;b<PlayerPrefs.GetInt("brojaviona")+2;b++){
-				Row=(b/8);
-	h=int.Parse(brparse.Substring(2*b,2))-10;
-				if(h>30 && h<90)h=11;
-		GUI.DrawTexture(new Rect(Screen.width/6.3f+(b-8*Row)*Screen.width/12,Screen.height/3+(Row)*Screen.width/12,Screen.width/12.5f,Screen.width/12.5f),avioikone[h]);
+				Row=b/8;
+	panelIcon=int.Parse(brparse.Substring(2*b,2))-10;
+				if(panelIcon>30 && panelIcon<90)panelIcon=11;
+		GUI.DrawTexture(new Rect(Screen.width/6.3f+(b-8*Row)*Screen.width/12,Screen.height/3+Row*Screen.width/12,Screen.width/12.5f,Screen.width/12.5f),avioikone[panelIcon]);
 }
 
 		}

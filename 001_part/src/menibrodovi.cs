@@ -95,40 +95,40 @@ if (rank > 1 && PlayerPrefs.GetInt("kontejner") < 2)ContainerState = 1;
   limit = limiti[rank];
   trosak = PlayerPrefs.GetInt("trosak");
 
-   for (var ll = 0; ll < 8; ll++) {
+   for (var unitType = 0; unitType < 8; unitType++) {
 
        
 
    // ShipCounter restarts for each type, so slots are renumbered from 0 per type.
-   if (ll > LastShipIndex){ShipCounter = 0;} 
+   if (unitType > LastShipIndex){ShipCounter = 0;} 
    for (var i = 0; i < 20; i++) {
    
 
-           LastShipIndex = ll;
+           LastShipIndex = unitType;
 
            // An x of 0 means an empty slot, so a unit saved exactly at x = 0 is not restored.
-           if (PlayerPrefs.GetInt (i.ToString("f0") + brodiav[ll] + "x") != 0) {
+           if (PlayerPrefs.GetInt (i.ToString("f0") + brodiav[unitType] + "x") != 0) {
 
-           PlayerPrefs.SetInt("trosak", PlayerPrefs.GetInt("trosak") + cenek[ll]);
-     Transform trsf = Instantiate (brodoviavioni[ll], new Vector3(PlayerPrefs.GetInt(i.ToString("f0") + brodiav[ll] + "x"),  brodoviavioni[ll].position.y, PlayerPrefs.GetInt(i.ToString("f0") + brodiav[ll] + "z")),  brodoviavioni[ll].rotation);
+           PlayerPrefs.SetInt("trosak", PlayerPrefs.GetInt("trosak") + cenek[unitType]);
+     Transform unit = Instantiate (brodoviavioni[unitType], new Vector3(PlayerPrefs.GetInt(i.ToString("f0") + brodiav[unitType] + "x"),  brodoviavioni[unitType].position.y, PlayerPrefs.GetInt(i.ToString("f0") + brodiav[unitType] + "z")),  brodoviavioni[unitType].rotation);
      // Positions are saved as integers scaled by 100, so dividing restores two decimals; y is
      // forced to 0.
-     trsf.position = new Vector3(trsf.position.x/ 100, 0 , trsf.position.z/100);
-     trsf.name = ShipCounter.ToString("f0") + brodiav[ll];
+     unit.position = new Vector3(unit.position.x/ 100, 0 , unit.position.z/100);
+     unit.name = ShipCounter.ToString("f0") + brodiav[unitType];
 
-     var brod = GameObject.Find(brodiav[ll]);
+     var brod = GameObject.Find(brodiav[unitType]);
      brod.SendMessage("dod");
         
 
 
      // Slot i moves down to ShipCounter, so gaps close: saved slots 0, 3, 7 become 0, 1, 2.
-     PlayerPrefs.SetInt(ShipCounter.ToString("f0") + brodiav[ll] + "x", PlayerPrefs.GetInt(i.ToString("f0") + brodiav[ll] + "x"));
-     PlayerPrefs.SetInt(ShipCounter.ToString("f0") + brodiav[ll] + "z", PlayerPrefs.GetInt(i.ToString("f0") + brodiav[ll] + "z"));
+     PlayerPrefs.SetInt(ShipCounter.ToString("f0") + brodiav[unitType] + "x", PlayerPrefs.GetInt(i.ToString("f0") + brodiav[unitType] + "x"));
+     PlayerPrefs.SetInt(ShipCounter.ToString("f0") + brodiav[unitType] + "z", PlayerPrefs.GetInt(i.ToString("f0") + brodiav[unitType] + "z"));
 
         // Only delete the old key when it moved, or the slot just written would be wiped.
         if (i != ShipCounter){ 
-        PlayerPrefs.DeleteKey(i.ToString("f0") + brodiav[ll] + "x");
-        PlayerPrefs.DeleteKey(i.ToString("f0") + brodiav[ll] + "z");}
+        PlayerPrefs.DeleteKey(i.ToString("f0") + brodiav[unitType] + "x");
+        PlayerPrefs.DeleteKey(i.ToString("f0") + brodiav[unitType] + "z");}
        ShipCounter ++;
    
    }
