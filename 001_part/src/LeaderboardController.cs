@@ -19,8 +19,7 @@ public class LeaderboardController : MonoBehaviour
   public IEnumerator Start () { 
 
 Timer = Time.time;
-var gam = GameObject.Find("GooglePlayManager");
- if (!gam) Receiver.SendMessage("ConncetButtonPress", SendMessageOptions.DontRequireReceiver);
+ if (!GameObject.Find("GooglePlayManager")) Receiver.SendMessage("ConncetButtonPress", SendMessageOptions.DontRequireReceiver);
  
  yield return new WaitForSeconds(0.4f);
  Receiver.SendMessage("ShowGlobal", SendMessageOptions.DontRequireReceiver);

@@ -21,9 +21,7 @@ public class startad : MonoBehaviour {
 	// instead.
 	if (PlayerPrefs.GetInt("tutor") > 0) adObject.SendMessage("StartInterstitialAd");
 	
-	string update_url    = "https://unity3d.com";
-	
-   	WWW update_post    = new WWW(update_url);
+   	WWW update_post    = new WWW("https://unity3d.com");
      	
      	yield return update_post;
  
