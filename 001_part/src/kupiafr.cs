@@ -437,8 +437,4 @@ public class kupiafr : MonoBehaviour
         GUI.Label(new Rect(3 * windowRect.width / 4, windowRect.height / 8, 8 * windowRect.width / 10, 7 * windowRect.height / 10), "80 €");
         skin.label.fontSize = (int)(windowRect.height / 12);
     }
-    public void Main()
-    {
-
-    }
 }
