@@ -27,7 +27,7 @@ public class okrettargcam : MonoBehaviour
 
 	public virtual IEnumerator EnableInteractionAfterDelay()
 	{
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1f);
 		canInteract = 1;
 		yield break;
 	}
@@ -53,7 +53,7 @@ public class okrettargcam : MonoBehaviour
 		if (Input.touchCount > 0 && canInteract == 1)
 		{
 			Touch touch = Input.touches[0];
-			if (touch.phase == TouchPhase.Moved && touch.position.x < (float)Screen.width)
+			if (touch.phase == TouchPhase.Moved && touch.position.x < Screen.width)
 			{
 				// Velocity is set from the last drag delta and keeps spinning until the lerp
 				// bleeds it off.
@@ -63,35 +63,31 @@ public class okrettargcam : MonoBehaviour
 		}
 		else
 		{
-			yawVelocity = Mathf.Lerp(yawVelocity, (float)0, 2f * Time.deltaTime);
-			pitchVelocity = Mathf.Lerp(pitchVelocity, (float)0, 2f * Time.deltaTime);
+			yawVelocity = Mathf.Lerp(yawVelocity, 0f, 2f * Time.deltaTime);
+			pitchVelocity = Mathf.Lerp(pitchVelocity, 0f, 2f * Time.deltaTime);
 		}
-		transform.Rotate((float)0, yawVelocity * rotationSpeed * Time.deltaTime, (float)0);
-		target.Rotate(pitchVelocity * rotationSpeed * Time.deltaTime, (float)0, (float)0);
+		transform.Rotate(0f, yawVelocity * rotationSpeed * Time.deltaTime, 0f);
+		target.Rotate(pitchVelocity * rotationSpeed * Time.deltaTime, 0f, 0f);
 		// localEulerAngles.x wraps to 0..360, so a pitch below 0 reads above 180; it clamps to 15 as
 		// well.
 		if (target.localEulerAngles.x < 15f || target.localEulerAngles.x > 180f)
 		{
-			int x = 15;
 			Vector3 localEulerAngles = target.localEulerAngles;
-			localEulerAngles.x = (float)x;
+			localEulerAngles.x = 15f;
 			target.localEulerAngles = localEulerAngles;
 		}
 		if (target.localEulerAngles.x > 80f)
 		{
-			int x = 80;
 			Vector3 localEulerAngles = target.localEulerAngles;
-			localEulerAngles.x = (float)x;
+			localEulerAngles.x = 80f;
 			target.localEulerAngles = localEulerAngles;
 		}
 		// Zeroing y and z keeps target a pure pitch under this object's yaw.
-		int y = 0;
-		Vector3 localEulerAngles2 = target.localEulerAngles;
-		localEulerAngles2.y = (float)y;
-		target.localEulerAngles = localEulerAngles2;
-		int z = 0;
-		localEulerAngles2 = target.localEulerAngles;
-		localEulerAngles2.z = (float)z;
-		target.localEulerAngles = localEulerAngles2;
+		Vector3 angles = target.localEulerAngles;
+		angles.y = 0f;
+		target.localEulerAngles = angles;
+		angles = target.localEulerAngles;
+		angles.z = 0f;
+		target.localEulerAngles = angles;
 	}
 }

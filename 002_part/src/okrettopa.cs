@@ -60,7 +60,6 @@ public class okrettopa : MonoBehaviour {
 	/// </summary>
 	public void Update () {
 	
-	bool en=true;
 	
 	// Zero the roll on the root so yaw and pitch never build up bank; visible banking is applied
 	// to avio instead.
@@ -153,7 +152,7 @@ public class okrettopa : MonoBehaviour {
 		
 		
 		
-		  if(avion==en)
+		  if(avion)
 			{
 		// Full stick of 1 gives -70 degrees of bank. The +90 offsets the model's local z rest
 		// angle.
