@@ -30,8 +30,8 @@ public int AlertActive=0;
 	public void Update () {
 		health=gameObject.GetComponent<Health>().health;
 	
-		 GameObject[] clicks = GameObject.FindGameObjectsWithTag(EnemyTag);
-		foreach (GameObject go in clicks)
+		 GameObject[] enemies = GameObject.FindGameObjectsWithTag(EnemyTag);
+		foreach (GameObject go in enemies)
 		{
 			// Rear-aim warning: an enemy within dalj is behind us (more than 120 degrees off our
 			// nose) and pointing at us within 6 degrees.

@@ -18,20 +18,20 @@ public class povecanje : MonoBehaviour {
 	/// distance.
 	/// </summary>
 	public void Update () {
-	GameObject[] clicks = GameObject.FindGameObjectsWithTag(avion);
+	GameObject[] planes = GameObject.FindGameObjectsWithTag(avion);
 	if(GetComponent<NetworkView>().isMine)
 {
-		foreach (GameObject go in clicks)
+		foreach (GameObject go in planes)
 		if(go!=gameObject)
 		
 		{
 		float d=(transform.position-go.transform.position).magnitude;
 		// Planes grow linearly with distance but never shrink below 1. At 1500 units with divisor
 		// 500 the scale is 3.
-		float dd= d/ScaleDivisor;
-		if(dd<1)
-		dd=1;
-		go.transform.localScale=new Vector3(dd,dd,dd);
+		float scale= d/ScaleDivisor;
+		if(scale<1)
+		scale=1;
+		go.transform.localScale=new Vector3(scale,scale,scale);
 		}
 	
 	}

@@ -21,21 +21,21 @@ public class povecanje1 : MonoBehaviour {
 	public void Update () {
 	if(getUserInput==true)
 	{
-	GameObject[] clicks = GameObject.FindGameObjectsWithTag(avion);
+	GameObject[] planes = GameObject.FindGameObjectsWithTag(avion);
 
-		foreach (GameObject go in clicks)
+		foreach (GameObject go in planes)
 		
 		{
 		float d=(transform.position-go.transform.position).magnitude;
 		// The scale is clamped to 1..6. With divisor 500, 4000 units gives 8, which is capped to
 		// 6.
-		float dd= d/ScaleDivisor;
-		if(dd<1)
-		dd=1;
-		if(dd>6)
-		dd=6;
+		float scale= d/ScaleDivisor;
+		if(scale<1)
+		scale=1;
+		if(scale>6)
+		scale=6;
 		
-		go.transform.localScale=new Vector3(dd,dd,dd);
+		go.transform.localScale=new Vector3(scale,scale,scale);
 		}
 	
 	}

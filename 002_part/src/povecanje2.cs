@@ -25,20 +25,20 @@ if(PlayerPrefs.GetInt("vreal")==1)
 	public void Update () {
 	if(getUserInput==true)
 	{
-	GameObject[] clicks = GameObject.FindGameObjectsWithTag(avion);
+	GameObject[] planes = GameObject.FindGameObjectsWithTag(avion);
 
-		foreach (GameObject go in clicks)
+		foreach (GameObject go in planes)
 		
 		{
 		float d=(transform.position-go.transform.position).magnitude;
 		// The scale is distance to the power ScalePower, at least 1. At 10000 units with power
 		// 0.525, that is about 126.
 		ScaleDivisor=Mathf.Pow(d,ScalePower);
-		float dd= ScaleDivisor;
-		if(dd<1)
-		dd=1;
+		float scale= ScaleDivisor;
+		if(scale<1)
+		scale=1;
 		if(go!=ExcludedObject)
-		go.transform.localScale=new Vector3(dd,dd,dd);
+		go.transform.localScale=new Vector3(scale,scale,scale);
 		}
 	
 	}

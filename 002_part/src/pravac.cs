@@ -12,28 +12,28 @@ public void Start()
 }
 
 public float Update () {
-GameObject[] p;
-p=GameObject.FindGameObjectsWithTag("pravac");
+GameObject[] waypoints;
+waypoints=GameObject.FindGameObjectsWithTag("pravac");
 float shortestDistance = Mathf.Infinity;
 Vector3 position = transform.position;
-	foreach (GameObject go in p)
+	foreach (GameObject go in waypoints)
 	{
 		Vector3 diff = go.transform.position - position;
 		// Squared distance is enough for the comparison and skips the square root.
-		float diniss = diff.sqrMagnitude;
-		if (diniss < shortestDistance) {
+		float sqrDistance = diff.sqrMagnitude;
+		if (sqrDistance < shortestDistance) {
 				closest = go.transform;
-				shortestDistance = diniss;
+				shortestDistance = sqrDistance;
 			}
 	}
 
 	if (closest) {
 
 
-		Vector3 inverseTransformPointResult = transform.InverseTransformPoint(closest.position);
+		Vector3 localPoint = transform.InverseTransformPoint(closest.position);
 		// Gives the signed horizontal bearing to the waypoint in local space: positive means
 		// right, 0 means dead ahead.
-		angle = Mathf.Atan2(inverseTransformPointResult.x, inverseTransformPointResult.z) * Mathf.Rad2Deg;
+		angle = Mathf.Atan2(localPoint.x, localPoint.z) * Mathf.Rad2Deg;
 
 		float rotateAmount = speed * Time.deltaTime;
 		// Turns at most speed degrees per second, and never past the waypoint.
