@@ -46,27 +46,27 @@ public void OnGUI()
 				if(PlayerPrefs.GetInt(prod[i])==0)
 					PlayerPrefs.SetInt(prod[i],1);
 				
-				int ss=PlayerPrefs.GetInt(prod[i]);
+				int level=PlayerPrefs.GetInt(prod[i]);
 				GUI.Label (new Rect (5,Screen.height/8+pod*i, Screen.width/5, Screen.height/10), prod[i]);
-				GUI.DrawTexture(new Rect(Screen.width/5.1f,Screen.height/8+pod*i, ss*Screen.width/21, Screen.height/11), textur);
+				GUI.DrawTexture(new Rect(Screen.width/5.1f,Screen.height/8+pod*i, level*Screen.width/21, Screen.height/11), textur);
 				GUI.DrawTexture(new Rect(5,Screen.height/8+pod*i, Screen.width/1.9f, Screen.height/11), textu);
 						
 						if(PlayerPrefs.GetInt(prod[i])<7)
 						{
 				// Each level costs 200*level³: 200 at level 1, 1600 at 2, 43200 at 6. Buying stops
 				// at level 7.
-				if(GUI.Button (new Rect((Screen.width/2)+Screen.width/12,Screen.height/8+pod*i, Screen.width/8, Screen.height/11),(200*ss*ss*ss).ToString("f0"))){
-				if((PlayerPrefs.GetInt("novac"))<200*ss*ss*ss)
+				if(GUI.Button (new Rect((Screen.width/2)+Screen.width/12,Screen.height/8+pod*i, Screen.width/8, Screen.height/11),(200*level*level*level).ToString("f0"))){
+				if(PlayerPrefs.GetInt("novac")<200*level*level*level)
 				{
 				ShowNotEnoughCoins=1;
 				// Starts la() on this object, which hides the message after 3 s.
 				SendMessage("la");
 				}
-				if((PlayerPrefs.GetInt("novac"))>=200*ss*ss*ss)
+				if(PlayerPrefs.GetInt("novac")>=200*level*level*level)
 				{
 				
 				// Coins are checked before paying, so the balance never goes negative.
-				PlayerPrefs.SetInt("novac",PlayerPrefs.GetInt("novac")-(200*ss*ss*ss));
+				PlayerPrefs.SetInt("novac",PlayerPrefs.GetInt("novac")-(200*level*level*level));
 				PlayerPrefs.SetInt(prod[i],PlayerPrefs.GetInt(prod[i])+1);}
 				}
 				}
