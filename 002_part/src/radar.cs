@@ -1,9 +1,10 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class radar : UnityEngine.MonoBehaviour
+public class radar : MonoBehaviour
 {
-    public UnityEngine.Transform target;
+    public Transform target;
     
     public bool getUserInput;
     
@@ -23,10 +24,9 @@ public class radar : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        bool gm = true;
-        if (((this.getUserInput == gm) && ((bool)this.target)))
+        if (this.getUserInput && this.target)
         {
-            UnityEngine.Vector3 position = base.transform.position;
+            Vector3 position = base.transform.position;
             position.x = this.target.position.x;
             base.transform.position = position;
             position = base.transform.position;
@@ -35,13 +35,13 @@ public class radar : UnityEngine.MonoBehaviour
             position = base.transform.position;
             position.y = -500;
             base.transform.position = position;
-            UnityEngine.Vector3 eulerAngles = base.transform.eulerAngles;
+            Vector3 eulerAngles = base.transform.eulerAngles;
             eulerAngles.y = this.target.eulerAngles.y;
             base.transform.eulerAngles = eulerAngles;
         }
     }
     
-    public virtual void SetTarget(UnityEngine.Transform t)
+    public virtual void SetTarget(Transform t)
     {
         this.target = t;
     }

@@ -1,12 +1,9 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class raketa : UnityEngine.MonoBehaviour
+public class raketa : MonoBehaviour
 {
-    public raketa()
-    {
-    }
-    
     public virtual void Start()
     {
     }

@@ -1,20 +1,21 @@
 using System;
 using System.Collections;
+using UnityEngine;
 
 [Serializable]
-public class raketa1 : UnityEngine.MonoBehaviour
+public class raketa1 : MonoBehaviour
 {
     public int isFiring;
     
-    public UnityEngine.GUISkin gSkin;
+    public GUISkin gSkin;
     
-    public UnityEngine.Transform explosionPrefab;
+    public Transform explosionPrefab;
     
-    public UnityEngine.Transform ekspl;
+    public Transform ekspl;
     
-    public UnityEngine.Transform raket;
+    public Transform raket;
     
-    private UnityEngine.GameObject rake;
+    private GameObject rake;
     
     private ThirdPersonStatus playerInfo;
     
@@ -35,46 +36,44 @@ public class raketa1 : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        this.rake =  UnityEngine.GameObject.FindGameObjectWithTag("ra");
-        this.playerInfo = ((ThirdPersonStatus)(UnityEngine.Object.FindObjectOfType(typeof(ThirdPersonStatus))));
-        UnityEngine.PlayerPrefs.SetInt("rock", 20);
+        this.rake =  GameObject.FindGameObjectWithTag("ra");
+        this.playerInfo = (ThirdPersonStatus)UnityEngine.Object.FindObjectOfType(typeof(ThirdPersonStatus));
+        PlayerPrefs.SetInt("rock", 20);
     }
     
     public virtual void OnGUI()
     {
-        bool flag1;
-        flag1 = true;
-        if (((bool)this.gSkin))
+        if (this.gSkin)
         {
-            UnityEngine.GUI.skin = this.gSkin;
+            GUI.skin = this.gSkin;
         }
-        if (((this.getUserInput == flag1) && (this.broj >= 1)))
+        if (this.getUserInput && this.broj >= 1)
         {
-            if ((UnityEngine.GUI.Button(new UnityEngine.Rect(((float)((UnityEngine.Screen.width / 28))), ((float)((UnityEngine.Screen.height - (UnityEngine.Screen.height / 3)))), ((float)((UnityEngine.Screen.width / 8))), ((float)((UnityEngine.Screen.width / 8)))), string.Empty) || UnityEngine.Input.GetMouseButton(1)))
+            if (GUI.Button(new Rect(Screen.width / 28, Screen.height - Screen.height / 3, Screen.width / 8, Screen.width / 8), string.Empty) || Input.GetMouseButton(1))
             {
-                if ((this.isFiring < 1))
+                if (this.isFiring < 1)
                 {
-                    this.broj = (this.broj - 1);
+                    this.broj = this.broj - 1;
                     this.isFiring = 1;
                     base.SendMessage("ResetFireCooldown");
                     UnityEngine.Object.Instantiate(this.explosionPrefab, base.transform.position, base.transform.rotation);
                 }
             }
         }
-        if (((this.broj < 1) && !((bool)UnityEngine.GameObject.FindGameObjectWithTag("nalaz"))))
+        if (this.broj < 1 && !GameObject.FindGameObjectWithTag("nalaz"))
         {
             UnityEngine.Object.Instantiate(this.raket, base.transform.position, base.transform.rotation);
         }
-        if (((bool)UnityEngine.GameObject.FindGameObjectWithTag("nalaz")))
+        if (GameObject.FindGameObjectWithTag("nalaz"))
         {
-            if ((((float)(UnityEngine.GameObject.FindGameObjectWithTag("nalaz").transform.position - base.transform.position).magnitude) < 420))
+            if ((GameObject.FindGameObjectWithTag("nalaz").transform.position - base.transform.position).magnitude < 420)
             {
                 this.broj = 10;
             }
         }
     }
     
-    public virtual void OnTriggerEnter(UnityEngine.Collider other)
+    public virtual void OnTriggerEnter(Collider other)
     {
         if (other.CompareTag("nalaz"))
         {
@@ -84,7 +83,7 @@ public class raketa1 : UnityEngine.MonoBehaviour
     
     public virtual IEnumerator ResetFireCooldown()
     {
-        yield return new UnityEngine.WaitForSeconds(0.5f);
+        yield return new WaitForSeconds(0.5f);
         this.isFiring = 0;
     }
 }
