@@ -1,15 +1,16 @@
 using System;
+using UnityEngine;
 [Serializable]
-public class server : UnityEngine.MonoBehaviour
+public class server : MonoBehaviour
 {
     
-    public UnityEngine.GameObject[] NPlayers;
+    public GameObject[] NPlayers;
     
-    public UnityEngine.GameObject[] NPlayer;
+    public GameObject[] NPlayer;
     
-    public UnityEngine.GameObject[] player;
+    public GameObject[] player;
     
-    public UnityEngine.NetworkViewID viewI;
+    public NetworkViewID viewI;
     
     public float amount;
     
@@ -22,49 +23,48 @@ public class server : UnityEngine.MonoBehaviour
     {
     }
     
-    public virtual void ReportHit(UnityEngine.NetworkViewID view)
+    public virtual void ReportHit(NetworkViewID view)
     {
-        if ((base.GetComponent<UnityEngine.NetworkView>().isMine && UnityEngine.Network.isServer))
+        if (base.GetComponent<NetworkView>().isMine && Network.isServer)
         {
             this.viewI = view;
-            base.GetComponent<UnityEngine.NetworkView>().RPC("NPDamage", UnityEngine.RPCMode.AllBuffered, new object[] {
+            base.GetComponent<NetworkView>().RPC("NPDamage", RPCMode.AllBuffered, new object[] {
                         this.viewI,
                         this.amount});
         }
     }
     
-    [UnityEngine.RPC()]
-    public virtual void NPDamage(UnityEngine.NetworkViewID id, float amount)
+    [RPC]
+    public virtual void NPDamage(NetworkViewID id, float amount)
     {
-        int num;
-        UnityEngine.GameObject[] NPlayers;
-        int num2;
-        UnityEngine.GameObject[] NPlayer;
-        Health component2;
-        UnityEngine.GameObject gameObject;
-        Health component3;
-        this.NPlayers = UnityEngine.GameObject.FindGameObjectsWithTag("amerika");
-        this.NPlayer = UnityEngine.GameObject.FindGameObjectsWithTag("srbija");
-        num = 0;
-        NPlayers = this.NPlayers;
-        for (num2 = NPlayers.Length; num < num2; num++)
+        int i;
+        GameObject[] amerikaPlayers;
+        int count;
+        GameObject[] srbijaPlayers;
+        Health targetHealth;
+        GameObject target;
+        this.NPlayers = GameObject.FindGameObjectsWithTag("amerika");
+        this.NPlayer = GameObject.FindGameObjectsWithTag("srbija");
+        i = 0;
+        amerikaPlayers = this.NPlayers;
+        for (count = amerikaPlayers.Length; i < count; i++)
         {
-            gameObject = NPlayers[num];
-            if ((gameObject.GetComponent<UnityEngine.NetworkView>().viewID == id))
+            target = amerikaPlayers[i];
+            if (target.GetComponent<NetworkView>().viewID == id)
             {
-                component3 = ((Health) gameObject.GetComponent("Health"));
-                component3.health = (component3.health - amount);
+                targetHealth = (Health)target.GetComponent("Health");
+                targetHealth.health = targetHealth.health - amount;
             }
         }
-        num = 0;
-        NPlayer = this.NPlayer;
-        for (num2 = NPlayer.Length; num < num2; num++)
+        i = 0;
+        srbijaPlayers = this.NPlayer;
+        for (count = srbijaPlayers.Length; i < count; i++)
         {
-            gameObject = NPlayer[num];
-            if ((gameObject.GetComponent<UnityEngine.NetworkView>().viewID == id))
+            target = srbijaPlayers[i];
+            if (target.GetComponent<NetworkView>().viewID == id)
             {
-                component2 = ((Health) gameObject.GetComponent("Health"));
-                component2.health = (component2.health - amount);
+                targetHealth = (Health)target.GetComponent("Health");
+                targetHealth.health = targetHealth.health - amount;
             }
         }
     }

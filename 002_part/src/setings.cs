@@ -1,20 +1,17 @@
 using System;
+using UnityEngine;
 [Serializable]
-public class setings : UnityEngine.MonoBehaviour
+public class setings : MonoBehaviour
 {
-    public UnityEngine.GUISkin skin;
+    public GUISkin skin;
     
-    public UnityEngine.Texture mark;
+    public Texture mark;
     
-    public UnityEngine.Texture tilt;
+    public Texture tilt;
     
-    public UnityEngine.Texture touch;
+    public Texture touch;
     
-    public UnityEngine.Texture vrtex;
-    
-    public setings()
-    {
-    }
+    public Texture vrtex;
     
     public virtual void Start()
     {
@@ -26,28 +23,28 @@ public class setings : UnityEngine.MonoBehaviour
     
     public virtual void OnGUI()
     {
-        UnityEngine.GUI.skin = this.skin;
-        this.skin.button.fontSize = (UnityEngine.Screen.height / 12);
-        this.skin.label.fontSize = (UnityEngine.Screen.height / 25);
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)((5 * UnityEngine.Screen.width) / 6)), ((float)(((8 * UnityEngine.Screen.height) / 9))), ((float)((UnityEngine.Screen.width / 7))), ((float)((UnityEngine.Screen.height / 10)))), "NEXT"))
+        GUI.skin = this.skin;
+        this.skin.button.fontSize = Screen.height / 12;
+        this.skin.label.fontSize = Screen.height / 25;
+        if (GUI.Button(new Rect(5 * Screen.width / 6, 8 * Screen.height / 9, Screen.width / 7, Screen.height / 10), "NEXT"))
         {
-            UnityEngine.Application.LoadLevel("loader");
+            Application.LoadLevel("loader");
         }
-        if (((UnityEngine.PlayerPrefs.GetInt("vreal") == 0) && UnityEngine.GUI.Button(new UnityEngine.Rect(((float)((3 * UnityEngine.Screen.width) / 8)), ((float)(((7 * UnityEngine.Screen.height) / 10))), ((float)((UnityEngine.Screen.width / 4))), (0.2f * UnityEngine.Screen.height)), "VR")))
+        if (PlayerPrefs.GetInt("vreal") == 0 && GUI.Button(new Rect(3 * Screen.width / 8, 7 * Screen.height / 10, Screen.width / 4, 0.2f * Screen.height), "VR"))
         {
-            UnityEngine.PlayerPrefs.SetInt("vreal", 1);
+            PlayerPrefs.SetInt("vreal", 1);
         }
-        if (((UnityEngine.PlayerPrefs.GetInt("vreal") == 1) && UnityEngine.GUI.Button(new UnityEngine.Rect(((float)((3 * UnityEngine.Screen.width) / 8)), ((float)(((7 * UnityEngine.Screen.height) / 10))), ((float)((UnityEngine.Screen.width / 4))), (0.2f * UnityEngine.Screen.height)), "VR")))
+        if (PlayerPrefs.GetInt("vreal") == 1 && GUI.Button(new Rect(3 * Screen.width / 8, 7 * Screen.height / 10, Screen.width / 4, 0.2f * Screen.height), "VR"))
         {
-            UnityEngine.PlayerPrefs.SetInt("vreal", 0);
+            PlayerPrefs.SetInt("vreal", 0);
         }
-        if ((UnityEngine.PlayerPrefs.GetInt("vreal") == 1))
+        if (PlayerPrefs.GetInt("vreal") == 1)
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)((3 * UnityEngine.Screen.width) / 8)), ((float)(((7 * UnityEngine.Screen.height) / 10))), ((float)((UnityEngine.Screen.width / 4))), (0.2f * UnityEngine.Screen.height)), this.mark);
+            GUI.DrawTexture(new Rect(3 * Screen.width / 8, 7 * Screen.height / 10, Screen.width / 4, 0.2f * Screen.height), this.mark);
         }
-        if ((UnityEngine.PlayerPrefs.GetInt("vreal") == 1))
+        if (PlayerPrefs.GetInt("vreal") == 1)
         {
-            UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)((2 * UnityEngine.Screen.width) / 10)), ((float)((1 * UnityEngine.Screen.height) / 10)), ((float)(((3 * UnityEngine.Screen.width) / 5))), ((float)(((2 * UnityEngine.Screen.height) / 4)))), this.vrtex);
+            GUI.DrawTexture(new Rect(2 * Screen.width / 10, 1 * Screen.height / 10, 3 * Screen.width / 5, 2 * Screen.height / 4), this.vrtex);
         }
     }
 }

@@ -1,9 +1,10 @@
 using System;
 using System.Collections;
+using UnityEngine;
 [Serializable]
-public class spawbot : UnityEngine.MonoBehaviour
+public class spawbot : MonoBehaviour
 {
-    public UnityEngine.Transform[] brodoviav;
+    public Transform[] brodoviav;
     
     public int[] cene;
     
@@ -13,7 +14,7 @@ public class spawbot : UnityEngine.MonoBehaviour
     
     public float timer;
     
-    public UnityEngine.Transform botov;
+    public Transform botov;
     
     public int spawnCount;
     
@@ -21,7 +22,7 @@ public class spawbot : UnityEngine.MonoBehaviour
     
     public int spawnState;
     
-    public UnityEngine.Transform polet;
+    public Transform polet;
     
     public float scal;
     
@@ -37,30 +38,30 @@ public class spawbot : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        this.rank = UnityEngine.PlayerPrefs.GetInt("rank");
-        this.limsingl = (this.limsingl + (0.1f * this.rank));
-        this.limit = ((int)((this.limiti[this.rank]*this.limsingl)));
+        this.rank = PlayerPrefs.GetInt("rank");
+        this.limsingl = this.limsingl + 0.1f * this.rank;
+        this.limit = (int)(this.limiti[this.rank]*this.limsingl);
     }
     
     public virtual void SpawnShips()
     {
-        int num;
-        int num2;
-        int num3;
-        int num4;
-        for (num = 0; (num < 20); num = (num + 1))
+        int i;
+        int shipIndex;
+        int column;
+        int row;
+        for (i = 0; i < 20; i = i + 1)
         {
-            this.spawnCount = (this.spawnCount + 1);
-            num2 = UnityEngine.Random.Range(0, 8);
-            num3 = UnityEngine.Random.Range((-16), 16);
-            num4 = UnityEngine.Random.Range((-18), 2);
-            if ((this.cene[num2] <= this.limit))
+            this.spawnCount = this.spawnCount + 1;
+            shipIndex = UnityEngine.Random.Range(0, 8);
+            column = UnityEngine.Random.Range(-16, 16);
+            row = UnityEngine.Random.Range(-18, 2);
+            if (this.cene[shipIndex] <= this.limit)
             {
-                if (((num3 < (-2)) || (num3 > 2)))
+                if (column < -2 || column > 2)
                 {
-                    this.limit = (this.limit - this.cene[num2]);
-                    UnityEngine.Object ship = UnityEngine.Network.Instantiate(this.brodoviav[num2], (base.transform.position + (new UnityEngine.Vector3(((float)((800 * num3))), 0, ((float)((700 * num4))))*this.scal)), this.brodoviav[num2].rotation, 3);
-                    ship.name = this.brodoviav[num2].name + this.spawnCount.ToString("f0");
+                    this.limit = this.limit - this.cene[shipIndex];
+                    UnityEngine.Object ship = Network.Instantiate(this.brodoviav[shipIndex], base.transform.position + new Vector3(800 * column, 0, 700 * row)*this.scal, this.brodoviav[shipIndex].rotation, 3);
+                    ship.name = this.brodoviav[shipIndex].name + this.spawnCount.ToString("f0");
                 }
             }
         }
@@ -69,9 +70,8 @@ public class spawbot : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        UnityEngine.GameObject obj2;
-        obj2 = UnityEngine.GameObject.FindGameObjectWithTag("bot");
-        if (((this.spawnState == 1) && !((bool)obj2)))
+        GameObject bot = GameObject.FindGameObjectWithTag("bot");
+        if (this.spawnState == 1 && !bot)
         {
             this.spawnState = 2;
             this.StartCoroutine(this.RespawnBot());
@@ -80,14 +80,12 @@ public class spawbot : UnityEngine.MonoBehaviour
     
     public virtual IEnumerator RespawnBot()
     {
-        UnityEngine.GameObject bo;
-        yield return new UnityEngine.WaitForSeconds(9f);
-        bo = UnityEngine.GameObject.FindGameObjectWithTag("bot");
-        if (!((bool)bo))
+        yield return new WaitForSeconds(9f);
+        if (!GameObject.FindGameObjectWithTag("bot"))
         {
-            UnityEngine.Network.Instantiate(this.botov, this.polet.position, this.polet.rotation, 2);
+            Network.Instantiate(this.botov, this.polet.position, this.polet.rotation, 2);
         }
-        yield return new UnityEngine.WaitForSeconds(1f);
+        yield return new WaitForSeconds(1f);
         this.spawnState = 1;
     }
 }
