@@ -24,8 +24,8 @@ public int LevelWon;
 public int font = 20;
 public int texvr = 4;
 public int olaks;
-int cc;
-int tete; 
+int introDone;
+int showMedal; 
 public int BlinkOn;
 public int SpareCounter =4;
 public Texture texpau;
@@ -137,33 +137,33 @@ if (LevelNumber<16)
 /// </summary>
 IEnumerator nivoran()
 	{
-		int dd =0;
+		int entry4Spawned =0;
 		for ( int i=0;i<brojran;i++)
 		{
 		int nep1 = Random.Range(0,15);
 		
 			yield return new WaitForSeconds(vreran);
-		if (dd==0 || nep1!=4)
+		if (entry4Spawned==0 || nep1!=4)
 			Instantiate (enemi[nep1], pozicije[RandomIndex].position, pozicije[RandomIndex].rotation);
 		else Instantiate (enemi[5], pozicije[RandomIndex].position,pozicije[RandomIndex].rotation);
 		if (nep1==4)
-			dd = 1;
+			entry4Spawned = 1;
 		
 		texvr = nep1;
-		int bbb =LevelNumber;
-		if (bbb>40)
-				bbb = 40;
+		int pace =LevelNumber;
+		if (pace>40)
+				pace = 40;
 	
-		// bbb/2 is integer division, so the upper bound falls in whole steps: level 10 gives 2 to
+		// pace/2 is integer division, so the upper bound falls in whole steps: level 10 gives 2 to
 		// 19 seconds, and the cap of 40 keeps it at 4 or more.
-		vreran = Random.Range(2.0f,24.0f-bbb/2);
+		vreran = Random.Range(2.0f,24.0f-pace/2);
 		}
 
 	}
 
 	IEnumerator nivoran1()
 	{
-		int dd =0;
+		int entry4Spawned =0;
 		for ( int i=0;i<1000;i++)
 		{
 			int nep1 = Random.Range(0,15);
@@ -171,22 +171,22 @@ IEnumerator nivoran()
 			yield return new WaitForSeconds(vreran);
 			// Entry 4 spawns as itself only the first time. Once it has appeared, later rolls of 4
 			// spawn entry 5 instead, so enemi must hold 15 entries.
-			if (dd==0 || nep1!=4)
+			if (entry4Spawned==0 || nep1!=4)
 				Instantiate (enemi[nep1], pozicije[RandomIndex].position, pozicije[RandomIndex].rotation);
 			else Instantiate (enemi[5], pozicije[RandomIndex].position,pozicije[RandomIndex].rotation);
 			if (nep1==4)
-				dd = 1;
+				entry4Spawned = 1;
 			
 			// Setting texvr to 0, 1 or 2 makes OnGUI flash the matching threat icon. Any other
 			// roll shows no icon until the next spawn.
 			texvr = nep1;
 			// The gap narrows as hits grow: 12 plus the hit count, capped at 40. With 0 hits the
 			// next wait is 2 to 18 seconds, with 28 or more it is 2 to 4.
-			int bbb =12+ pogodaks;
-			if (bbb>40)
-				bbb = 40;
+			int pace =12+ pogodaks;
+			if (pace>40)
+				pace = 40;
 			
-			vreran = Random.Range(2.0f,24.0f-bbb/2);
+			vreran = Random.Range(2.0f,24.0f-pace/2);
 		}
 		
 	}
@@ -243,7 +243,7 @@ public void OnGUI()
 		}
 
 	
-		if (tete==1)
+		if (showMedal==1)
 		GUI.DrawTexture(new Rect(Screen.width/2,Screen.height/4,Screen.height/2,Screen.height/2), medal);
 	
 	// While BlinkOn is 0 the icon is drawn and a new BlinkRoutine starts every GUI event, so
@@ -260,9 +260,9 @@ public void OnGUI()
 	
 	
 	
-	// On level 1 the intro images show for 4 seconds after the first GUI event. cc is what ends
-	// them.
-	if (LevelNumber==1 && cc==0) 
+	// On level 1 the intro images show for 4 seconds after the first GUI event. introDone is what
+	// ends them.
+	if (LevelNumber==1 && introDone==0) 
 		{
 		GUI.DrawTexture(new Rect(Screen.width/2,0,Screen.width/2,Screen.height), FlashTexture);
 		GUI.DrawTexture(new Rect(0,Screen.height/10,Screen.width/2,Screen.height/1.2f),bang);
@@ -274,7 +274,7 @@ public void OnGUI()
 IEnumerator ShowIntroFlash()
 	{
 	yield return new WaitForSeconds(4);
-		cc=1;
+		introDone=1;
 		
 		}
 /// <summary>
@@ -319,7 +319,7 @@ IEnumerator uspeh()
 		if (PlayerPrefs.GetInt("medalja")==1 && PlayerPrefs.GetInt("nivo1")+1==LevelNumber)
 			{
 				PlayerPrefs.SetInt("zlato", PlayerPrefs.GetInt("zlato")+1);
-				tete = 1;
+				showMedal = 1;
 			}
 			yield return new WaitForSeconds (2.5f);
 		// The win screen stays up for 3 seconds in total before the scene loads.
