@@ -26,29 +26,27 @@ public class stena : MonoBehaviour
 					Destroy(gameObject);
 			GameObject[] nep = GameObject.FindGameObjectsWithTag(nepr);
 			int i = 0;
-			GameObject[] temp_array = nep;
-			int temp_array_length = temp_array.Length;
-			while (i < temp_array_length)
+			int count = nep.Length;
+			while (i < count)
 			{
-				if (!((temp_array[i].transform.position - transform.position).magnitude >= razd))
+				if (!((nep[i].transform.position - transform.position).magnitude >= razd))
 					Destroy(gameObject);
 				i += 1;
 			}
 			GameObject[] nep1 = GameObject.FindGameObjectsWithTag(nepr1);
-			int i0 = 0;
-			GameObject[] temp_array0 = nep1;
-			int temp_array_length0 = temp_array0.Length;
-			while (i0 < temp_array_length0)
+			int j = 0;
+			int count1 = nep1.Length;
+			while (j < count1)
 			{
-				if (!((temp_array0[i0].transform.position - transform.position).magnitude >= razd))
+				if (!((nep1[j].transform.position - transform.position).magnitude >= razd))
 					Destroy(gameObject);
-				i0 += 1;
+				j += 1;
 			}
 		}
 		ActiveIndex = UnityEngine.Random.Range(0, sten.Length);
 		sten[ActiveIndex].gameObject.active = true;
-		float vr = UnityEngine.Random.Range((float)(max - 3f), max);
-		yield return new WaitForSeconds((float)vr);
+		float vr = UnityEngine.Random.Range(max - 3f, max);
+		yield return new WaitForSeconds(vr);
 		this.RiseFinished = 1;
 		Destroy(part);
 		Destroy(part1);
@@ -57,6 +55,6 @@ public class stena : MonoBehaviour
 	public virtual void Update()
 	{
 		if (this.RiseFinished == 0)
-			sten[ActiveIndex].Translate((float)0, (float)(RiseSpeed * Time.deltaTime), (float)0);
+			sten[ActiveIndex].Translate(0f, RiseSpeed * Time.deltaTime, 0f);
 	}
 }

@@ -16,8 +16,8 @@ public class stenapojav : MonoBehaviour
 	public virtual void Start()
 	{
 		LastSpawnTime = Time.time;
-		CurrentInterval = UnityEngine.Random.Range((float)(IntervalMax / 2), (float)IntervalMax);
-		CurrentOffset = UnityEngine.Random.Range((float)(OffsetRange - 8), (float)(OffsetRange + 8));
+		CurrentInterval = UnityEngine.Random.Range(IntervalMax / 2, IntervalMax);
+		CurrentOffset = UnityEngine.Random.Range(OffsetRange - 8, OffsetRange + 8);
 	}
 
 	public virtual void Update()
@@ -27,14 +27,12 @@ public class stenapojav : MonoBehaviour
 				if (!(LastSpawnTime + CurrentInterval >= Time.time))
 				{
 					LastSpawnTime = Time.time;
-					CurrentInterval = UnityEngine.Random.Range((float)(IntervalMax / 2), (float)IntervalMax);
-					CurrentOffset = UnityEngine.Random.Range((float)(OffsetRange - 8), (float)(OffsetRange + 8));
-					float float1 = CurrentOffset;
-					Vector3 vector = pojav.localPosition;
-					vector.z = float1;
-					Vector3 vector2 = vector;
-					pojav.localPosition = vector2;
-					Network.Instantiate(stena, new Vector3(pojav.position.x, (int)0, pojav.position.z), stena.transform.rotation, (int)5);
+					CurrentInterval = UnityEngine.Random.Range(IntervalMax / 2, IntervalMax);
+					CurrentOffset = UnityEngine.Random.Range(OffsetRange - 8, OffsetRange + 8);
+					Vector3 localPosition = pojav.localPosition;
+					localPosition.z = CurrentOffset;
+					pojav.localPosition = localPosition;
+					Network.Instantiate(stena, new Vector3(pojav.position.x, 0, pojav.position.z), stena.transform.rotation, 5);
 				}
 	}
 }

@@ -20,14 +20,12 @@ public class strelnos : MonoBehaviour
 		transform.LookAt(TargetCamera);
 		if (LastVisibleTime + 0.5f < Time.time || !((transform.position - TargetCamera.position).magnitude <= 150))
 		{
-			(
-			(MeshRenderer)plane.GetComponent<MeshRenderer>()).enabled = false;
+			plane.GetComponent<MeshRenderer>().enabled = false;
 			this.IsVisible = 0;
 		}
 		else
 		{
-			(
-			(MeshRenderer)plane.GetComponent<MeshRenderer>()).enabled = true;
+			plane.GetComponent<MeshRenderer>().enabled = true;
 			this.IsVisible = 1;
 		}
 		if (!(LastVisibleTime + 1 >= Time.time))
@@ -37,6 +35,6 @@ public class strelnos : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		if (this.IsVisible == 1)
-			GUI.DrawTexture(new Rect((int)0, (int)0, (float)Screen.width, (float)(Screen.height / 7)), IndicatorTexture);
+			GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height / 7), IndicatorTexture);
 	}
 }

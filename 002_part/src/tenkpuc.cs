@@ -15,20 +15,20 @@ public class tenkpuc : MonoBehaviour
 	public virtual void Update()
 	{
 		Transform target;
-		Vector3 vector = default(Vector3);
+		Vector3 offset = default(Vector3);
 		if (GameObject.FindWithTag("Enemy"))
 		{
 			target = GameObject.FindWithTag("Enemy").transform;
-			vector = transform.position - target.position;
+			offset = transform.position - target.position;
 		}
-		uda = preciznost / (vector.magnitude - 50);
+		uda = preciznost / (offset.magnitude - 50);
 	}
 
 	public virtual void bomba()
 	{
-		Vector3 position = UnityEngine.Random.onUnitSphere;
-		Vector3 position0 = transform.TransformPoint(Vector3.up * 1.5f) + position / uda;
+		Vector3 scatter = UnityEngine.Random.onUnitSphere;
+		Vector3 spawnPoint = transform.TransformPoint(Vector3.up * 1.5f) + scatter / uda;
 		Transform cl;
-		cl = (Transform)UnityEngine.Object.Instantiate(paljba, position0, Quaternion.identity);
+		cl = (Transform)UnityEngine.Object.Instantiate(paljba, spawnPoint, Quaternion.identity);
 	}
 }
