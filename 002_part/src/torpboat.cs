@@ -28,22 +28,21 @@ public class torpboat : MonoBehaviour
 			audioSource = GetComponent<AudioSource>();
 		LastLaunchTime = Time.time;
 		yield return null;
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1f);
 		GameObject[] cilji = GameObject.FindGameObjectsWithTag(tagnep);
 		int i = 0;
-		GameObject[] temp_array = cilji;
-		int temp_array_length = temp_array.Length;
-		while (i < temp_array_length)
+		int count = cilji.Length;
+		while (i < count)
 		{
-			if (((UnityEngine.Object)temp_array[i]).name == "metan")
-				Target = temp_array[i];
+			if (cilji[i].name == "metan")
+				Target = cilji[i];
 			i += 1;
 		}
 	}
 	
 	public virtual IEnumerator ResetAvoidance()
 	{
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3f);
 		Avoiding = 0;
 	}
 
@@ -53,60 +52,58 @@ public class torpboat : MonoBehaviour
 		{
 			GameObject[] kon = GameObject.FindGameObjectsWithTag(tagnep);
 			int i = 0;
-			GameObject[] temp_array = kon;
-			int temp_array_length = temp_array.Length;
-			while (i < temp_array_length)
+			int count = kon.Length;
+			while (i < count)
 			{
 				// The search ends only once the target named "metan" is found.
-				if (((UnityEngine.Object)temp_array[i]).name == "metan")
+				if (kon[i].name == "metan")
 				{
-					Target = temp_array[i];
+					Target = kon[i];
 					TargetsFound = 1;
 				}
 				i += 1;
 			}
 		}
-		transform.Translate((float)0, (float)0, (float)(Speed * Time.deltaTime));
+		transform.Translate(0f, 0f, Speed * Time.deltaTime);
 		RaycastHit hit = default(RaycastHit);
 		Vector3 forward = transform.TransformDirection(Vector3.forward);
-		if (Physics.Raycast(ProbePoint.position, forward, out hit, (float)skret))
+		if (Physics.Raycast(ProbePoint.position, forward, out hit, skret))
 		{
 			Avoiding = 1;
 			StartCoroutine(ResetAvoidance());
-			transform.Rotate((float)0, (float)(12 * Time.deltaTime), (float)0);
+			transform.Rotate(0f, 12 * Time.deltaTime, 0f);
 		}
 		if (Avoiding == 1)
-			transform.Rotate((float)0, (float)(12 * Time.deltaTime), (float)0);
+			transform.Rotate(0f, 12 * Time.deltaTime, 0f);
 		else
 		{
-			if ((UnityEngine.Object)Target != (UnityEngine.Object)null)
+			if (Target != null)
 				transform.LookAt(Target.transform);
 		}
 		if (GetComponent<NetworkView>().isMine)
-			if ((UnityEngine.Object)Target != (UnityEngine.Object)null)
+			if (Target != null)
 				if (!((Target.transform.position - transform.position).magnitude >= MaxRange))
 					if (!(LastLaunchTime + vreisp >= Time.time))
 						if (TorpedoCount < MaxTorpedoes)
 						{
 							LastLaunchTime = Time.time;
 							Transform cl;
-							cl = (Transform)(Transform)Network.Instantiate(torpedo, LaunchPoint.position, LaunchPoint.rotation, (int)3);
-							int j = UnityEngine.Random.Range((int)(-7), (int)7);
-							float x = cl.position.x + j;
+							cl = (Transform)Network.Instantiate(torpedo, LaunchPoint.position, LaunchPoint.rotation, 3);
+							int spread = UnityEngine.Random.Range(-7, 7);
+							float x = cl.position.x + spread;
 							Vector3 position = cl.position;
 							position.x = x;
-							Vector3 position1 = position;
-							cl.position = position1;
+							cl.position = position;
 							TorpedoCount++;
-							GetComponent<NetworkView>().RPC("daj", RPCMode.AllBuffered, new object[] { (object)TorpedoCount });
-							if ((UnityEngine.Object)impact != (UnityEngine.Object)null)
-								audioSource.PlayOneShot(impact, (float)0.9f);
+							GetComponent<NetworkView>().RPC("daj", RPCMode.AllBuffered, new object[] { TorpedoCount });
+							if (impact != null)
+								audioSource.PlayOneShot(impact, 0.9f);
 						}
 	}
 
 	[RPC]
-	public virtual void daj(int bbk)
+	public virtual void daj(int count)
 	{
-		TorpedoCount = (int)bbk;
+		TorpedoCount = count;
 	}
 }

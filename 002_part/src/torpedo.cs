@@ -45,18 +45,17 @@ public class torpedo : MonoBehaviour
 	{
 		GameObject[] tatak = GameObject.FindGameObjectsWithTag(SourceTag);
 		int i = 0;
-		GameObject[] temp_array = tatak;
-		int temp_array_length = temp_array.Length;
-		while (i < temp_array_length)
+		int count = tatak.Length;
+		while (i < count)
 		{
-			if (((UnityEngine.Object)temp_array[i]).name == "metan")
+			if (tatak[i].name == "metan")
 			{
-				targ = temp_array[i].transform;
+				targ = tatak[i].transform;
 				nosac = targ.parent;
 			}
 			if (PlayerPrefs.GetInt("botovi") == 1)
 				if (transform.tag == tagime)
-					((AudioSource)GetComponent<AudioSource>()).enabled = true;
+					GetComponent<AudioSource>().enabled = true;
 			i += 1;
 		}
 		if (PlayerPrefs.GetInt("avion") == AvionId)
@@ -66,10 +65,10 @@ public class torpedo : MonoBehaviour
 		}
 		MainCamera = GameObject.FindGameObjectWithTag("MainCamera");
 		CurrentHealth = zivot;
-		int rnd = UnityEngine.Random.Range((int)0, (int)1000);
+		int rnd = UnityEngine.Random.Range(0, 1000);
 		name = BaseName + rnd.ToString("f0");
-		GetComponent<NetworkView>().RPC("dam", RPCMode.OthersBuffered, new object[] { (object)((UnityEngine.Object)gameObject).name });
-		yield return new WaitForSeconds((float)5);
+		GetComponent<NetworkView>().RPC("dam", RPCMode.OthersBuffered, new object[] { gameObject.name });
+		yield return new WaitForSeconds(5f);
 		ArmingComplete = 1;
 	}
 
@@ -79,26 +78,24 @@ public class torpedo : MonoBehaviour
 		{
 			RaycastHit hit = default(RaycastHit);
 			Vector3 forward = transform.TransformDirection(Vector3.forward);
-			if (Physics.Raycast(transform.position, forward, out hit, (float)RaycastRange))
+			if (Physics.Raycast(transform.position, forward, out hit, RaycastRange))
 			{
 				Destroy(gameObject);
 				Transform cl;
 				cl = (Transform)UnityEngine.Object.Instantiate(raspad, transform.position, transform.rotation);
 				if (ExplosionSent == 0)
 				{
-					GetComponent<NetworkView>().RPC("dan", RPCMode.AllBuffered, new object[] { (object)((UnityEngine.Object)hit.transform).name, (object)damage });
+					GetComponent<NetworkView>().RPC("dan", RPCMode.AllBuffered, new object[] { hit.transform.name, damage });
 					ExplosionSent = 1;
 				}
-				Network.RemoveRPCs((NetworkViewID)GetComponent<NetworkView>().viewID);
+				Network.RemoveRPCs(GetComponent<NetworkView>().viewID);
 				Network.Destroy(gameObject);
 			}
-			transform.Translate((float)0, (float)0, (float)(Speed * Time.deltaTime));
+			transform.Translate(0f, 0f, Speed * Time.deltaTime);
 			transform.LookAt(targ);
-			float y = Depth;
 			Vector3 position = transform.position;
-			position.y = y;
-			Vector3 position0 = position;
-			transform.position = position0;
+			position.y = Depth;
+			transform.position = position;
 		}
 	}
 
@@ -110,37 +107,37 @@ public class torpedo : MonoBehaviour
 			Destroy(gameObject);
 			Transform cl;
 			cl = (Transform)UnityEngine.Object.Instantiate(raspad, transform.position, transform.rotation);
-			Network.RemoveRPCs((NetworkViewID)GetComponent<NetworkView>().viewID);
+			Network.RemoveRPCs(GetComponent<NetworkView>().viewID);
 			Network.Destroy(gameObject);
 		}
 	}
 
 	public virtual void OnGUI()
 	{
-		Vector3 vector = MainCamera.GetComponent<Camera>().WorldToScreenPoint(transform.position);
-		Vector3 forward = transform.position - MainCamera.transform.position;
-		float angle = Vector3.Angle(forward, MainCamera.transform.forward);
+		Vector3 screenPos = MainCamera.GetComponent<Camera>().WorldToScreenPoint(transform.position);
+		Vector3 fromCamera = transform.position - MainCamera.transform.position;
+		float angle = Vector3.Angle(fromCamera, MainCamera.transform.forward);
 		if (!(angle >= 50))
 			if (!((MainCamera.transform.position - transform.position).magnitude >= MaxDistance))
 			{
-				GUI.DrawTexture(new Rect(vector.x, 9.5f * Screen.height / 10 - vector.y, (float)(CurrentHealth * Screen.width / BarLength), (float)(Screen.height / 180)), texpoz);
-				GUI.DrawTexture(new Rect(vector.x, 9.5f * Screen.height / 10 - vector.y, (float)(zivot * Screen.width / BarLength), (float)(Screen.height / 180)), HealthBarFill);
+				GUI.DrawTexture(new Rect(screenPos.x, 9.5f * Screen.height / 10 - screenPos.y, CurrentHealth * Screen.width / BarLength, Screen.height / 180), texpoz);
+				GUI.DrawTexture(new Rect(screenPos.x, 9.5f * Screen.height / 10 - screenPos.y, zivot * Screen.width / BarLength, Screen.height / 180), HealthBarFill);
 			}
 	}
 
 	[RPC]
-	public virtual void dam(string amount)
+	public virtual void dam(string newName)
 	{
-		((UnityEngine.Object)gameObject).name = (string)amount;
-		((AudioSource)GetComponent<AudioSource>()).enabled = true;
+		gameObject.name = newName;
+		GetComponent<AudioSource>().enabled = true;
 	}
 
 	[RPC]
-	public virtual void dan(string amount, int damag)
+	public virtual void dan(string targetName, int damag)
 	{
-		GameObject go = GameObject.Find((string)amount);
+		GameObject go = GameObject.Find(targetName);
 		// A call replayed after the target is gone finds nothing to damage.
 		if (go)
-			go.SendMessage("OnDamager", (int)damag);
+			go.SendMessage("OnDamager", damag);
 	}
 }
