@@ -7,7 +7,7 @@ public class tragac : MonoBehaviour
 	public GameObject plejer;
 	public float damping = 6f;
 	private PerFrameRaycast raycast;
-	public Vector2 rotationSpeed = new Vector2((float)50, (float)25);
+	public Vector2 rotationSpeed = new Vector2(50, 25);
 	public Transform Target;
 
 	public virtual void Awake()
@@ -22,15 +22,15 @@ public class tragac : MonoBehaviour
 	public virtual void Update()
 	{
 		RaycastHit hit = raycast.GetHitInfo();
-		if ((UnityEngine.Object)hit.transform != (UnityEngine.Object)null)
+		if (hit.transform != null)
 		{
 			Health health = hit.transform.GetComponent<Health>();
-			if ((UnityEngine.Object)health != (UnityEngine.Object)null)
+			if (health != null)
 			{
 				Quaternion q = Quaternion.LookRotation(hit.transform.position - transform.position);
 				transform.rotation = Quaternion.Slerp(transform.rotation, q, Time.deltaTime * damping);
 				Transform cl;
-				cl = (Transform)(Transform)UnityEngine.Object.Instantiate(Target, hit.transform.position, hit.transform.rotation);
+				cl = (Transform)UnityEngine.Object.Instantiate(Target, hit.transform.position, hit.transform.rotation);
 			}
 		}
 	}

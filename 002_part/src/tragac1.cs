@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class tragac1 : MonoBehaviour
 {
-	public UnityEngine.RaycastHit HitInfo;
+	public RaycastHit HitInfo;
 	public LayerMask mask;
 	public float damping = 6f;
 
@@ -15,7 +15,7 @@ public class tragac1 : MonoBehaviour
 	public virtual void Update()
 	{
 		Vector3 forward = transform.TransformDirection(Vector3.forward);
-		if (Physics.Raycast(transform.position, forward, out HitInfo, (int)4477, mask.value))
+		if (Physics.Raycast(transform.position, forward, out HitInfo, 4477, mask.value))
 		{
 			Quaternion q = Quaternion.LookRotation(HitInfo.transform.position - transform.position);
 			transform.rotation = Quaternion.Slerp(transform.rotation, q, Time.deltaTime * damping);

@@ -51,7 +51,7 @@ public class zemljaclonoro : MonoBehaviour
         }
 
         this.SpinSpeed = UnityEngine.Random.Range(1f, 4f);
-        if (!(bool)this.FarTarget)
+        if (!this.FarTarget)
             this.FarTarget =
                 GameObject.FindGameObjectWithTag("udalj");
     }
@@ -69,7 +69,7 @@ public class zemljaclonoro : MonoBehaviour
         if (!(this.transform.position.y <= 8000))
             this.transform.Rotate(-10 * this.SpinSpeed * Time.deltaTime, 5 * 
                 this.SpinSpeed * Time.deltaTime, 0);
-        if (!(bool)this.FarTarget)
+        if (!this.FarTarget)
             return;
         if (!((this.transform.position - this.FarTarget.transform.position)
             .magnitude <= 18500))
