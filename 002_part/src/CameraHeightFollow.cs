@@ -1,24 +1,25 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class CameraHeightFollow : UnityEngine.MonoBehaviour
+public class CameraHeightFollow : MonoBehaviour
 {
     public float damping;
     
     public Joystick rotateJoystick;
     
-    public UnityEngine.Transform cameraTransform;
+    public Transform cameraTransform;
     
-    public UnityEngine.Vector2 rotationSpeed;
+    public Vector2 rotationSpeed;
     
     public float gore;
     
-    private float c;
+    private float heightStep;
     
     public CameraHeightFollow()
     {
         this.damping = 6f;
-        this.rotationSpeed = new UnityEngine.Vector2(50, 25);
+        this.rotationSpeed = new Vector2(50, 25);
         this.gore = 1.5f;
     }
     
@@ -28,12 +29,11 @@ public class CameraHeightFollow : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        UnityEngine.Vector2 vector;
-        vector = this.rotateJoystick.position;
-        vector.x = (vector.x * this.rotationSpeed.x);
-        vector.y = (vector.y * this.rotationSpeed.y);
-        vector = (vector * UnityEngine.Time.deltaTime);
-        this.c = UnityEngine.Mathf.Lerp(this.c, (this.gore * vector.y), (this.damping * UnityEngine.Time.deltaTime));
-        this.cameraTransform.Translate(0, this.c, 0);
+        Vector2 stick = this.rotateJoystick.position;
+        stick.x = stick.x * this.rotationSpeed.x;
+        stick.y = stick.y * this.rotationSpeed.y;
+        stick = stick * Time.deltaTime;
+        this.heightStep = Mathf.Lerp(this.heightStep, this.gore * stick.y, this.damping * Time.deltaTime);
+        this.cameraTransform.Translate(0, this.heightStep, 0);
     }
 }

@@ -1,16 +1,17 @@
 using System;
+using UnityEngine;
 [Serializable]
-public class CameraRotator : UnityEngine.MonoBehaviour
+public class CameraRotator : MonoBehaviour
 {
     public Joystick rotateJoystick;
     
-    public UnityEngine.Transform cameraTransform;
+    public Transform cameraTransform;
     
-    public UnityEngine.Vector2 rotationSpeed;
+    public Vector2 rotationSpeed;
     
     public CameraRotator()
     {
-        this.rotationSpeed = new UnityEngine.Vector2(50, 25);
+        this.rotationSpeed = new Vector2(50, 25);
     }
     
     public virtual void Start()
@@ -19,19 +20,17 @@ public class CameraRotator : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        float x;
-        UnityEngine.Vector2 vector;
-        x = (UnityEngine.Input.acceleration.y + 0.7f);
-        vector = this.rotateJoystick.position;
-        vector.x = (vector.x * this.rotationSpeed.x);
-        vector.y = (vector.y * this.rotationSpeed.y);
-        vector = (vector * UnityEngine.Time.deltaTime);
-        if (((x < -0.2f) || (x > 0.2f)))
+        float tilt = Input.acceleration.y + 0.7f;
+        Vector2 stick = this.rotateJoystick.position;
+        stick.x = stick.x * this.rotationSpeed.x;
+        stick.y = stick.y * this.rotationSpeed.y;
+        stick = stick * Time.deltaTime;
+        if (tilt < -0.2f || tilt > 0.2f)
         {
-            vector.x = 0;
-            vector.y = 0;
+            stick.x = 0;
+            stick.y = 0;
         }
-        this.cameraTransform.Rotate(0, vector.x, 0);
-        this.cameraTransform.Rotate(-vector.y, 0, 0);
+        this.cameraTransform.Rotate(0, stick.x, 0);
+        this.cameraTransform.Rotate(-stick.y, 0, 0);
     }
 }

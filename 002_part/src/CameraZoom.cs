@@ -1,29 +1,30 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class CameraZoom : UnityEngine.MonoBehaviour
+public class CameraZoom : MonoBehaviour
 {
     public float damping;
     
     public Joystick rotateJoystick;
     
-    public UnityEngine.Transform cameraTransform;
+    public Transform cameraTransform;
     
     public float napred;
     
-    public UnityEngine.Vector2 rotationSpeed;
+    public Vector2 rotationSpeed;
     
-    private float c;
+    private float forwardStep;
     
-    private float i;
+    private float flameStep;
     
-    public UnityEngine.Transform plamen;
+    public Transform plamen;
     
     public CameraZoom()
     {
         this.damping = 6f;
         this.napred = 9f;
-        this.rotationSpeed = new UnityEngine.Vector2(50, 25);
+        this.rotationSpeed = new Vector2(50, 25);
     }
     
     public virtual void Start()
@@ -32,21 +33,20 @@ public class CameraZoom : UnityEngine.MonoBehaviour
     
     public virtual void Update()
     {
-        UnityEngine.Vector2 vector;
-        vector = this.rotateJoystick.position;
-        vector.x = (vector.x * this.rotationSpeed.x);
-        vector.y = (vector.y * this.rotationSpeed.y);
-        vector = (vector * UnityEngine.Time.deltaTime);
-        this.c = UnityEngine.Mathf.Lerp(this.c, (this.napred * vector.y), (this.damping * UnityEngine.Time.deltaTime));
-        if ((this.c > 0))
+        Vector2 stick = this.rotateJoystick.position;
+        stick.x = stick.x * this.rotationSpeed.x;
+        stick.y = stick.y * this.rotationSpeed.y;
+        stick = stick * Time.deltaTime;
+        this.forwardStep = Mathf.Lerp(this.forwardStep, this.napred * stick.y, this.damping * Time.deltaTime);
+        if (this.forwardStep > 0)
         {
-            this.cameraTransform.Translate(0, 0, this.c);
+            this.cameraTransform.Translate(0, 0, this.forwardStep);
         }
-        if ((this.c < 0))
+        if (this.forwardStep < 0)
         {
-            this.cameraTransform.Translate(0, 0, (this.c * 0.1f));
+            this.cameraTransform.Translate(0, 0, this.forwardStep * 0.1f);
         }
-        this.i = this.c;
-        this.plamen.localScale = UnityEngine.Vector3.Scale(new UnityEngine.Vector3(1, 1, 1), new UnityEngine.Vector3(((0.2f * this.i) + 3), ((0.2f * this.i) + 3), ((0.9f * this.i) + 3)));
+        this.flameStep = this.forwardStep;
+        this.plamen.localScale = Vector3.Scale(new Vector3(1, 1, 1), new Vector3(0.2f * this.flameStep + 3, 0.2f * this.flameStep + 3, 0.9f * this.flameStep + 3));
     }
 }
