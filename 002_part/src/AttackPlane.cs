@@ -39,7 +39,7 @@ public class AttackPlane : MonoBehaviour
 
     public virtual IEnumerator Start()
     {
-        if (!(bool)this.FarTarget)
+        if (!this.FarTarget)
             this.FarTarget =
                 GameObject.FindGameObjectWithTag("udalj");
         yield return null;
@@ -70,7 +70,7 @@ public class AttackPlane : MonoBehaviour
                     this.transform.position, this.transform.rotation, 2);
             }
 
-            if (!(bool)this.FarTarget)
+            if (!this.FarTarget)
                 return;
             if (!((this.transform.position - this.FarTarget.transform.position)
                 .magnitude <= 18500))
@@ -79,7 +79,7 @@ public class AttackPlane : MonoBehaviour
                 if (!((this.transform.position - this.FarTarget.transform
                     .position).magnitude <= 20500))
                 {
-                    var raktt = (Transform)Network.Instantiate(this.raketa,
+                    Network.Instantiate(this.raketa,
                         this.MissileSpawnPoint.transform.position, this.transform.rotation, 2);
                     this.SendMessage("po");
                     this.launched = 1;

@@ -32,10 +32,10 @@ public class AutoFire1 : MonoBehaviour {
     public void Update() {
         // Retargets every frame to an object tagged trag. If none is found, Target keeps its last
         // value.
-        if ((GameObject.FindGameObjectWithTag(trag))) {
+        if (GameObject.FindGameObjectWithTag(trag)) {
             Target = GameObject.FindGameObjectWithTag(trag).transform;
         }
-        if ((Target)) {
+        if (Target) {
             // Inside MaxRange the turret lights svetl and fires. Beyond it, firing stops and any
             // audio is halted.
             if ((OwnTransform.position - Target.position).magnitude < MaxRange) {
