@@ -42,8 +42,6 @@ public class BotSpawner : MonoBehaviour
 	
 	void Update()
 	{
-		GameObject crush;
-		GameObject[] mok;
 		if (Network.connections.Length > 0)
 			Destroy(gameObject);
 		
@@ -52,8 +50,8 @@ public class BotSpawner : MonoBehaviour
 		
 		if (BotStage == 2)
 		{
-			crush = GameObject.FindGameObjectWithTag("bot");
-			if (!crush)
+			GameObject bot = GameObject.FindGameObjectWithTag("bot");
+			if (!bot)
 			{
 				StartCoroutine(RespawnBotRoutine());
 				BotStage = 3;
@@ -63,7 +61,7 @@ public class BotSpawner : MonoBehaviour
 		if (!(StartTime + 0.0059f >= Time.time) && Phase == 0)
 			Phase = 1;
 		
-		mok = GameObject.FindGameObjectsWithTag("mokro");
+		GameObject[] mok = GameObject.FindGameObjectsWithTag("mokro");
 		if (mok.Length == 2)
 		{
 			Handheld.StopActivityIndicator();
@@ -77,8 +75,8 @@ public class BotSpawner : MonoBehaviour
 		{
 			BotStage = 2;
 			
-			var random = UnityEngine.Random.Range(-1, 3);
-			PlayerPrefs.SetInt("botko", rank - random);
+			var rankOffset = UnityEngine.Random.Range(-1, 3);
+			PlayerPrefs.SetInt("botko", rank - rankOffset);
 			
 			var imenica = UnityEngine.Random.Range(0, 80);
 			PlayerPrefs.SetInt("imenica", imenica);
@@ -104,7 +102,7 @@ public class BotSpawner : MonoBehaviour
 		yield return new WaitForSeconds(0.02f);
 		spawbot.SendMessage("SpawnShips");
 		
-		var ko = (GameObject)Network.Instantiate(prot, SpawnPoint.position, SpawnPoint.rotation, 3);
+		Network.Instantiate(prot, SpawnPoint.position, SpawnPoint.rotation, 3);
 		if (rank < 6)
 			Network.Instantiate(nosaci[0], nosaci[0].position, nosaci[0].rotation, 7);
 		
@@ -124,7 +122,7 @@ public class BotSpawner : MonoBehaviour
 		var bo = GameObject.FindGameObjectWithTag("bot");
 		if (!bo)
 		{
-			var ko = Instantiate(prot, SpawnPoint.position, SpawnPoint.rotation);
+			Instantiate(prot, SpawnPoint.position, SpawnPoint.rotation);
 		}
 		
 		yield return new WaitForSeconds(1);

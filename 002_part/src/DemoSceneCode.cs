@@ -11,14 +11,14 @@ public class DemoSceneCode : MonoBehaviour
 
     public virtual void Start()
     {
-        var c = Instantiate(Effect[i], new Vector3(0,0,0), Quaternion.identity);
+        Instantiate(Effect[i], Vector3.zero, Quaternion.identity);
     }
 
     public virtual void Update()
     {
         // i must already be within 0..9 (as an inspector value too), since it indexes EffectName
         // here; Effect slots from 10 upward are never reached.
-        Text1.text = ((i + 1) + ":" + EffectName[i]);
+        Text1.text = (i + 1) + ":" + EffectName[i];
         if (Input.GetKeyDown(KeyCode.Z)) {
             // Z steps back with 0 wrapping to 9, and X steps forward with 9 wrapping to 0, so
             // exactly ten effects cycle.
@@ -28,7 +28,7 @@ public class DemoSceneCode : MonoBehaviour
             else {
                 i--;
             }
-            var c = Instantiate(Effect[i], new Vector3(0,0,0), Quaternion.identity);
+            Instantiate(Effect[i], Vector3.zero, Quaternion.identity);
         }
         if (Input.GetKeyDown(KeyCode.X)) {
             if (i < 9) {
@@ -37,10 +37,10 @@ public class DemoSceneCode : MonoBehaviour
             else {
                 i = 0;
             }
-            var d = Instantiate(Effect[i], new Vector3(0,0,0), Quaternion.identity);
+            Instantiate(Effect[i], Vector3.zero, Quaternion.identity);
         }
         if (Input.GetKeyDown(KeyCode.C)) {
-            var f = Instantiate(Effect[i], new Vector3(0,0,0), Quaternion.identity);
+            Instantiate(Effect[i], Vector3.zero, Quaternion.identity);
         }
     }
 }
