@@ -23,11 +23,11 @@ public class CarNetworkInit : MonoBehaviour {
     public virtual IEnumerator  Start (){
      if (GetComponent<NetworkView>().isMine){
 				AirplaneIndex=PlayerPrefs.GetInt("avion");
-int yyy = PlayerPrefs.GetInt("avprv");
+int planeSlot = PlayerPrefs.GetInt("avprv");
 string brparse=PlayerPrefs.GetString("brparse");
                 // brparse holds two-digit codes. For example, "1214" with avprv 1 takes "14" and
                 // gives 4. An empty string gives 7.
-                AirplaneChoice = brparse== string.Empty ? 7 : int.Parse(brparse.Substring(2*yyy,2))-10;
+                AirplaneChoice = brparse== string.Empty ? 7 : int.Parse(brparse.Substring(2*planeSlot,2))-10;
                nisan.SetActive(true);
           // The wait comes before the buffered RPCs go out.
           yield return new WaitForSeconds ( 3) ;

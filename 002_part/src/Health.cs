@@ -84,15 +84,14 @@ public class Health : MonoBehaviour
 		if(GetComponent<NetworkView>().isMine)	{
 			MainCamera=GameObject.FindGameObjectWithTag("MainCamera");
 			if(PlayerPrefs.GetInt("avion")==avv) HealthBarTexture=texpl;
-			int ama;
-			ama=PlayerPrefs.GetInt("avprv");
+			int planeSlot=PlayerPrefs.GetInt("avprv");
 			float[] heltovi=new float[]{125.1f, 130.1f, 90.1f, 140.1f, 150.1f, 130.1f, 170.1f, 180.1f, 150.1f, 190.1f, 200.1f, 210.1f};
 			int avka = 0;
 			brparse=PlayerPrefs.GetString("brparse");
 			if(brparse!=string.Empty){
-			// Each model takes two digits in brparse. The pair at 2*ama, minus 10, indexes
+			// Each model takes two digits in brparse. The pair at 2*planeSlot, minus 10, indexes
 			// heltovi, so "13" gives 140.1. Pairs must lie from 10 to 21.
-			avka=int.Parse(brparse.Substring(2*ama,2))-10;
+			avka=int.Parse(brparse.Substring(2*planeSlot,2))-10;
 			health=heltovi[avka];
 			}
 			else health=180;
@@ -125,8 +124,7 @@ public class Health : MonoBehaviour
 	}
 	
 	public void OnDamag(float amount) {
-		bool t=true;
-		if(getUserInput==t)
+		if(getUserInput)
 		health=amount;
 		}
 		//Health apply local
