@@ -8,12 +8,8 @@ public class CarSpawnPrefab : MonoBehaviour
 
     public virtual void OnNetworkLoadedLevel()
     {
-        var vector3 = default(Vector3);
-        vector3.x = 0;
-        vector3.y = 0;
-        vector3.z = 0;
         // Each machine spawns its own car at the origin in group 0, with this object's rotation.
-        Network.Instantiate(playerPrefab, vector3, transform.rotation, 0);
+        Network.Instantiate(playerPrefab, Vector3.zero, transform.rotation, 0);
     }
 
     public virtual void OnPlayerDisconnected(UnityEngine.NetworkPlayer player)

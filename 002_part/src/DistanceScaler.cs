@@ -24,8 +24,8 @@ public class DistanceScaler : MonoBehaviour
 
     public virtual void Update()
     {
-        float magni = default(float);
-        if ((bool)this.soldier)
+        float magni = 0f;
+        if (this.soldier)
             magni = (this.transform.position - this.soldier.position).magnitude + this.ScaleOffset;
         this.transform.localScale = Vector3.Scale(new Vector3(1, 1, 1), 
             new Vector3(this.ScaleFactor * magni, this.ScaleFactor * magni, this.ScaleFactor * magni));

@@ -12,7 +12,7 @@ public class ExplosionCleanup : MonoBehaviour {
 public virtual IEnumerator  Start (){
      yield return new WaitForSeconds ( vreme) ;
 Network.RemoveRPCs(GetComponent<NetworkView>().viewID);  
-   Network.Destroy(((NetworkView)((NetworkView)GetComponent(typeof(NetworkView)))).viewID);
+   Network.Destroy(((NetworkView)GetComponent(typeof(NetworkView))).viewID);
 }
 
 	
