@@ -30,7 +30,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 
 	private string serverName = string.Empty;
 
-	private Vector2 scrollPosition = new Vector2(0, 0);
+	private Vector2 scrollPosition = Vector2.zero;
 
 	private bool passwordView = false;
 
@@ -131,7 +131,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 		{
 			// A UnityEngine.Object converts to false when unassigned or destroyed, so the default
 			// skin stays otherwise.
-			if (((bool)gSkin))
+			if (gSkin)
 			{
 				GUI.skin = gSkin;
 			}
@@ -415,7 +415,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.2f, Screen.width, Screen.height * 0.1f), "Players: " + connectionEl.connectedPlayers + "/" + connectionEl.playerLimit);
 		// Only the first advertised address is shown.
 		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.33f, Screen.width, Screen.height * 0.1f), "Server IP: " + connectionEl.ip[0] + ":" + connectionEl.port);
-		object passwordText = null;
+		string passwordText = null;
 		if (connectionEl.passwordProtected)
 		{
 			passwordText = "Yes";
@@ -425,7 +425,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 			passwordText = "No";
 		}
 		GUI.Label(new Rect(Screen.width * 0.03f, Screen.height * 0.46f, Screen.width, Screen.height * 0.1f), "Is Password Protected: " + passwordText);
-		object gameMode = null;
+		string gameMode = null;
 		if (connectionEl.comment == "1")
 		{
 			gameMode = "Destroy base";
@@ -473,37 +473,31 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 		scrollPosition = GUILayout.BeginScrollView(scrollPosition, new GUILayoutOption[]{GUILayout.Width(Screen.width * 0.73f), GUILayout.Height(Screen.height)});
 		GUILayout.BeginVertical();
 		{
-			HostData[] data1 = data;
-			for (int i = 0; i < data1.Length; i++)
+			for (int i = 0; i < data.Length; i++)
 			{
 				Debug.Log("loaded server list");
 				GUILayout.BeginHorizontal();
-				HostData element = data1[i];
-				string hostInfo;
+				HostData element = data[i];
 				// For example, 3 connected of 10 shows "3/10".
-				hostInfo = element.connectedPlayers + "/" + element.playerLimit;
-				HostData element0 = element;
-				GUILayout.Label(element0.gameName);
+				string playerCount = element.connectedPlayers + "/" + element.playerLimit;
+				GUILayout.Label(element.gameName);
 				GUILayout.Space(Screen.height * 0.05f);
-				GUILayout.Label(hostInfo);
+				GUILayout.Label(playerCount);
 				GUILayout.Space(Screen.height * 0.05f);
-				string hostInfo1;
-				hostInfo1 = string.Empty;
-				string separator;
-				separator = string.Empty;
+				string addresses = string.Empty;
+				string separator = string.Empty;
 				{
-					int i1 = 0;
-					int i2 = element0.ip.Length;
-					while (i1 < i2)
+					int ipIndex = 0;
+					int ipCount = element.ip.Length;
+					while (ipIndex < ipCount)
 					{
-						string address = element0.ip[i1];
-						element0.ip[i1] = address;
-						hostInfo1 = hostInfo1 + separator + address + ":" + element0.port;
+						string address = element.ip[ipIndex];
+						addresses = addresses + separator + address + ":" + element.port;
 						separator = "; ";
-						++i1;
+						++ipIndex;
 					}
 				}
-				GUILayout.Label(hostInfo1);
+				GUILayout.Label(addresses);
 				GUILayout.Space(Screen.height * 0.05f);
 				GUILayout.FlexibleSpace();
 				if (GUILayout.Button("Connect"))
@@ -511,15 +505,15 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 					// Closes any open prompt first, so clicking a host that needs no password also
 					// dismisses a prompt left from another host.
 					hidePassword();
-					if (element0.passwordProtected)
+					if (element.passwordProtected)
 					{
 						showPassword();
 						// connectionEl is the target used later by the password window's Connect.
-						connectionEl = element0;
+						connectionEl = element;
 					}
 					else
 					{
-						Network.Connect(element0);
+						Network.Connect(element);
 					}
 				}
 				if (GUILayout.Button("+"))
@@ -527,7 +521,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
 					displayInfo();
 					// The info window reads connectionEl, and this is the only place that sets it
 					// before that window is shown.
-					connectionEl = element0;
+					connectionEl = element;
 				}
 				GUILayout.EndHorizontal();
 				GUILayout.Space(Screen.height * 0.05f);
@@ -572,7 +566,7 @@ public class ConnectGuiMasterServer1 : MonoBehaviour
  	public virtual void OnConnectedToServer()
 	{
 		{
-			GameObject[] gameObjects = (GameObject[])(FindObjectsOfType(typeof(GameObject)));
+			GameObject[] gameObjects = (GameObject[])FindObjectsOfType(typeof(GameObject));
 			for (int i = 0; i < gameObjects.Length; i++)
 			{
 				// DontRequireReceiver keeps objects without an OnNetworkLoadedLevel handler from
