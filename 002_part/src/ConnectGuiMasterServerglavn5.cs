@@ -70,10 +70,10 @@ public class ConnectGuiMasterServerglavn5 : MonoBehaviour{
 	// coroutine continue after the new scene starts.
 	DontDestroyOnLoad(this);
 	//Gui: Finestra Server
-	windowRect= new Rect((Screen.width+Screen.width/3.7F), (10*Screen.height/12), (Screen.width/4), Screen.height/5);
+	windowRect= new Rect(Screen.width+Screen.width/3.7F, 10*Screen.height/12, Screen.width/4, Screen.height/5);
 
 	//Gui: Finestra Server e disponibili.
-	serverListRect= new Rect((Screen.width/15), (Screen.height/8), (Screen.width-Screen.width/4), ((Screen.height/1.6F)));
+	serverListRect= new Rect(Screen.width/15, Screen.height/8, Screen.width-Screen.width/4, Screen.height/1.6F);
 	//NAT
 	connectionTestResult= Network.TestConnection();
 	//NAT
@@ -85,7 +85,7 @@ public class ConnectGuiMasterServerglavn5 : MonoBehaviour{
 	PlayerPrefs.SetInt("poklon",0);
 	yield return new WaitForSeconds(0.3F);
 	mama= 1;
-	yield return new WaitForSeconds((float)7);
+	yield return new WaitForSeconds(7);
 	if(testiranje<10)testiranje= PlayerPrefs.GetInt("testiranje");
     }
     //NAT
@@ -127,18 +127,16 @@ public class ConnectGuiMasterServerglavn5 : MonoBehaviour{
 	if(this.GameState== 0 && ControlsHidden== 0){
 	    windowRect= GUILayout.Window(0, (Rect) windowRect, MakeWindow, "Server Controls");
 	    //CLIENT AUTOMATIC BEGINING
-	    if(Network.peerType== NetworkPeerType.Disconnected && (MasterServer.PollHostList() as HostData[]).Length> 0){
+	    if(Network.peerType== NetworkPeerType.Disconnected && MasterServer.PollHostList().Length> 0){
 		HostData[] data= MasterServer.PollHostList();
-		int i= 0;
-		for(int j= 0; j< ((Array) data).Length; j++){
-		    var type= data[j].comment;
+		for(int j= 0; j< data.Length; j++){
 		    if(data[j].connectedPlayers<2){	
 			// Any listed host with fewer than 2 players hides the host-a-match button below, so
 			// the player joins instead of hosting.
 			MultiplayerJoined= 1;
 			// mama is set 0.3 s after Start and testing after the first TestConnection call; until
 			// then this button is not drawn.
-			if((mama== 1) && (testing== 1) && (GUI.Button(new Rect((2*Screen.width/3 + Screen.width/32), ((7.5F*Screen.height/9)), (Screen.width/3.5F), Screen.height/9), "Multiplayer"))){
+			if((mama== 1) && (testing== 1) && (GUI.Button(new Rect(2*Screen.width/3 + Screen.width/32, 7.5F*Screen.height/9, Screen.width/3.5F, Screen.height/9), "Multiplayer"))){
 			    Network.Connect( data[j]);
 			    PlayerPrefs.SetInt("avion",1);
 			    PlayerPrefs.SetInt("singl",0);
@@ -150,7 +148,7 @@ public class ConnectGuiMasterServerglavn5 : MonoBehaviour{
 	    }
 	    // testiranje equal to 1 starts single player without a tap. Start reads it from
 	    // PlayerPrefs after 7.3 s, only if it is below 10.
-	    if(GUI.Button(new Rect((2*Screen.width/3 + Screen.width/32), ((7.5F*Screen.height/9 - Screen.height/6)), (Screen.width/3.5F), Screen.height/9), "SinglePlayer")|| testiranje==1){
+	    if(GUI.Button(new Rect(2*Screen.width/3 + Screen.width/32, 7.5F*Screen.height/9 - Screen.height/6, Screen.width/3.5F, Screen.height/9), "SinglePlayer")|| testiranje==1){
 		var type= UnityEngine.Random.Range(0, 2);
 		PlayerPrefs.SetInt("avion",1);
 		PlayerPrefs.SetInt("singl",1);
@@ -159,19 +157,19 @@ public class ConnectGuiMasterServerglavn5 : MonoBehaviour{
 		// Random.Range excludes the int maximum, giving 0..9999999. Registering under this type
 		// instead of gameName keeps the single-player host out of other players' host lists.
 		var randomm= UnityEngine.Random.Range(0, 10000000).ToString("f0");
-		      float sddd= UnityEngine.Random.Range(0.0F, 3.0F);
-		      // sddd is in [0,3]: up to 1 gives 0, above 1 and up to 2 gives 1, above 2 gives 2
+		      float roll= UnityEngine.Random.Range(0.0F, 3.0F);
+		      // roll is in [0,3]: up to 1 gives 0, above 1 and up to 2 gives 1, above 2 gives 2
 		      // (1.5 gives 1, 2.7 gives 2). Both level and imelevel need at least three entries.
 		      int nivooo= 0;
-		      if ((sddd <= 1) == true)
+		      if (roll <= 1)
 		      {
 		      nivooo= 0;
 		      }
-		      if ((sddd <= 1) == false && (sddd > 2) == false)
+		      if (!(roll <= 1) && !(roll > 2))
 		      {
 		      nivooo= 1;
 		      }
-		      if(sddd > 2)
+		      if(roll > 2)
 		      {
 		      nivooo= 2;
 		      }
@@ -198,23 +196,23 @@ public class ConnectGuiMasterServerglavn5 : MonoBehaviour{
 		GetComponent<NetworkView>().RPC("LoadLevel", RPCMode.AllBuffered, levela, GameState);
 		Handheld.StartActivityIndicator();
 	    }
-	    if(MultiplayerJoined==0 && PlayerPrefs.GetInt("varanje")>= (-2) && mama== 1 && GUI.Button(new Rect((2*Screen.width/3 + Screen.width/32), ((7.5F*Screen.height/9)), (Screen.width/3.5F), Screen.height/9), "Multiplayer")){
+	    if(MultiplayerJoined==0 && PlayerPrefs.GetInt("varanje")>= (-2) && mama== 1 && GUI.Button(new Rect(2*Screen.width/3 + Screen.width/32, 7.5F*Screen.height/9, Screen.width/3.5F, Screen.height/9), "Multiplayer")){
 		MultiplayerJoined= 1;
 		PlayerPrefs.SetInt("avion",0);
 		PlayerPrefs.SetInt("singl",0);
 		this.GameState= 1;
 		lolo= 1;
-		      float sddd= UnityEngine.Random.Range(0.0F, 3.0F);
+		      float roll= UnityEngine.Random.Range(0.0F, 3.0F);
 		      int nivooo= 0;
-		      if ((sddd <= 1) == true)
+		      if (roll <= 1)
 		      {
 		      nivooo= 0;
 		      }
-		      if ((sddd <= 1) == false && (sddd > 2) == false)
+		      if (!(roll <= 1) && !(roll > 2))
 		      {
 		      nivooo= 1;
 		      }
-		      if(sddd > 2)
+		      if(roll > 2)
 		      {
 		      nivooo= 2;
 		      }

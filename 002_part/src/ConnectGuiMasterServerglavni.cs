@@ -68,7 +68,7 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
         UnityEngine.Object.DontDestroyOnLoad(this);
         // The Rect is boxed into an object field and unboxed when drawn. At 1280x720 it is (85,
         // 90, 960, 450); width/15 uses integer division.
-        this.serverListRect = new Rect((float)(Screen.width / 15), (float)(Screen.height / 8), (float)(Screen.width - (Screen.width / 4)), ((float)Screen.height) / 1.6f);
+        this.serverListRect = new Rect(Screen.width / 15, Screen.height / 8, Screen.width - Screen.width / 4, Screen.height / 1.6f);
         // The first result is often Undetermined; TestConnection must be called again until
         // doneTesting is true.
         this.connectionTestResult = Network.TestConnection();
@@ -86,7 +86,7 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
     public virtual void Start()
     {
         // The integer Range excludes its maximum, so ranvre is 8 to 32.
-        this.ranvre = UnityEngine.Random.Range(8, 0x21);
+        this.ranvre = UnityEngine.Random.Range(8, 33);
         PlayerPrefs.SetInt("vreme", 0);
         PlayerPrefs.SetInt("poklon", 0);
         this.rank = PlayerPrefs.GetInt("rank");
@@ -111,14 +111,14 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
         {
             GUI.skin = gSkin;
         }
-        GUIStyle gUIStyle = new GUIStyle();
+        GUIStyle backdropStyle = new GUIStyle();
         // The backdrop style applies only in the lobby; after a level starts, the full-screen
         // label draws with an empty style.
         if (LevelPrefix == 0)
         {
-            gUIStyle.normal.background = backdrop;
+            backdropStyle.normal.background = backdrop;
         }
-        GUI.Label(new Rect(0f, 0f, Screen.width, Screen.height), string.Empty, gUIStyle);
+        GUI.Label(new Rect(0f, 0f, Screen.width, Screen.height), string.Empty, backdropStyle);
         // Font sizes follow the screen height. At 720 pixels the button font is 36 and labels are
         // 30.
         gSkin.textField.fontSize = Screen.height / 25;
@@ -154,9 +154,9 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
         PlayerPrefs.SetInt("singl", 0);
         // brter comes from the "nebo" preference (LevelSelect's map) and must be a valid index into level.
         this.levela = level[brter];
-        string text = PlayerPrefs.GetString("ime") + " game";
+        string serverName = PlayerPrefs.GetString("ime") + " game";
         this.koment = (rank + 11).ToString("f0") + PlayerPrefs.GetString("ime");
-        this.serv = text;
+        this.serv = serverName;
         PlayerPrefs.SetInt("multip", 1);
         // The server accepts at most 2 connections, matching the fewer-than-two filter in the
         // client list.
@@ -303,37 +303,37 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
         GUI.skin = gSkin;
         gSkin.label.fontSize = Screen.height / 26;
         gSkin.button.fontSize = Screen.height / 26;
-        HostData[] array = MasterServer.PollHostList();
-        for (int i = 0; i < array.Length; i++)
+        HostData[] hosts = MasterServer.PollHostList();
+        for (int i = 0; i < hosts.Length; i++)
         {
             GUILayout.BeginHorizontal();
-            string comment = array[i].comment;
+            string comment = hosts[i].comment;
             // The first two characters of the comment carry the host's rank plus 11, as written
             // when hosting; a comment shorter than two characters throws here. A rank of 89 or
             // more gives three digits, and only the first two are read.
-            int num = int.Parse(comment.Substring(0, 2));
+            int rankCode = int.Parse(comment.Substring(0, 2));
             // Only hosts reporting fewer than two connected players get a label and a Connect
             // button; full games leave an empty row.
-            if (array[i].connectedPlayers < 2)
+            if (hosts[i].connectedPlayers < 2)
             {
                 GUILayout.Space(5);
                 // Drops the two rank digits and shows the rest of the comment.
-                string text3 = comment.Substring(2, comment.Length - 2);
+                string hostLabel = comment.Substring(2, comment.Length - 2);
                 GUILayout.Space(5);
-                GUILayout.Label(text3);
+                GUILayout.Label(hostLabel);
                 GUILayout.Space(5);
                 GUILayout.Space(5);
                 GUILayout.FlexibleSpace();
                 if (GUILayout.Button("Connect"))
                 {
-                    Network.Connect(array[i]);
+                    Network.Connect(hosts[i]);
                     ConnectionStarted = 1;
                     this.LevelPrefix = 1;
                     PlayerPrefs.SetInt("avion", 1);
                     PlayerPrefs.SetInt("singl", 0);
                     // The stored value is the parsed prefix minus 10. A host of rank 5 advertises
                     // "16", and 6 is stored here.
-                    PlayerPrefs.SetInt("protivnik", num - 10);
+                    PlayerPrefs.SetInt("protivnik", rankCode - 10);
                 }
             }
             GUILayout.EndHorizontal();
@@ -342,10 +342,10 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
 
     public virtual void OnConnectedToServer()
     {
-        GameObject[] array = (GameObject[])(object)UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
-        for (int i = 0;i < array.Length; i++)
+        GameObject[] gameObjects = (GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
+        for (int i = 0; i < gameObjects.Length; i++)
         {
-            array[i].SendMessage("OnNetworkLoadedLevel", SendMessageOptions.DontRequireReceiver);
+            gameObjects[i].SendMessage("OnNetworkLoadedLevel", SendMessageOptions.DontRequireReceiver);
         }
         PlayerPrefs.SetInt("multip", 1);
     }
@@ -365,10 +365,10 @@ public class ConnectGuiMasterServerglavni : MonoBehaviour
         yield return null;
         Network.isMessageQueueRunning = true;
         Network.SetSendingEnabled(0, true);
-        GameObject[] array = (GameObject[])(object)UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
-        for (int i = 0;i < array.Length; i++)
+        GameObject[] gameObjects = (GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(GameObject));
+        for (int i = 0; i < gameObjects.Length; i++)
         {
-            array[i].SendMessage("OnNetworkLoadedLevel", SendMessageOptions.DontRequireReceiver);
+            gameObjects[i].SendMessage("OnNetworkLoadedLevel", SendMessageOptions.DontRequireReceiver);
         }
     }
 }
