@@ -24,14 +24,14 @@ public class StartMenuGUI7 : MonoBehaviour
 	/// </summary>
 	public System.Collections.IEnumerator Start()
 	{
-		yield return new WaitForSeconds((3));
+		yield return new WaitForSeconds(3);
 		Application.LoadLevel("pocetak");
 	}
 	
 	public virtual void OnGUI()
 	{
-		GUIStyle c = new GUIStyle();
-		c.normal.background = backdrop;
-		GUI.Label(new Rect((0), (0), (Screen.width), (Screen.height)), string.Empty, c);
+		GUIStyle background = new GUIStyle();
+		background.normal.background = backdrop;
+		GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Empty, background);
 	}
 }

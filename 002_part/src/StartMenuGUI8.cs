@@ -15,12 +15,12 @@ public class StartMenuGUI8 : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		PlayerPrefs.SetInt("singl", (0));
+		PlayerPrefs.SetInt("singl", 0);
 	}
 	
 	public virtual void OnGUI()
 	{
-		if (((bool)(UnityEngine.Object)gSkin))
+		if (gSkin)
 		{
 			GUI.skin = gSkin;
 		}
@@ -28,37 +28,31 @@ public class StartMenuGUI8 : MonoBehaviour
 		{
 			Debug.Log("StartMenuGUI: GUI Skin object missing!");
 		}
-		GUIStyle c = new GUIStyle();
-		c.normal.background = backdrop;
-		GUI.Label(new Rect((0), (0), (Screen.width), (Screen.height)), string.Empty, c);
-		bool f;
-		f = (Application.platform == RuntimePlatform.OSXWebPlayer);
-		if ((f == false))
+		GUIStyle background = new GUIStyle();
+		background.normal.background = backdrop;
+		GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Empty, background);
+		if (!(Application.platform == RuntimePlatform.OSXWebPlayer || Application.platform == RuntimePlatform.WindowsWebPlayer))
 		{
-			f = (Application.platform == RuntimePlatform.WindowsWebPlayer);
-		}
-		if ((f == false))
-		{
-			if (GUI.Button(new Rect((Screen.width / 8), 2.200000f * Screen.height / 7, Screen.width / 4.500000f, (Screen.height / 8)), "PLAY"))
+			if (GUI.Button(new Rect(Screen.width / 8, 2.2f * Screen.height / 7, Screen.width / 4.5f, Screen.height / 8), "PLAY"))
 			{
 				// Setting isLoading after LoadLevel still works because the scene switch happens
 				// after this frame, so "Loading..." shows meanwhile.
 				Application.LoadLevel("loader");
 				isLoading = true;
 			}
-			if (GUI.Button(new Rect((Screen.width / 8), 3.400000f * Screen.height / 7, Screen.width / 4.500000f, (Screen.height / 8)), "SHOP"))
+			if (GUI.Button(new Rect(Screen.width / 8, 3.4f * Screen.height / 7, Screen.width / 4.5f, Screen.height / 8), "SHOP"))
 			{
 				Application.LoadLevel("rprodavnica");
 				isLoading = true;
 			}
-			if (GUI.Button(new Rect((Screen.width / 8), 4.600000f * Screen.height / 7, Screen.width / 4.500000f, (Screen.height / 8)), "TUTORIAL"))
+			if (GUI.Button(new Rect(Screen.width / 8, 4.6f * Screen.height / 7, Screen.width / 4.5f, Screen.height / 8), "TUTORIAL"))
 			{
 				Application.LoadLevel("tutorial");
 				isLoading = true;
 			}
 			if (isLoading)
 			{
-				GUI.Label(new Rect((Screen.width / 2 - 110), (Screen.height / 2 - 60), (400), (70)), "Loading...", "mainMenuTitle");
+				GUI.Label(new Rect(Screen.width / 2 - 110, Screen.height / 2 - 60, 400, 70), "Loading...", "mainMenuTitle");
 			}
 		}
 	}

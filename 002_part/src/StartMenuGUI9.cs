@@ -16,7 +16,7 @@ public class StartMenuGUI9 : MonoBehaviour
 	/// </summary>
 	public System.Collections.IEnumerator Start()
 	{
-		yield return new WaitForSeconds((2));
+		yield return new WaitForSeconds(2);
 		Network.Destroy(gameObject);
 		Network.Disconnect();
 		MasterServer.UnregisterHost();
@@ -24,7 +24,7 @@ public class StartMenuGUI9 : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		if (((bool)(UnityEngine.Object)gSkin))
+		if (gSkin)
 		{
 			GUI.skin = gSkin;
 		}
@@ -32,25 +32,19 @@ public class StartMenuGUI9 : MonoBehaviour
 		{
 			Debug.Log("StartMenuGUI: GUI Skin object missing!");
 		}
-		GUIStyle c = new GUIStyle();
-		c.normal.background = backdrop;
-		GUI.Label(new Rect((0), (0), (Screen.width), (Screen.height)), string.Empty, c);
-		bool f;
-		f = (Application.platform == RuntimePlatform.OSXWebPlayer);
-		if ((f == false))
+		GUIStyle background = new GUIStyle();
+		background.normal.background = backdrop;
+		GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Empty, background);
+		if (!(Application.platform == RuntimePlatform.OSXWebPlayer || Application.platform == RuntimePlatform.WindowsWebPlayer))
 		{
-			f = (Application.platform == RuntimePlatform.WindowsWebPlayer);
-		}
-		if ((f == false))
-		{
-			if (GUI.Button(new Rect(Screen.width - 1.200000f * Screen.width / 4.500000f, Screen.height - Screen.height / 5.500000f, (Screen.width / 4), (Screen.height / 7)), "PLAY AGAIN"))
+			if (GUI.Button(new Rect(Screen.width - 1.2f * Screen.width / 4.5f, Screen.height - Screen.height / 5.5f, Screen.width / 4, Screen.height / 7), "PLAY AGAIN"))
 			{
 				Application.LoadLevel("meni");
 				isLoading = true;
 			}
 			if (isLoading)
 			{
-				GUI.Label(new Rect((Screen.width / 2 - 110), (Screen.height / 2 - 60), (400), (70)), "Loading...");
+				GUI.Label(new Rect(Screen.width / 2 - 110, Screen.height / 2 - 60, 400, 70), "Loading...");
 			}
 		}
 	}
