@@ -23,7 +23,7 @@ public class StartMenuGUI4 : MonoBehaviour
 	/// </summary>
 	public virtual void Start()
 	{
-		if ((PlayerPrefs.GetInt("avion") > 0))
+		if (PlayerPrefs.GetInt("avion") > 0)
 		{
 			this.PlaneIndex = 0;
 		}
@@ -31,7 +31,7 @@ public class StartMenuGUI4 : MonoBehaviour
 		{
 			this.PlaneIndex = 1;
 		}
-		if ((this.PlaneIndex == 0))
+		if (this.PlaneIndex == 0)
 		{
 			CockpitCamera.active = true;
 		}
@@ -53,7 +53,7 @@ public class StartMenuGUI4 : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		if (((bool)(UnityEngine.Object)gSkin))
+		if (gSkin)
 		{
 			GUI.skin = gSkin;
 		}
@@ -61,10 +61,10 @@ public class StartMenuGUI4 : MonoBehaviour
 		{
 			Debug.Log("StartMenuGUI: GUI Skin object missing!");
 		}
-		GUIStyle c = new GUIStyle();
-		c.normal.background = backdrop;
-		GUI.Label(new Rect((0), (0), (Screen.width), (Screen.height)), string.Empty, c);
-		if ((this.PlaneIndex == 0))
+		GUIStyle background = new GUIStyle();
+		background.normal.background = backdrop;
+		GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Empty, background);
+		if (this.PlaneIndex == 0)
 		{
 			playerPrefab = PrefabA;
 		}
@@ -73,34 +73,22 @@ public class StartMenuGUI4 : MonoBehaviour
 			playerPrefab = PrefabB;
 		}
 		// Web player builds get no play button at all.
-		bool t;
-		t = (Application.platform == RuntimePlatform.OSXWebPlayer);
-		if ((t == false))
-		{
-			t = (Application.platform == RuntimePlatform.WindowsWebPlayer);
-		}
-		bool d = t;
-		if ((d == false))
+		if (!(Application.platform == RuntimePlatform.OSXWebPlayer || Application.platform == RuntimePlatform.WindowsWebPlayer))
 		{
 			// The play button shows only while no "avionnet" object exists, and is checked again
 			// on click so one pass cannot spawn twice.
-			if (((bool)(UnityEngine.Object)GameObject.Find("avionnet") == false))
+			if (!GameObject.Find("avionnet"))
 			{
 				// Sent every GUI pass while no plane exists, so the camera coroutine restarts
 				// repeatedly.
 				SendMessage("ShowCameraAfterDelay");
-				if (GUI.Button(new Rect((20), (Screen.height / 5), (70), (70)), "play"))
+				if (GUI.Button(new Rect(20, Screen.height / 5, 70, 70), "play"))
 				{
-					if (((bool)(UnityEngine.Object)GameObject.Find("avionnet") == false))
+					if (!GameObject.Find("avionnet"))
 					{
-						Vector3 f;
-						f = default(Vector3);
-						f.x = 0;
-						f.y = 0;
-						f.z = 0;
 						Screen.lockCursor = true;
 						// Spawns at the world origin with this object's rotation, network group 0.
-						Network.Instantiate(playerPrefab, f, transform.rotation, (0));
+						Network.Instantiate(playerPrefab, Vector3.zero, transform.rotation, 0);
 						SendMessage("SpawnAvatar");
 					}
 				}
@@ -114,26 +102,26 @@ public class StartMenuGUI4 : MonoBehaviour
 	/// </summary>
 	public System.Collections.IEnumerator SpawnAvatar()
 	{
-		if ((this.PlaneIndex == 0))
+		if (this.PlaneIndex == 0)
 		{
 			UnityEngine.Object.Instantiate(AvatarPrefab);
 			for (int i = 1; i < 11; i++)
 			{
-				if (((bool)(UnityEngine.Object)GameObject.Find(i.ToString()) == false))
+				if (!GameObject.Find(i.ToString()))
 				{
 					gameObject.name = i.ToString();
 					break;
 				}
 			}
-			GUILayout.Label(("NAME:" + gameObject.name));
+			GUILayout.Label("NAME:" + gameObject.name);
 		}
 		else
 		{
 			UnityEngine.Object.Instantiate(AvatarRearPrefab);
 		}
 		// The menu cameras stay on three seconds after spawning, then switch off.
-		yield return new WaitForSeconds((3));
-		if ((this.PlaneIndex == 0))
+		yield return new WaitForSeconds(3);
+		if (this.PlaneIndex == 0)
 		{
 			CockpitCamera.active = false;
 			camsr.active = false;
@@ -147,8 +135,8 @@ public class StartMenuGUI4 : MonoBehaviour
 	
 	public System.Collections.IEnumerator ShowCameraAfterDelay()
 	{
-		yield return new WaitForSeconds(1.500000f);
-		if ((this.PlaneIndex == 0))
+		yield return new WaitForSeconds(1.5f);
+		if (this.PlaneIndex == 0)
 		{
 			CockpitCamera.active = true;
 			camsr.active = false;

@@ -21,7 +21,7 @@ public class StartMenuGUI6 : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		if ((PlayerPrefs.GetInt("avion") > 0))
+		if (PlayerPrefs.GetInt("avion") > 0)
 		{
 			this.PlaneIndex = 0;
 		}
@@ -36,12 +36,11 @@ public class StartMenuGUI6 : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool c = true;
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
 			pause = !pause;
 		}
-		if ((pause == c))
+		if (pause)
 		{
 			Screen.lockCursor = true;
 		}
@@ -49,7 +48,7 @@ public class StartMenuGUI6 : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		if (((bool)(UnityEngine.Object)gSkin))
+		if (gSkin)
 		{
 			GUI.skin = gSkin;
 		}
@@ -57,10 +56,10 @@ public class StartMenuGUI6 : MonoBehaviour
 		{
 			Debug.Log("StartMenuGUI: GUI Skin object missing!");
 		}
-		GUIStyle c = new GUIStyle();
-		c.normal.background = backdrop;
-		GUI.Label(new Rect((0), (0), (Screen.width), (Screen.height)), string.Empty, c);
-		if ((this.PlaneIndex == 0))
+		GUIStyle background = new GUIStyle();
+		background.normal.background = backdrop;
+		GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Empty, background);
+		if (this.PlaneIndex == 0)
 		{
 			playerPrefab = PrefabA;
 		}
@@ -68,31 +67,19 @@ public class StartMenuGUI6 : MonoBehaviour
 		{
 			playerPrefab = PrefabB;
 		}
-		bool t;
-		t = (Application.platform == RuntimePlatform.OSXWebPlayer);
-		if ((t == false))
-		{
-			t = (Application.platform == RuntimePlatform.WindowsWebPlayer);
-		}
-		bool d = t;
 		// Play shows only outside web player builds and while no "vatr" object exists.
-		if ((d == false))
+		if (!(Application.platform == RuntimePlatform.OSXWebPlayer || Application.platform == RuntimePlatform.WindowsWebPlayer))
 		{
-			if (((bool)(UnityEngine.Object)GameObject.Find("vatr") == false))
+			if (!GameObject.Find("vatr"))
 			{
-				if (GUI.Button(new Rect((150), (Screen.height / 2), (240), (70)), "play"))
+				if (GUI.Button(new Rect(150, Screen.height / 2, 240, 70), "play"))
 				{
-					if (((bool)(UnityEngine.Object)GameObject.Find("vatr") == false))
+					if (!GameObject.Find("vatr"))
 					{
-						Vector3 f;
-						f = default(Vector3);
-						f.x = 0;
-						f.y = 0;
-						f.z = 0;
 						// Network group 6; the spawned plane takes the saved player name as its
 						// object name.
-						Transform h = ((Transform)(UnityEngine.Object)Network.Instantiate(playerPrefab, f, transform.rotation, (6)));
-						h.name = PlayerPrefs.GetString("ime");
+						Transform player = (Transform)Network.Instantiate(playerPrefab, Vector3.zero, transform.rotation, 6);
+						player.name = PlayerPrefs.GetString("ime");
 						Screen.lockCursor = true;
 					}
 				}
