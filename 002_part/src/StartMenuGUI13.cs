@@ -50,11 +50,9 @@ public class StartMenuGUI13 : MonoBehaviour
 	
 	void Update()
 	{
-	 	var tranue = true;
-
 	 if (Input.GetKeyDown(KeyCode.Escape))
 	 {
-	  if(Screen.lockCursor == tranue)Screen.lockCursor = false;
+	  if(Screen.lockCursor)Screen.lockCursor = false;
 	  if(Screen.lockCursor == false)Screen.lockCursor = true;
 	  
 		if(pause ==0){pause=1;} else pause = 0;
@@ -62,7 +60,7 @@ public class StartMenuGUI13 : MonoBehaviour
 	  
 	  // Pause follows the radar camera: enabled means in game, so the cursor locks; disabled means
 	  // the menu, so it is freed.
-	  if(camrad.GetComponent<Camera>().enabled == tranue)pause=0; else pause=1;
+	  if(camrad.GetComponent<Camera>().enabled)pause=0; else pause=1;
 	  if(pause == 0)Screen.lockCursor = true; else Screen.lockCursor = false;
 	  
 	  // Checked every frame, so expert mode keeps the far clip at 56500 and shows radarvel instead
@@ -103,20 +101,15 @@ public class StartMenuGUI13 : MonoBehaviour
 		
 		// An object named vatr means a plane is already spawned, so the menu and expert toggle are
 		// hidden.
-		if(!(bool) GameObject.Find("vatr"))
+		if(!GameObject.Find("vatr"))
 		{
 		SendMessage("came");
 		//buttons
-		if (GUI.Button(new Rect(150, Screen.height/2,240,70),"play") && !(bool) GameObject.Find("vatr"))
+		if (GUI.Button(new Rect(150, Screen.height/2,240,70),"play") && !GameObject.Find("vatr"))
 		{ // this checks if a plane already exists in world
 		
-			Vector3 A;
-			A.x = 0;
-			A.y = 0;
-			A.z = 0;
-	
 		// Spawned at the origin for all peers in network group 4.
-		Transform Player =(Transform)Network.Instantiate(playerPrefab ,A,transform.rotation,4); 
+		Transform Player =(Transform)Network.Instantiate(playerPrefab ,Vector3.zero,transform.rotation,4); 
 		Player.name = PlayerPrefs.GetString("ime");
 			SendMessage("la"); // leaves the menu and joins the game
 		}
@@ -140,11 +133,11 @@ public class StartMenuGUI13 : MonoBehaviour
 	
 			// Both tags are looked up whatever the vehicle type, so both objects must exist or
 			// this throws.
-			Transform a03 = GameObject.FindGameObjectWithTag("ampoc").transform;
-			Transform  sr03 =GameObject.FindGameObjectWithTag("srbpoc").transform;
+			Transform amStart = GameObject.FindGameObjectWithTag("ampoc").transform;
+			Transform  srbStart =GameObject.FindGameObjectWithTag("srbpoc").transform;
 			if(VehicleType == 0)
-			Instantiate(PlaneEffect, a03.transform.position,a03.transform.rotation);
-			else Instantiate(AltPlaneEffect, sr03.transform.position,sr03.transform.rotation);
+			Instantiate(PlaneEffect, amStart.transform.position,amStart.transform.rotation);
+			else Instantiate(AltPlaneEffect, srbStart.transform.position,srbStart.transform.rotation);
 			
 			yield return new WaitForSeconds(3);
 			

@@ -48,10 +48,9 @@ public GameObject camsr;
 	void Update()
 	{
 			
-		bool tr = true;
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			if(Screen.lockCursor==tr)
+			if(Screen.lockCursor)
 			{
 				Screen.lockCursor =false;
 		}
@@ -63,7 +62,7 @@ public GameObject camsr;
 		}
 		// This overrides the Escape toggle above every frame, so pause always follows whether the
 		// radar camera is on.
-		if(camrad.GetComponent<Camera>().enabled == tr)pause =0;else pause =1;
+		if(camrad.GetComponent<Camera>().enabled)pause =0;else pause =1;
 		if(pause == 0)Screen.lockCursor =true;else Screen.lockCursor =false;
 		if (ekspe == 0) {
 		radar.active = true;
@@ -87,11 +86,11 @@ public GameObject camsr;
 			Debug.Log("StartMenuGUI: GUI Skin object missing!");
 		}
 		
-		GUIStyle c = new GUIStyle();
-		c.normal.background = backdrop;
+		GUIStyle background = new GUIStyle();
+		background.normal.background = backdrop;
 		
 		// Background
-		GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Empty, c);
+		GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Empty, background);
 		
 		if(AircraftType==0) playerPrefab = ExpertPrefab; else playerPrefab = StandardPrefab;
 		// The whole menu is drawn only while no "vatr" object exists; "came" is sent every GUI
@@ -102,12 +101,8 @@ public GameObject camsr;
 			// frame.
 			if (GUI.Button (new Rect(150, Screen.height/2 ,240, 70), "play") && !GameObject.Find("vatr"))
 			{
-				Vector3 temp;
-				temp.x=0;
-				temp.y=0;
-				temp.z=0;
-					Transform emt = Network.Instantiate(playerPrefab, temp, transform.rotation, 9) as Transform;
-				emt.name =PlayerPrefs.GetString("ime");;
+					Transform player = Network.Instantiate(playerPrefab, Vector3.zero, transform.rotation, 9) as Transform;
+				player.name =PlayerPrefs.GetString("ime");
 				SendMessage("la");	
 			}
 			// The expert toggle button is offered only when the saved "rang" is above 2, and it

@@ -224,7 +224,6 @@ if(singl == 1)
 
 	void Update()
 	{
-	bool tr = true;
 	// A multiplayer session with no peers left, once started, fades and loads the "prekid" level
 	// after 3 seconds.
 	if(singl == 0 && Network.connections.Length <1 && LevelState ==1 && botne ==0)
@@ -249,7 +248,7 @@ if(singl == 1)
  			Handheld.StopActivityIndicator();
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			if(Screen.lockCursor==tr)
+			if(Screen.lockCursor)
 			{
 				Screen.lockCursor =false;
 		}
@@ -289,21 +288,17 @@ if(singl == 1)
 			if(ceka == 0 && !GameObject.Find("vatr") && ReadyToSpawn ==1)
 			{
 			Handheld.StopActivityIndicator();
-			Vector3 temp;
-				temp.x=0;
-				temp.y=0;
-				temp.z=0;
 			// Input stays locked until LockMove finishes: 4.25 seconds on the first plane, 7.5
 			// after.
 			InputLocked =1;
 			StartCoroutine(LockMove());
 			ceka =1;
 			timok =Time.time;
-				Transform emt = Network.Instantiate(playerPrefab, poca.position, poca.rotation, 4) as Transform;
-				emt.name =PlayerPrefs.GetString("ime");;
+				Transform player = Network.Instantiate(playerPrefab, poca.position, poca.rotation, 4) as Transform;
+				player.name =PlayerPrefs.GetString("ime");
 				StartCoroutine(CompletePlacement());
 				SendMessage("la");	
-				emt.SendMessage("SetJoystick", JoystickInput);
+				player.SendMessage("SetJoystick", JoystickInput);
 			}
 			
 		if(kron ==1)
@@ -430,9 +425,9 @@ camglav.GetComponent<Camera>().farClipPlane = 15F*scal;
 	}
 
 	[RPC]
-	void NPDamage(string amount, NetworkViewID dag){
+	void NPDamage(string newName, NetworkViewID viewID){
 // A rename replayed after the copy is gone finds nothing to rename.
-NetworkView go = NetworkView.Find(dag);
-	if(go) go.gameObject.name = amount;
+NetworkView view = NetworkView.Find(viewID);
+	if(view) view.gameObject.name = newName;
 }
 }
