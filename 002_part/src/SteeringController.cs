@@ -98,10 +98,10 @@ public class SteeringController : MonoBehaviour
 		}
 		// CONTROLES is expected in 1..7: 1 gives gore 1400 and speed 280, 7 gives 1800 and 460;
 		// integer division rounds down in between.
-		gore = (float)(1400 + 400 * (PlayerPrefs.GetInt("CONTROLES") - 1) / 6);
-		speed = (float)(280 + 180 * (PlayerPrefs.GetInt("CONTROLES") - 1) / 6);
+		gore = 1400 + 400 * (PlayerPrefs.GetInt("CONTROLES") - 1) / 6;
+		speed = 280 + 180 * (PlayerPrefs.GetInt("CONTROLES") - 1) / 6;
 		// radra and avio appear and the gyro turns on 3 seconds after start.
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		radra.active = true;
 		avio.active = true;
 		if (SystemInfo.supportsGyroscope)
@@ -116,9 +116,8 @@ public class SteeringController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		currentHealth = transform.rotation;
-		if (getUserInput == flag)
+		if (getUserInput)
 		{
 			// All steering runs only on Android.
 			if (Application.platform == RuntimePlatform.Android)
@@ -159,14 +158,14 @@ public class SteeringController : MonoBehaviour
 				{
 					tiltAmount = -smoothedInputX / 2f;
 				}
-				float num;
+				float turn;
 				if (inputActive == 0)
 				{
-					num = Input.acceleration.x;
+					turn = Input.acceleration.x;
 				}
 				else
 				{
-					num = -smoothedInputY / 2f;
+					turn = -smoothedInputY / 2f;
 				}
 				if (tiltAmount > 0f)
 				{
@@ -176,14 +175,14 @@ public class SteeringController : MonoBehaviour
 				{
 					pitchSign = 1;
 				}
-				float num2 = tiltAmount * tiltAmount;
+				float tiltSquared = tiltAmount * tiltAmount;
 				// The squared pitch is capped at 0.048 and the squared steering at 0.1, which
 				// bounds both the angles and the engine pitch.
-				if (num2 > 0.048f)
+				if (tiltSquared > 0.048f)
 				{
-					num2 = 0.048f;
+					tiltSquared = 0.048f;
 				}
-				steerInput = -num;
+				steerInput = -turn;
 				if (steerInput > 0f)
 				{
 					yawSign = 1;
@@ -192,34 +191,34 @@ public class SteeringController : MonoBehaviour
 				{
 					yawSign = -1;
 				}
-				float num3 = steerInput * steerInput;
-				if (num3 > 0.1f)
+				float steerSquared = steerInput * steerInput;
+				if (steerSquared > 0.1f)
 				{
-					num3 = 0.1f;
+					steerSquared = 0.1f;
 				}
 				// avion 0 uses a wider pitch range, from 0.8 up to 2.52 at both caps.
 				if (PlayerPrefs.GetInt("avion") == 0)
 				{
-					GetComponent<AudioSource>().pitch = 0.8f + num2 * 15f + num3 * 10f;
+					GetComponent<AudioSource>().pitch = 0.8f + tiltSquared * 15f + steerSquared * 10f;
 				}
 				else
 				{
-					GetComponent<AudioSource>().pitch = 0.4f + num2 * 2f + num3;
+					GetComponent<AudioSource>().pitch = 0.4f + tiltSquared * 2f + steerSquared;
 				}
-				float z = Mathf.LerpAngle(RotatingBody.eulerAngles.x, (float)inv * gore * num2 * (float)pitchSign, Time.deltaTime * damping);
+				float angle = Mathf.LerpAngle(RotatingBody.eulerAngles.x, inv * gore * tiltSquared * pitchSign, Time.deltaTime * damping);
 				Vector3 eulerAngles = RotatingBody.eulerAngles;
-				eulerAngles.x = z;
+				eulerAngles.x = angle;
 				RotatingBody.eulerAngles = eulerAngles;
-				float num4 = 170f * steerInput;
+				float roll = 170f * steerInput;
 				// 170 times steerInput reaches the 70 degree roll limit at a steerInput of about
 				// 0.41.
-				num4 = Mathf.Clamp(num4, (float)(-70), (float)70);
-				z = Mathf.LerpAngle(RotatingBody.eulerAngles.z, num4, 2f * Time.deltaTime * damping);
+				roll = Mathf.Clamp(roll, -70f, 70f);
+				angle = Mathf.LerpAngle(RotatingBody.eulerAngles.z, roll, 2f * Time.deltaTime * damping);
 				eulerAngles = RotatingBody.eulerAngles;
-				eulerAngles.z = z;
+				eulerAngles.z = angle;
 				RotatingBody.eulerAngles = eulerAngles;
-				num *= Time.deltaTime;
-				transform.Rotate((float)0, speed * num, (float)0);
+				turn *= Time.deltaTime;
+				transform.Rotate(0f, speed * turn, 0f);
 				if (gyroMode == 5)
 				{
 					girka += Input.gyro.rotationRateUnbiased.y;
@@ -227,14 +226,14 @@ public class SteeringController : MonoBehaviour
 					// magnitude than girky's; both totals reset every 3 seconds.
 					if (Mathf.Abs(girka) > Mathf.Abs(girky))
 					{
-						transform.Rotate((float)0, Input.gyro.rotationRateUnbiased.y * giry * Time.deltaTime, (float)0);
+						transform.Rotate(0f, Input.gyro.rotationRateUnbiased.y * giry * Time.deltaTime, 0f);
 					}
 					girky += Input.gyro.rotationRateUnbiased.y;
-					if (Time.time > this.tims + (float)3)
+					if (Time.time > this.tims + 3f)
 					{
 						this.tims = Time.time;
-						this.girka = (float)0;
-						this.girky = (float)0;
+						this.girka = 0f;
+						this.girky = 0f;
 					}
 				}
 			}
@@ -243,7 +242,7 @@ public class SteeringController : MonoBehaviour
 
 	public virtual IEnumerator EnableGyroAfterDelay()
 	{
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		girka = 1f;
 		yield break;
 	}

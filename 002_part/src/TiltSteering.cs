@@ -21,10 +21,10 @@ public class TiltSteering : MonoBehaviour
 
 	public virtual void Update()
 	{
-		float num = Input.acceleration.y;
+		float tiltY = Input.acceleration.y;
 		// The 0.6 offset sets the neutral pitch to a device held tilted back, not flat.
-		float num2 = Input.acceleration.x + 0.6f;
-		if (num2 > 0f)
+		float tiltX = Input.acceleration.x + 0.6f;
+		if (tiltX > 0f)
 		{
 			pitchSign = 1;
 		}
@@ -34,12 +34,12 @@ public class TiltSteering : MonoBehaviour
 		}
 		// Squaring loses the sign, so pitchSign restores it; the cap of 0.03 limits the target
 		// pitch to 1700 times 0.03, which is 51 degrees.
-		float num3 = num2 * num2;
-		if (num3 > 0.03f)
+		float pitchSquared = tiltX * tiltX;
+		if (pitchSquared > 0.03f)
 		{
-			num3 = 0.03f;
+			pitchSquared = 0.03f;
 		}
-		if (num > 0f)
+		if (tiltY > 0f)
 		{
 			yawSign = 1;
 		}
@@ -47,52 +47,48 @@ public class TiltSteering : MonoBehaviour
 		{
 			yawSign = -1;
 		}
-		float num4 = num * num;
+		float yawSquared = tiltY * tiltY;
 		// The cap of 0.04 limits the yaw target to 1600 times 0.04, which is 64 degrees.
-		if (num4 > 0.04f)
+		if (yawSquared > 0.04f)
 		{
-			num4 = 0.04f;
+			yawSquared = 0.04f;
 		}
 		// LerpAngle takes the short way across the 0 and 360 wrap of eulerAngles.
-		float num5 = Mathf.LerpAngle(Target.eulerAngles.x, 1700f * num3 * (float)pitchSign, Time.deltaTime * damping);
+		float angle = Mathf.LerpAngle(Target.eulerAngles.x, 1700f * pitchSquared * pitchSign, Time.deltaTime * damping);
 		Vector3 eulerAngles = Target.eulerAngles;
-		eulerAngles.x = num5;
+		eulerAngles.x = angle;
 		Target.eulerAngles = eulerAngles;
 		// Roll follows raw y unsquared, so it is linear in tilt: y of 0.5 gives 35 degrees.
-		num5 = Mathf.LerpAngle(Target.eulerAngles.z, 70f * num, Time.deltaTime * damping);
+		angle = Mathf.LerpAngle(Target.eulerAngles.z, 70f * tiltY, Time.deltaTime * damping);
 		eulerAngles = Target.eulerAngles;
-		eulerAngles.z = num5;
+		eulerAngles.z = angle;
 		Target.eulerAngles = eulerAngles;
-		float num6 = Mathf.LerpAngle(Target.eulerAngles.y, -1600f * num4 * (float)yawSign, Time.deltaTime * HorizontalSpeed);
+		float yaw = Mathf.LerpAngle(Target.eulerAngles.y, -1600f * yawSquared * yawSign, Time.deltaTime * HorizontalSpeed);
 		eulerAngles = Target.eulerAngles;
-		eulerAngles.y = num6;
+		eulerAngles.y = yaw;
 		Target.eulerAngles = eulerAngles;
 		if (transform.position.x > 600f)
 		{
-			int x = 600;
 			Vector3 position = transform.position;
-			position.x = (float)x;
+			position.x = 600f;
 			transform.position = position;
 		}
 		if (transform.position.x < -600f)
 		{
-			int x = -600;
 			Vector3 position = transform.position;
-			position.x = (float)x;
+			position.x = -600f;
 			transform.position = position;
 		}
 		if (transform.position.y > 600f)
 		{
-			int y = 600;
 			Vector3 position = transform.position;
-			position.y = (float)y;
+			position.y = 600f;
 			transform.position = position;
 		}
 		if (transform.position.y < -600f)
 		{
-			int y = -600;
 			Vector3 position = transform.position;
-			position.y = (float)y;
+			position.y = -600f;
 			transform.position = position;
 		}
 	}
