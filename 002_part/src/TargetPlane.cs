@@ -75,7 +75,7 @@ public class TargetPlane : MonoBehaviour
         }
 
         this.amount += 40 * PlayerPrefs.GetInt("kamikaze" + (avka + 1));
-        if (!(bool)this.FarTarget)
+        if (!this.FarTarget)
             this.FarTarget = 
                 GameObject.FindGameObjectWithTag("udalj");
         yield return null;
@@ -109,7 +109,7 @@ public class TargetPlane : MonoBehaviour
                     this.transform.rotation, 2);
             }
 
-            if (!(bool)this.FarTarget)
+            if (!this.FarTarget)
                 return;
             if (!((this.transform.position - this.FarTarget.transform.position)
                 .magnitude <= 25500))
@@ -119,7 +119,7 @@ public class TargetPlane : MonoBehaviour
 
     public virtual void OnCollisionEnter(Collision col)
     {
-        if (true == this.getUserInput)
+        if (this.getUserInput)
             if (col.gameObject.name != "voda")
             {
                 Instantiate(this.staklo);
@@ -158,20 +158,20 @@ public class TargetPlane : MonoBehaviour
     }
 
     [RPC]
-    public virtual void NPDamage(float amount, string dag)
+    public virtual void NPDamage(float amount, string targetName)
     {
         var srbbrod = GameObject.FindGameObjectsWithTag("srbija");
         var ubrod = GameObject.FindGameObjectsWithTag("amerika");
         this.nepi.SendMessage("OnDamager", amount, SendMessageOptions.DontRequireReceiver);
         foreach (var un in srbbrod)
         {
-            if (un.name == dag)
+            if (un.name == targetName)
                 un.SendMessage("OnDamager", amount, SendMessageOptions.DontRequireReceiver);
         }
 
         foreach (var us in ubrod)
         {
-            if (us.name == dag)
+            if (us.name == targetName)
                 us.SendMessage("OnDamager", amount, SendMessageOptions.DontRequireReceiver);
         }
     }

@@ -4,14 +4,14 @@ using UnityEngine;
 public class ThirdPersonNetworkInit : MonoBehaviour {
     public void OnNetworkInstantiate(NetworkMessageInfo msg) {
         if (GetComponent<NetworkView>().isMine) {
-            (Camera.main as Component).SendMessage("SetTarget", transform);
+            Camera.main.SendMessage("SetTarget", transform);
         }
         else {
             // Remote copies get a suffix, and their local control and animation scripts are turned
             // off, so only the owner drives them.
             name = name + "Remote";
-            (((GetComponent(typeof(ThirdPersonController)) as Component) as ThirdPersonController)).enabled = false;
-            (((GetComponent(typeof(ThirdPersonSimpleAnimation)) as Component) as ThirdPersonSimpleAnimation)).enabled = false;
+            (GetComponent(typeof(ThirdPersonController)) as ThirdPersonController).enabled = false;
+            (GetComponent(typeof(ThirdPersonSimpleAnimation)) as ThirdPersonSimpleAnimation).enabled = false;
         }
     }
 }

@@ -5,14 +5,14 @@ public class ToggleWireframe : MonoBehaviour {
     public GameObject wireframeCamera;
     public bool isOn;
     public void Start() {
-        (((wireframeCamera.GetComponent(typeof(Camera)) as Component) as Camera).GetComponent<Camera>()).enabled = isOn;
+        wireframeCamera.GetComponent<Camera>().enabled = isOn;
     }
     public void Update() {
         // The state is read before the key check, so each F2 press flips the camera's current
         // enabled state.
-        bool checkOn = (((wireframeCamera.GetComponent(typeof(Camera)) as Component) as Camera).GetComponent<Camera>()).enabled;
+        bool checkOn = wireframeCamera.GetComponent<Camera>().enabled;
         if (Input.GetKeyDown(KeyCode.F2)) {
-            (((wireframeCamera.GetComponent(typeof(Camera)) as Component) as Camera).GetComponent<Camera>()).enabled = !checkOn;
+            wireframeCamera.GetComponent<Camera>().enabled = !checkOn;
         }
     }
 }

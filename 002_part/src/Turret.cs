@@ -26,9 +26,9 @@ public class Turret : MonoBehaviour
 
 	public virtual void Start()
 	{
-		string str = UnityEngine.Random.Range((int)0, (int)1000).ToString("f0");
-		name = name + str;
-		GetComponent<NetworkView>().RPC("dam", RPCMode.AllBuffered, new object[] { (object)((UnityEngine.Object)gameObject).name });
+		string suffix = UnityEngine.Random.Range(0, 1000).ToString("f0");
+		name = name + suffix;
+		GetComponent<NetworkView>().RPC("dam", RPCMode.AllBuffered, new object[] { gameObject.name });
 	}
 
 	public virtual void Update()
@@ -49,27 +49,26 @@ public class Turret : MonoBehaviour
 					angle7 = Vector3.Angle(forward, TurretHead.forward);
 					if (!(angle7 >= FireAngle))
 					{
-						GetComponent<NetworkView>().RPC("damn", RPCMode.AllBuffered, new object[] { (object)prot.name, (object)damag });
+						GetComponent<NetworkView>().RPC("damn", RPCMode.AllBuffered, new object[] { prot.name, damag });
 						damping = damp2;
 						RaycastHit hit; Physics.Raycast(TurretHead.position, TurretHead.forward, out hit, Range);
-						if ((UnityEngine.Object)hit.transform != (UnityEngine.Object)null)
+						if (hit.transform != null)
 						{
-							Transform spark;
-							spark = (Transform)UnityEngine.Object.Instantiate(udar);
+							Transform spark = (Transform)UnityEngine.Object.Instantiate(udar);
 							spark.position = hit.point;
 						}
 					}
 					else
 						damping = doddamp11;
-					Transform[] temp_array = Muzzles;
-					int temp_array_length = temp_array.Length;
-					int i0 = 0;
-					while (i0 < temp_array_length)
+					Transform[] muzzles = Muzzles;
+					int muzzleCount = muzzles.Length;
+					int m = 0;
+					while (m < muzzleCount)
 					{
-						Quaternion quaternion = Quaternion.Euler(UnityEngine.Random.Range((float)(-coneAngle), (float)coneAngle), UnityEngine.Random.Range((float)(-coneAngle), (float)coneAngle), (float)0);
-						UnityEngine.Object.Instantiate(ShellEffect, temp_array[i0].position, temp_array[i0].rotation);
-						UnityEngine.Object.Instantiate(metak, temp_array[i0].position, temp_array[i0].rotation * quaternion);
-						i0 += 1;
+						Quaternion spread = Quaternion.Euler(UnityEngine.Random.Range(-coneAngle, coneAngle), UnityEngine.Random.Range(-coneAngle, coneAngle), 0f);
+						UnityEngine.Object.Instantiate(ShellEffect, muzzles[m].position, muzzles[m].rotation);
+						UnityEngine.Object.Instantiate(metak, muzzles[m].position, muzzles[m].rotation * spread);
+						m += 1;
 					}
 				}
 			}
@@ -84,23 +83,23 @@ public class Turret : MonoBehaviour
 			if (!(zivot > 0))
 			{
 				Destroy(gameObject);
-				Network.RemoveRPCs((NetworkViewID)GetComponent<NetworkView>().viewID);
+				Network.RemoveRPCs(GetComponent<NetworkView>().viewID);
 				Network.Destroy(gameObject);
 			}
 	}
 
 	[RPC]
-	public virtual void dam(string amount)
+	public virtual void dam(string newName)
 	{
-		((UnityEngine.Object)gameObject).name = (string)amount;
+		gameObject.name = newName;
 	}
 
 	[RPC]
-	public virtual void damn(string amount, float dem)
+	public virtual void damn(string targetName, float damage)
 	{
-		GameObject go = GameObject.Find((string)amount);
+		GameObject go = GameObject.Find(targetName);
 		// A call replayed after the target is gone finds nothing to damage.
 		if (go)
-			go.SendMessage("OnDamager", (float)dem);
+			go.SendMessage("OnDamager", damage);
 	}
 }
