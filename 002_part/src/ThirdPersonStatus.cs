@@ -50,12 +50,12 @@ public class ThirdPersonStatus : MonoBehaviour
 	
 	public virtual void ApplyDamag(int punchHitPoints)
 	{
-		if (((bool)(UnityEngine.Object)struckSound))
+		if (struckSound)
 		{
 			AudioSource.PlayClipAtPoint(struckSound, transform.position);
 		}
 		health -= punchHitPoints;
-		if ((health <= 0))
+		if (health <= 0)
 		{
 			SendMessage("Die");
 		}
@@ -63,12 +63,12 @@ public class ThirdPersonStatus : MonoBehaviour
 	
 	public virtual void ApplyDamage(int damage)
 	{
-		if (((bool)(UnityEngine.Object)struckSound))
+		if (struckSound)
 		{
 			AudioSource.PlayClipAtPoint(struckSound, transform.position);
 		}
 		health -= damage;
-		if ((health <= 0))
+		if (health <= 0)
 		{
 			SendMessage("Die");
 		}
@@ -85,12 +85,12 @@ public class ThirdPersonStatus : MonoBehaviour
 	/// </summary>
 	public virtual void AddHealth(int powerUp)
 	{
-		if ((health == maxHealth))
+		if (health == maxHealth)
 		{
 			lives++;
 		}
 		health += powerUp;
-		if ((health > maxHealth))
+		if (health > maxHealth)
 		{
 			health = maxHealth;
 		}
@@ -114,7 +114,7 @@ public class ThirdPersonStatus : MonoBehaviour
 	{
 		Streak += powerUp;
 		score += Streak;
-		if ((Streak > 19))
+		if (Streak > 19)
 		{
 			Streak = 0;
 		}
@@ -170,13 +170,13 @@ public class ThirdPersonStatus : MonoBehaviour
 	/// </summary>
 	public virtual void Die()
 	{
-		if (((bool)(UnityEngine.Object)deathSound))
+		if (deathSound)
 		{
 			AudioSource.PlayClipAtPoint(deathSound, transform.position);
 		}
 		lives--;
 		health = maxHealth;
-		if ((lives < 0))
+		if (lives < 0)
 		{
 			Application.LoadLevel("kraj");
 		}
@@ -187,20 +187,20 @@ public class ThirdPersonStatus : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		if ((score < 1))
+		if (score < 1)
 		{
 			score = 0;
 		}
-		if ((lives < 1))
+		if (lives < 1)
 		{
 			Application.LoadLevel("kraj");
 		}
 		// Progress is saved only on frames where score changed since the last frame.
-		if ((score != count))
+		if (score != count)
 		{
 			PlayerPrefs.SetInt("health", health);
 			PlayerPrefs.SetInt("lives", lives);
-			PlayerPrefs.SetInt("score", (score + this.scor));
+			PlayerPrefs.SetInt("score", score + this.scor);
 			PlayerPrefs.SetInt("trk", Streak);
 			PlayerPrefs.SetInt("raub", raub);
 			PlayerPrefs.SetString("lev", Application.loadedLevelName);

@@ -44,7 +44,7 @@ public class TutorialBubble : MonoBehaviour
 		{
 			GetComponent<Animation>().Play();
 			GetComponent<AudioSource>().Play();
-			yield return new WaitForSeconds((float)2);
+			yield return new WaitForSeconds(2);
 			GetComponent<Animation>().Stop();
 			GetComponent<AudioSource>().Stop();
 		}
@@ -69,34 +69,34 @@ public class TutorialBubble : MonoBehaviour
 			{
 				GUI.DrawTexture(new Rect
 				{
-					x = PosX * (float)Screen.width,
-					y = PosY * (float)Screen.height,
-					width = WidthScale * (float)Screen.width,
-					height = HeightScale * (float)Screen.height
+					x = PosX * Screen.width,
+					y = PosY * Screen.height,
+					width = WidthScale * Screen.width,
+					height = HeightScale * Screen.height
 				}, Background);
 				GUI.Label(new Rect
 				{
-					x = PosX * (float)Screen.width + WidthScale * (float)Screen.width / 5f,
-					y = PosY * (float)Screen.height + HeightScale * (float)Screen.height / 10f,
-					width = 3.8f * WidthScale * (float)Screen.width / 5f,
-					height = HeightScale * (float)Screen.height
+					x = PosX * Screen.width + WidthScale * Screen.width / 5f,
+					y = PosY * Screen.height + HeightScale * Screen.height / 10f,
+					width = 3.8f * WidthScale * Screen.width / 5f,
+					height = HeightScale * Screen.height
 				}, text);
 			}
 			if (levo != 1)
 			{
 				GUI.DrawTexture(new Rect
 				{
-					x = PosX * (float)Screen.width,
-					y = PosY * (float)Screen.height,
-					width = WidthScale * (float)Screen.width,
-					height = HeightScale * (float)Screen.height
+					x = PosX * Screen.width,
+					y = PosY * Screen.height,
+					width = WidthScale * Screen.width,
+					height = HeightScale * Screen.height
 				}, texl);
 				GUI.Label(new Rect
 				{
-					x = PosX * (float)Screen.width + WidthScale * (float)Screen.width / 10f,
-					y = PosY * (float)Screen.height + HeightScale * (float)Screen.height / 10f,
-					width = 3.8f * WidthScale * (float)Screen.width / 5f,
-					height = HeightScale * (float)Screen.height
+					x = PosX * Screen.width + WidthScale * Screen.width / 10f,
+					y = PosY * Screen.height + HeightScale * Screen.height / 10f,
+					width = 3.8f * WidthScale * Screen.width / 5f,
+					height = HeightScale * Screen.height
 				}, text);
 			}
 		}
