@@ -33,13 +33,13 @@ public class UnitHealth : MonoBehaviour
 		GameObject[] NPlayers = GameObject.FindGameObjectsWithTag("srbija");
 		GameObject[] NPlayer = GameObject.FindGameObjectsWithTag("amerika");
 		var i = 0;
-		for (int j1 = NPlayers.Length; i < j1; i++)
+		for (int count = NPlayers.Length; i < count; i++)
 		{
 			NPlayers[i].SendMessage("OnDamag", Health, SendMessageOptions.DontRequireReceiver);
 		}
 		
 		int j = 0;
-		for (int k = NPlayer.Length; j < k; j++)
+		for (int count = NPlayer.Length; j < count; j++)
 		{
 			NPlayer[j].SendMessage("OnDamag", Health, SendMessageOptions.DontRequireReceiver);
 		}

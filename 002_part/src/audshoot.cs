@@ -28,11 +28,11 @@ lightIsDark = 0;
 yield return new WaitForSeconds(0.5f);
 clipIndex = Random.Range (0, impact.Length);
 
-int l = Random.Range(0, impact.Length); 
+int roll = Random.Range(0, impact.Length); 
 
 audioSource = GetComponent<AudioSource>();
 
-	if (l < 8){ 
+	if (roll < 8){ 
 	audioSource.PlayOneShot(impact[clipIndex], 1.0f);
 	yield return new WaitForSeconds (0.1f);
 	textShown = 1;
