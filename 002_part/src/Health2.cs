@@ -59,8 +59,7 @@ public class Health2 : MonoBehaviour
 	public void OnDamage(float amount) {
 		// Damage is ignored while input is off, while invincible, when zero or negative, or once
 		// dead.
-		bool b = true;
-		if(getUserInput == b){
+		if(getUserInput){
 		 if (invincible) 
 			return;
 		 if (amount <= 0)
@@ -130,9 +129,8 @@ public class Health2 : MonoBehaviour
 	void OnGUI() 	{
 		 if (gSkin)
 	   GUI.skin = gSkin;
-	 bool player = true;
 		// DisplayedHealth follows health only while user input is on.
-		if(getUserInput == player)
+		if(getUserInput)
 		DisplayedHealth = health;
 	 }
 

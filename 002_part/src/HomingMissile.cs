@@ -109,10 +109,9 @@ public class HomingMissile : MonoBehaviour
 
         this.MainCamera = GameObject.FindGameObjectWithTag("MainCamera");
         this.MaxHealthBar = (int) this.zivot;
-        var ho = Mathf.CeilToInt(UnityEngine.Random.Range(-50, 50));
-        var mine1 = this.Altitude + ho * this.ranvis;
+        var offset = Mathf.CeilToInt(UnityEngine.Random.Range(-50, 50));
         var position = this.transform.position;
-        position.y = mine1;
+        position.y = this.Altitude + offset * this.ranvis;
         this.transform.position = position;
         this.SaveKey = this.name.Substring(0, 1) + this.SaveKey;
         var broj = UnityEngine.Random.Range(1, 30);
@@ -124,12 +123,12 @@ public class HomingMissile : MonoBehaviour
         }
 
         yield return new WaitForSeconds(1);
-        var tatak = GameObject.FindGameObjectsWithTag(this.TargetTag);
-        foreach (var ttk in tatak)
+        var tagged = GameObject.FindGameObjectsWithTag(this.TargetTag);
+        foreach (var candidate in tagged)
         {
-            if (ttk.name == "metan")
+            if (candidate.name == "metan")
             {
-                this.targ = ttk.transform;
+                this.targ = candidate.transform;
                 this.nosac = this.targ.parent;
             }
         }
@@ -173,14 +172,14 @@ public class HomingMissile : MonoBehaviour
         }
     }
 
-    public virtual void OnDamager(float riba)
+    public virtual void OnDamager(float amount)
     {
-        this.zivot -= riba;
+        this.zivot -= amount;
         if (this.GetComponent<NetworkView>().isMine)
         {
             this.GetComponent<NetworkView>().RPC("dar", RPCMode.AllBuffered, 
                 this.zivot, this.gameObject.name);
-            if ((bool)this.DamageOverlay && !(this.zivot > 25))
+            if (this.DamageOverlay && !(this.zivot > 25))
                 this.DamageOverlay.active = true;
             if (!(this.zivot > 0) && this.Destroyed == 0)
             {
@@ -214,22 +213,22 @@ public class HomingMissile : MonoBehaviour
                     * Screen.width / this.BarWidthDivisor, Screen.height / 180),
                     this.texpoz);
                 GUI.DrawTexture(new Rect(screenpos.x, 9.5f * Screen.height / 
-                    10 - screenpos.y, (this.zivot) * Screen.width / this.BarWidthDivisor,
+                    10 - screenpos.y, this.zivot * Screen.width / this.BarWidthDivisor,
                     Screen.height / 180), this.HealthBarFill);
             }
     }
 
     [RPC]
-    public virtual void dam(string amount)
+    public virtual void dam(string newName)
     {
-        this.gameObject.name = amount;
+        this.gameObject.name = newName;
     }
 
     [RPC]
-    public virtual void dan(string amount, Int32 damag)
+    public virtual void dan(string targetName, Int32 amount)
     {
-        var avion1 = GameObject.Find(amount);
-        avion1.SendMessage("OnDamager", damag);
+        var avion1 = GameObject.Find(targetName);
+        avion1.SendMessage("OnDamager", amount);
     }
 
     [RPC]
