@@ -52,8 +52,8 @@ public class LongRangeProjectile : MonoBehaviour
 			if (ene.GetComponent<NetworkView>())
 			{
 				viewI = ene.GetComponent<NetworkView>().viewID;
-				var dog = ForwardHit.transform.name;
-				GetComponent<NetworkView>().RPC("NPDamage", RPCMode.AllBuffered, viewI, amount, dog);
+				var targetName = ForwardHit.transform.name;
+				GetComponent<NetworkView>().RPC("NPDamage", RPCMode.AllBuffered, viewI, amount, targetName);
 			}
 			
 			yield return null;
@@ -63,21 +63,21 @@ public class LongRangeProjectile : MonoBehaviour
 	}
 	
 	[RPC]
-	public void NPDamage(NetworkViewID id, float amount, string dag)
+	public void NPDamage(NetworkViewID id, float amount, string targetName)
 	{
 		NPlayers = GameObject.FindGameObjectsWithTag("srbija");
 		GameObject[] players = GameObject.FindGameObjectsWithTag("amerika");
 		var i = 0;
 		for (int j = NPlayers.Length; i < j; i++)
 		{
-			if (NPlayers[i].name == dag)
+			if (NPlayers[i].name == targetName)
 				NPlayers[i].SendMessage("OnDamager", amount, SendMessageOptions.DontRequireReceiver);
 		}
 		
 		int a = 0;
 		for (int b = players.Length; a < b; a++)
 		{
-			if (players[a].name == dag)
+			if (players[a].name == targetName)
 				players[a].SendMessage("OnDamager", amount, SendMessageOptions.DontRequireReceiver);
 		}
 	}

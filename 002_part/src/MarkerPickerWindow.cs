@@ -62,7 +62,7 @@ foreach (GameObject go in MarkerObjects)
 for (int i=0;i<mesta.Length;i++)
 {
 		scrollPosition=GUI.BeginScrollView(new Rect(1*Screen.width/50,Screen.height/6, 48*Screen.width/50, 2*Screen.height/3),scrollPosition,new Rect(0,0,12.5f*Screen.height,Screen.height/3));
-		if((GUI.Button(new Rect(Screen.width/20+i*(Screen.height/1.8f),Screen.height/5.5f, (Screen.height/2.3f),(Screen.height/2.3f)),string.Empty)))
+		if(GUI.Button(new Rect(Screen.width/20+i*(Screen.height/1.8f),Screen.height/5.5f, Screen.height/2.3f,Screen.height/2.3f),string.Empty))
     	{
 		// The choice is saved at once and applied to every "oznaka" object right away.
 		PlayerPrefs.SetInt("oznaka",i);
@@ -71,14 +71,14 @@ for (int i=0;i<mesta.Length;i++)
 foreach (GameObject go in MarkerObjects)
     go.GetComponent<Renderer>().material.mainTexture=mesta[SelectedMarker];
 		}
-		GUI.DrawTexture(new Rect(Screen.width/20+i*(Screen.height/1.8f),Screen.height/5.5f, (Screen.height/2.3f),(Screen.height/2.3f)), mesta[i]);
+		GUI.DrawTexture(new Rect(Screen.width/20+i*(Screen.height/1.8f),Screen.height/5.5f, Screen.height/2.3f,Screen.height/2.3f), mesta[i]);
 		// An overlay marks the saved choice.
 		if(PlayerPrefs.GetInt("oznaka")==i)
-		GUI.DrawTexture(new Rect(Screen.width/20+i*(Screen.height/1.8f),Screen.height/5.5f, (Screen.height/2.3f),(Screen.height/2.3f)), pozitiv);
+		GUI.DrawTexture(new Rect(Screen.width/20+i*(Screen.height/1.8f),Screen.height/5.5f, Screen.height/2.3f,Screen.height/2.3f), pozitiv);
 		GUI.EndScrollView ();
 		}
 		
-		if((GUI.Button(new Rect(Screen.width-Screen.height/8,Screen.height/55.5f, Screen.height/9, Screen.height/9),"X")))
+		if(GUI.Button(new Rect(Screen.width-Screen.height/8,Screen.height/55.5f, Screen.height/9, Screen.height/9),"X"))
     	{
 		gameObject.active=false;
 		main.active=true;

@@ -1,17 +1,18 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NetworkPlayer : UnityEngine.MonoBehaviour
+public class NetworkPlayer : MonoBehaviour
 {
     public int bestScore;
     
-    public UnityEngine.GUISkin gSkin;
+    public GUISkin gSkin;
     
     public int distance;
     
     public string playerName;
     
-    public UnityEngine.GameObject closest;
+    public GameObject closest;
     
     public int randomOffset;
     
@@ -24,52 +25,45 @@ public class NetworkPlayer : UnityEngine.MonoBehaviour
     
     public virtual void Awake()
     {
-        this.windowRect = new UnityEngine.Rect(UnityEngine.Screen.width/15, UnityEngine.Screen.height/8, (UnityEngine.Screen.width - (UnityEngine.Screen.width/4)), (UnityEngine.Screen.height/1.6f));
+        this.windowRect = new Rect(Screen.width/15, Screen.height/8, Screen.width - Screen.width/4, Screen.height/1.6f);
     }
     
     public virtual void Start()
     {
         UnityEngine.Object.DontDestroyOnLoad(this);
-        this.playerName = UnityEngine.PlayerPrefs.GetString("ime");
+        this.playerName = PlayerPrefs.GetString("ime");
         this.randomOffset = UnityEngine.Random.Range(0, 20);
     }
     
     public virtual void Update()
     {
-        if ((UnityEngine.Application.loadedLevelName == "meni"))
+        if (Application.loadedLevelName == "meni")
         {
-            UnityEngine.Network.Destroy(base.gameObject);
+            Network.Destroy(base.gameObject);
         }
-        if (base.GetComponent<UnityEngine.NetworkView>().isMine)
+        if (base.GetComponent<NetworkView>().isMine)
         {
-            int num;
-            string tek;
-            int num2;
-            UnityEngine.Vector3 position;
-            num = ((ScoreCounter) UnityEngine.GameObject.FindGameObjectWithTag("scor").GetComponent(typeof(ScoreCounter))).score;
-            if ((this.bestScore < num))
+            int score = ((ScoreCounter) GameObject.FindGameObjectWithTag("scor").GetComponent(typeof(ScoreCounter))).score;
+            if (this.bestScore < score)
             {
                 // Only the rise over the best score so far is added, so each point counts once.
-                UnityEngine.PlayerPrefs.SetInt("novac", (UnityEngine.PlayerPrefs.GetInt("novac") + num - this.bestScore));
-                UnityEngine.PlayerPrefs.SetInt("novac1", (num - this.bestScore + UnityEngine.PlayerPrefs.GetInt("novac1")));
-                this.bestScore = num;
+                PlayerPrefs.SetInt("novac", PlayerPrefs.GetInt("novac") + score - this.bestScore);
+                PlayerPrefs.SetInt("novac1", score - this.bestScore + PlayerPrefs.GetInt("novac1"));
+                this.bestScore = score;
             }
             base.gameObject.name = this.playerName;
             string name = base.gameObject.name;
-            num2 = (this.bestScore + this.randomOffset);
-            position = base.transform.position;
-            float num3 = position.y=(float) num2;
+            Vector3 position = base.transform.position;
+            position.y = this.bestScore + this.randomOffset;
             base.transform.position = position;
-            tek = name;
-            base.GetComponent<UnityEngine.NetworkView>().RPC("SyncName", UnityEngine.RPCMode.All, new object[] {
-                        tek});
+            base.GetComponent<NetworkView>().RPC("SyncName", RPCMode.All, name);
         }
     }
     
-    [UnityEngine.RPC()]
-    public virtual void SyncName(string tek, UnityEngine.NetworkMessageInfo info)
+    [RPC]
+    public virtual void SyncName(string tek, NetworkMessageInfo info)
     {
-        UnityEngine.Debug.Log(info.sender);
+        Debug.Log(info.sender);
         this.name = tek;
     }
 }

@@ -10,7 +10,7 @@ public class NetworkSpawner : MonoBehaviour
 
     public virtual void Start()
     {
-        var ba = (GameObject) Network.Instantiate(this.PlanePrefab, this.transform.position,
+        Network.Instantiate(this.PlanePrefab, this.transform.position,
             this.transform.rotation, 4);
     }
 
