@@ -21,7 +21,7 @@ public class NewBehaviourScript11 : MonoBehaviour {
 	
 	public virtual void ime(string ime){
 		
-		if(getUserInput == true)
+		if(getUserInput)
 			
 			label.text = ime;
 		}
@@ -31,13 +31,13 @@ public class NewBehaviourScript11 : MonoBehaviour {
 	/// </summary>
 	public virtual void posx(float x){
 		
-		if(getUserInput == true)
+		if(getUserInput)
 			
 			label.pixelOffset = new Vector2(x, label.pixelOffset.y);
 		}
 	public virtual void posy(float y){
 		
-		if(getUserInput == true)
+		if(getUserInput)
 			
 			label.pixelOffset = new Vector2(label.pixelOffset.x, y);
 		}

@@ -17,14 +17,14 @@ public class NewBehaviourScript125 : MonoBehaviour {
 	
 	public int currentHealth=1;
 	private Texture2D slik;  
-	private int m=1;
+	private int fullHealth=1;
 	
 	// Use this for initialization
     public virtual void  Start (){
 	
-	Health healthhealth = (Health)target.GetComponent(typeof(Health));
+	Health targetHealth = (Health)target.GetComponent(typeof(Health));
 		// Full health is read once here; the bar measures loss against it.
-		m=(int)healthhealth.health;
+		fullHealth=(int)targetHealth.health;
 	}
 	
     public float screenX=100;
@@ -33,20 +33,20 @@ public class NewBehaviourScript125 : MonoBehaviour {
 	
 	// Update is called once per frame
     public virtual void  Update (){
-		Vector3 posposc = GetComponent<Camera>().WorldToViewportPoint(target.position);
-	screenX=posposc.x;
+		Vector3 viewportPos = GetComponent<Camera>().WorldToViewportPoint(target.position);
+	screenX=viewportPos.x;
 		
-		screenY=posposc.y;
+		screenY=viewportPos.y;
 		
-		Health healthhealth = (Health)target.GetComponent(typeof(Health));
-		currentHealth=(int)healthhealth.health;
-		// Five textures by lost fifths: with m 100, loss 0-19 uses back, 20-39 backd, 40-59
+		Health targetHealth = (Health)target.GetComponent(typeof(Health));
+		currentHealth=(int)targetHealth.health;
+		// Five textures by lost fifths: with fullHealth 100, loss 0-19 uses back, 20-39 backd, 40-59
 		// backdr, 60-79 backdro, 80 and more backdrop.
-		if(m-currentHealth<m/5) slik=back;
-		if(m-currentHealth>=m/5 && m-currentHealth<2*m/5) slik=backd;
-		if(m-currentHealth>=2*m/5 && m-currentHealth<3*m/5) slik=backdr;
-		if(m-currentHealth>=3*m/5 && m-currentHealth<4*m/5) slik=backdro;	
-		if(m-currentHealth>=4*m/5) slik=backdrop;	
+		if(fullHealth-currentHealth<fullHealth/5) slik=back;
+		if(fullHealth-currentHealth>=fullHealth/5 && fullHealth-currentHealth<2*fullHealth/5) slik=backd;
+		if(fullHealth-currentHealth>=2*fullHealth/5 && fullHealth-currentHealth<3*fullHealth/5) slik=backdr;
+		if(fullHealth-currentHealth>=3*fullHealth/5 && fullHealth-currentHealth<4*fullHealth/5) slik=backdro;	
+		if(fullHealth-currentHealth>=4*fullHealth/5) slik=backdrop;	
 
 	}
 	
@@ -56,17 +56,17 @@ public class NewBehaviourScript125 : MonoBehaviour {
 	    /// </summary>
 	    public virtual void OnGUI () {
         
-		GUIStyle shader = new GUIStyle();
+		GUIStyle style = new GUIStyle();
 
             // Make sprite visible
-            shader.normal.background = slik;
+            style.normal.background = slik;
 
             // If the target is visible
             if(target.GetComponent<Renderer>().isVisible)
             {
                
                 // Show the health of the target above it
-                GUI.Label(new Rect(screenX*Screen.width, Screen.height-Screen.height*screenY, Screen.width / 20, Screen.height / 60), "", shader);
+                GUI.Label(new Rect(screenX*Screen.width, Screen.height-Screen.height*screenY, Screen.width / 20, Screen.height / 60), "", style);
 				
 
             }

@@ -11,21 +11,21 @@ public class NewBehaviourScript22 : MonoBehaviour {
 	// The stored heli choice 1-4 picks the prefab; any other value, or no key, spawns nothing.
 	if(PlayerPrefs.GetInt("heli")==1){
 
-Transform heli1b = Instantiate(heli1);
+Instantiate(heli1);
 	}
 	if(PlayerPrefs.GetInt("heli")==2){
 
-Transform heli2b = Instantiate(heli2);
+Instantiate(heli2);
 
 	}
 		if(PlayerPrefs.GetInt("heli")==3){
 
-Transform heli3b = Instantiate(heli3);
+Instantiate(heli3);
 
 	}
 		if(PlayerPrefs.GetInt("heli")==4){
 
-Transform heli4b = Instantiate(heli4);
+Instantiate(heli4);
 
 	}
 	

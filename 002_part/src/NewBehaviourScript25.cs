@@ -40,11 +40,9 @@ public class NewBehaviourScript25 : MonoBehaviour {
 		// Height is kept within -3..3.
 		if(transform.localPosition.y>3)
 		{
-			int tru = 3;
-		transform.localPosition = new Vector3(transform.localPosition.x, tru, transform.localPosition.z);}
+		transform.localPosition = new Vector3(transform.localPosition.x, 3, transform.localPosition.z);}
 		if(transform.localPosition.y<-3)
 		{
-			int br = -3;
-		transform.localPosition = new Vector3(transform.localPosition.x, br, transform.localPosition.z);}
+		transform.localPosition = new Vector3(transform.localPosition.x, -3, transform.localPosition.z);}
 	}
 }
