@@ -1,12 +1,9 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript27 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript27 : MonoBehaviour
 {
-	public NewBehaviourScript27()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}
@@ -14,7 +11,7 @@ public class NewBehaviourScript27 : UnityEngine.MonoBehaviour
 	public virtual void Update()
 	{
 		// Turns the material red once the object passes below x = -10000.
-		if ( !((this.transform.position.x >= -10000)) )
-			this.transform.GetComponent<UnityEngine.Renderer>().material.color = UnityEngine.Color.red;
+		if ( !(this.transform.position.x >= -10000) )
+			this.transform.GetComponent<Renderer>().material.color = Color.red;
 	}
 }

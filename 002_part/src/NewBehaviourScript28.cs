@@ -1,12 +1,9 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript28 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript28 : MonoBehaviour
 {
-	public NewBehaviourScript28()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}
@@ -14,6 +11,6 @@ public class NewBehaviourScript28 : UnityEngine.MonoBehaviour
 	public virtual void DestroySelf()
 	{
 		// Destroys the whole GameObject, not just this component.
-		UnityEngine.Object.Destroy( (UnityEngine.Object)(this.gameObject) );
+		Destroy( this.gameObject );
 	}
 }
