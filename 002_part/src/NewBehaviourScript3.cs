@@ -1,16 +1,13 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript3 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript3 : MonoBehaviour
 {
-	public UnityEngine.Transform hitEffect;
+	public Transform hitEffect;
 	public float razdaljina = 10f;
-	public UnityEngine.LayerMask mask;
+	public LayerMask mask;
 	private PerFrameRaycast raycast;
-	
-	public NewBehaviourScript3()
-	{
-	}
 	
 	public virtual void Awake()
 	{
@@ -24,18 +21,18 @@ public class NewBehaviourScript3 : UnityEngine.MonoBehaviour
 	
 	public virtual void Update()
 	{
-		UnityEngine.Vector3 direction = this.transform.TransformDirection( UnityEngine.Vector3.forward );
-		UnityEngine.RaycastHit hit = raycast.GetHitInfo();
+		Vector3 direction = this.transform.TransformDirection( Vector3.forward );
+		RaycastHit hit = raycast.GetHitInfo();
 		// The per-frame ray result is only used when it hit something.
 		if ( hit.transform != null )
 		{
-			EmptyBehaviour marker = ((EmptyBehaviour)hit.transform.GetComponent<EmptyBehaviour>());
+			EmptyBehaviour marker = hit.transform.GetComponent<EmptyBehaviour>();
 			// Hits on objects carrying EmptyBehaviour are ignored.
 			if ( marker == null )
-				if (  UnityEngine.Physics.Raycast( this.transform.position, direction, razdaljina, mask.value )  )
+				if (  Physics.Raycast( this.transform.position, direction, razdaljina, mask.value )  )
 				{
-					this.gameObject.SendMessage( "colo", (UnityEngine.Object)(hit.transform) );
-					UnityEngine.Transform effect = ((UnityEngine.Transform)(((UnityEngine.Object)(UnityEngine.Object.Instantiate( (UnityEngine.Object)(hitEffect) ))) ) );
+					this.gameObject.SendMessage( "colo", hit.transform );
+					Transform effect = (Transform)Instantiate( (UnityEngine.Object)hitEffect );
 					effect.position = hit.point;
 				}
 		}

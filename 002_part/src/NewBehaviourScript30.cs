@@ -1,16 +1,17 @@
 using System;
 using System.Collections;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript30 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript30 : MonoBehaviour
 {
 	public virtual IEnumerator Start()
 	{
 		// Yielding a Type is not a WaitForEndOfFrame instance, so each yield just waits one frame.
-		yield return typeof(UnityEngine.WaitForEndOfFrame);
-		yield return typeof(UnityEngine.WaitForEndOfFrame);
+		yield return typeof(WaitForEndOfFrame);
+		yield return typeof(WaitForEndOfFrame);
 		// The object lives for about two frames.
-		UnityEngine.Object.Destroy( (UnityEngine.Object)(this.gameObject) );
+		Destroy( this.gameObject );
 	}
 	
 	public virtual void Update()

@@ -1,12 +1,9 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript33 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript33 : MonoBehaviour
 {
-	public NewBehaviourScript33()
-	{
-	}
-	
 	/// <summary>
 	/// Empty component; attaching it has no effect.
 	/// </summary>
