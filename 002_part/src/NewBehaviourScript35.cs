@@ -1,14 +1,11 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript35 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript35 : MonoBehaviour
 {
-	public UnityEngine.Transform cloneTemplate;
+	public Transform cloneTemplate;
 	public string avion;
-	
-	public NewBehaviourScript35()
-	{
-	}
 	
 	public virtual void Start()
 	{
@@ -16,19 +13,18 @@ public class NewBehaviourScript35 : UnityEngine.MonoBehaviour
 	
 	public virtual void Update()
 	{
-		UnityEngine.GameObject[] planes = UnityEngine.GameObject.FindGameObjectsWithTag(avion);
+		GameObject[] planes = GameObject.FindGameObjectsWithTag(avion);
 		// Only the owner spawns copies, so each other tagged plane gets one cloneTemplate instance
 		// per frame while this runs.
-		if ( this.GetComponent<UnityEngine.NetworkView>().isMine )
+		if ( this.GetComponent<NetworkView>().isMine )
 		{
 			int index = 0;
-			UnityEngine.GameObject[] list = planes;
-			for( int count = list.Length; index < count; ++index )
+			for( int count = planes.Length; index < count; ++index )
 			{
-				UnityEngine.GameObject plane = ((UnityEngine.GameObject)( list[index] ));
+				GameObject plane = planes[index];
 				// Its own plane is excluded.
 				if ( plane != this.gameObject )
-					UnityEngine.Object.Instantiate( (UnityEngine.Object)(cloneTemplate), (UnityEngine.Vector3)(plane.transform.position), (UnityEngine.Quaternion)(plane.transform.rotation) );
+					Instantiate( (UnityEngine.Object)cloneTemplate, plane.transform.position, plane.transform.rotation );
 			}
 		}
 	}

@@ -1,12 +1,9 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript36 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript36 : MonoBehaviour
 {
-	public NewBehaviourScript36()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}
@@ -14,6 +11,6 @@ public class NewBehaviourScript36 : UnityEngine.MonoBehaviour
 	public virtual void Update()
 	{
 		// Spins 20 degrees per second about Y and 7 about Z.
-		this.transform.Rotate( (float)(0), (float)(20)*UnityEngine.Time.deltaTime, (float)(7)*UnityEngine.Time.deltaTime );
+		this.transform.Rotate( 0, 20*Time.deltaTime, 7*Time.deltaTime );
 	}
 }

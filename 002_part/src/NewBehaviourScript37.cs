@@ -1,12 +1,9 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript37 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript37 : MonoBehaviour
 {
-	public NewBehaviourScript37()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}
@@ -15,7 +12,7 @@ public class NewBehaviourScript37 : UnityEngine.MonoBehaviour
 	{
 		// Networked removal, then its buffered RPCs are cleared so late joiners do not replay
 		// them.
-		UnityEngine.Network.Destroy( (UnityEngine.Object)(this.gameObject) );
-		UnityEngine.Network.RemoveRPCs( (UnityEngine.NetworkViewID)(this.GetComponent<UnityEngine.NetworkView>().viewID) );
+		Network.Destroy( (UnityEngine.Object)this.gameObject );
+		Network.RemoveRPCs( this.GetComponent<NetworkView>().viewID );
 	}
 }

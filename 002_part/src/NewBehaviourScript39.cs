@@ -1,7 +1,8 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript39 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript39 : MonoBehaviour
 {
 	/// <summary>
 	/// Fixed at 43 and never changed, so every log line shows the same number.
@@ -19,6 +20,6 @@ public class NewBehaviourScript39 : UnityEngine.MonoBehaviour
 	public virtual void OnPlayerConnected( UnityEngine.NetworkPlayer player )
 	{
 		// Logs each joining client's address and port; this fires only on the server.
-		UnityEngine.Debug.Log( "Player " + playerCount + " connected from " + player.ipAddress + ":" + player.port );
+		Debug.Log( "Player " + playerCount + " connected from " + player.ipAddress + ":" + player.port );
 	}
 }

@@ -1,22 +1,19 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript4 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript4 : MonoBehaviour
 {
-	public UnityEngine.Transform explosionEffect;
-	public UnityEngine.Transform ekspl;
+	public Transform explosionEffect;
+	public Transform ekspl;
 	private ThirdPersonStatus playerInfo;
-	
-	public NewBehaviourScript4()
-	{
-	}
 	
 	public virtual void Start()
 	{
-		playerInfo = ((ThirdPersonStatus)UnityEngine.Object.FindObjectOfType(typeof(ThirdPersonStatus)) );
+		playerInfo = (ThirdPersonStatus)FindObjectOfType(typeof(ThirdPersonStatus));
 		// Moves the object onto the stored "poz" z value; a missing key gives 0.
-		float pozz = UnityEngine.PlayerPrefs.GetFloat( "poz" );
-		UnityEngine.Vector3 position = this.transform.position;
+		float pozz = PlayerPrefs.GetFloat( "poz" );
+		Vector3 position = this.transform.position;
 		position.z = pozz;
 		this.transform.position = position;
 	}
@@ -29,8 +26,8 @@ public class NewBehaviourScript4 : UnityEngine.MonoBehaviour
 	{
 		// Destroy is deferred to the end of the frame, so transform is still readable for the
 		// explosion below.
-		UnityEngine.Object.Destroy( (UnityEngine.Object)(this.gameObject) );
-		UnityEngine.Object.Instantiate( (UnityEngine.Object)(explosionEffect), (UnityEngine.Vector3)(this.transform.position), (UnityEngine.Quaternion)(this.transform.rotation) );
+		Destroy( this.gameObject );
+		Instantiate( (UnityEngine.Object)explosionEffect, this.transform.position, this.transform.rotation );
 		// ekspl must be assigned, or the message calls fail.
 		ekspl.SendMessage( "w" );
 		ekspl.SendMessage( "g" );

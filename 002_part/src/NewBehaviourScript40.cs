@@ -1,13 +1,10 @@
 using System;
 using System.Collections;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript40 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript40 : MonoBehaviour
 {
-	public NewBehaviourScript40()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}
@@ -18,18 +15,18 @@ public class NewBehaviourScript40 : UnityEngine.MonoBehaviour
 	
 	public virtual void OnDamage( string tekst )
 	{
-		this.GetComponent<UnityEngine.GUIText>().text = tekst;
-		string tek = this.GetComponent<UnityEngine.GUIText>().text;
+		this.GetComponent<GUIText>().text = tekst;
+		string tek = this.GetComponent<GUIText>().text;
 		// The text is broadcast to every peer, including this one, which sets it again.
-		this.GetComponent<UnityEngine.NetworkView>().RPC( "PlayerNameUpdat", UnityEngine.RPCMode.All, (System.Object[])(new System.Object[]{tek}) );
+		this.GetComponent<NetworkView>().RPC( "PlayerNameUpdat", RPCMode.All, tek );
 	}
 	
-	[UnityEngine.RPC]
+	[RPC]
 	public virtual IEnumerator PlayerNameUpdat( string tek )
 	{
-		this.GetComponent<UnityEngine.GUIText>().text = tek;
+		this.GetComponent<GUIText>().text = tek;
 		// Each peer clears the text after two seconds; overlapping calls clear newer text early.
-		yield return new UnityEngine.WaitForSeconds( (float)(2) );
-		this.GetComponent<UnityEngine.GUIText>().text = string.Empty;
+		yield return new WaitForSeconds( 2 );
+		this.GetComponent<GUIText>().text = string.Empty;
 	}
 }
