@@ -1,10 +1,11 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript41 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript41 : MonoBehaviour
 {
 	public float forwardSpeed = 1200f;
-	private UnityEngine.GameObject av;
+	private GameObject av;
 	
 	public virtual void Start()
 	{
@@ -13,14 +14,13 @@ public class NewBehaviourScript41 : UnityEngine.MonoBehaviour
 	public virtual void Update()
 	{
 		// Circles at 20 degrees per second while moving forward at forwardSpeed units per second.
-		this.transform.Rotate( (float)(0), (float)(20)*UnityEngine.Time.deltaTime, (float)(0) );
-		this.transform.Translate( (float)(0), (float)(0), (float)(forwardSpeed)*UnityEngine.Time.deltaTime );
-		UnityEngine.GameObject[] arhoriz = UnityEngine.GameObject.FindGameObjectsWithTag("amerika");
+		this.transform.Rotate( 0, 20*Time.deltaTime, 0 );
+		this.transform.Translate( 0, 0, forwardSpeed*Time.deltaTime );
+		GameObject[] arhoriz = GameObject.FindGameObjectsWithTag("amerika");
 		int i = 0;
-		UnityEngine.GameObject[] u = arhoriz;
-		for( int j = u.Length; i < j; ++i )
+		for( int j = arhoriz.Length; i < j; ++i )
 		{
-			 av = ((UnityEngine.GameObject)( u[i] ));
+			 av = arhoriz[i];
 			// Turns toward a tagged plane that leaves the x range -9000 to 5700 or the z range
 			// -9000 to 7000.
 			if ( av.transform.position.x < -9000 || av.transform.position.x > 5700 )

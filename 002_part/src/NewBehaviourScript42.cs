@@ -1,17 +1,18 @@
 using System;
 using System.Collections;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript42 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript42 : MonoBehaviour
 {
 	public virtual IEnumerator Start()
 	{
-		((UnityEngine.MeshRenderer)(((UnityEngine.MeshRenderer)this.gameObject.GetComponent( typeof(UnityEngine.MeshRenderer) ))) ).enabled = false;
+		((MeshRenderer)this.gameObject.GetComponent( typeof(MeshRenderer) )).enabled = false;
 		// Hidden for 0.33 seconds in total, then shown.
-		yield return new UnityEngine.WaitForSeconds( 0.03f );
-		((UnityEngine.MeshRenderer)(((UnityEngine.MeshRenderer)this.gameObject.GetComponent( typeof(UnityEngine.MeshRenderer) ))) ).enabled = false;
-		yield return new UnityEngine.WaitForSeconds( 0.3f );
-		((UnityEngine.MeshRenderer)(((UnityEngine.MeshRenderer)this.gameObject.GetComponent( typeof(UnityEngine.MeshRenderer) ))) ).enabled = true;
+		yield return new WaitForSeconds( 0.03f );
+		((MeshRenderer)this.gameObject.GetComponent( typeof(MeshRenderer) )).enabled = false;
+		yield return new WaitForSeconds( 0.3f );
+		((MeshRenderer)this.gameObject.GetComponent( typeof(MeshRenderer) )).enabled = true;
 	}
 	
 	public virtual void Update()

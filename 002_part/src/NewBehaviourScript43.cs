@@ -1,24 +1,21 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript43 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript43 : MonoBehaviour
 {
-	public UnityEngine.GameObject scor;
-	public UnityEngine.GameObject rezul;
-	
-	public NewBehaviourScript43()
-	{
-	}
+	public GameObject scor;
+	public GameObject rezul;
 	
 	public virtual void Start()
 	{
 		// Resets "novac1" before the scor object is spawned.
-		UnityEngine.PlayerPrefs.SetInt( "novac1", 0 );
-		UnityEngine.Object.Instantiate( (UnityEngine.Object)(scor) );
+		PlayerPrefs.SetInt( "novac1", 0 );
+		Instantiate( (UnityEngine.Object)scor );
 	}
 	
 	public virtual void DestroyObject()
 	{
-		UnityEngine.Object.Destroy( (UnityEngine.Object)(this.gameObject) );
+		Destroy( this.gameObject );
 	}
 }

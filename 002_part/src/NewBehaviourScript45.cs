@@ -1,13 +1,14 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript45 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript45 : MonoBehaviour
 {
-	public UnityEngine.GameObject nisanTarget;
+	public GameObject nisanTarget;
 	
 	public virtual void Start()
 	{
-		this.nisanTarget = ((UnityEngine.GameObject)UnityEngine.GameObject.FindWithTag("nisan"));
+		this.nisanTarget = GameObject.FindWithTag("nisan");
 		// Throws if no object is tagged "nisan".
 		this.transform.position = this.nisanTarget.transform.position;
 		this.transform.eulerAngles = this.nisanTarget.transform.eulerAngles;

@@ -1,10 +1,11 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript47 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript47 : MonoBehaviour
 {
 	public int coinFlip;
-	public UnityEngine.GameObject padob;
+	public GameObject padob;
 	
 	public virtual void Start()
 	{

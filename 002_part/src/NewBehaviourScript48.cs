@@ -1,12 +1,9 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript48 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript48 : MonoBehaviour
 {
-	public NewBehaviourScript48()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}
@@ -16,13 +13,13 @@ public class NewBehaviourScript48 : UnityEngine.MonoBehaviour
 		// Goes through SendMessage so every component here may respond, including this one's
 		// DestroyNetworkObject.
 		this.gameObject.SendMessage( "DestroyNetworkObject" );
-		UnityEngine.PlayerPrefs.SetInt( "kontejner", 5 );
+		PlayerPrefs.SetInt( "kontejner", 5 );
 	}
 	
 	public virtual void DestroyNetworkObject()
 	{
 		// Networked removal, then buffered RPCs for its view are cleared.
-		UnityEngine.Network.Destroy( (UnityEngine.Object)(this.gameObject) );
-		UnityEngine.Network.RemoveRPCs( (UnityEngine.NetworkViewID)(this.GetComponent<UnityEngine.NetworkView>().viewID) );
+		Network.Destroy( (UnityEngine.Object)this.gameObject );
+		Network.RemoveRPCs( this.GetComponent<NetworkView>().viewID );
 	}
 }

@@ -1,16 +1,13 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript5 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript5 : MonoBehaviour
 {
-	public NewBehaviourScript5()
-	{
-	}
-	
 	public virtual void Awake()
 	{
 		// Fixed spawn point set before any Start runs.
-		this.transform.position = new UnityEngine.Vector3( (float)(3920), (float)(1700), (float)(3500) );
+		this.transform.position = new Vector3( 3920, 1700, 3500 );
 	}
 	
 	/// <summary>
@@ -18,6 +15,6 @@ public class NewBehaviourScript5 : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerStay()
 	{
-		UnityEngine.Object.Destroy( (UnityEngine.Object)(this.gameObject) );
+		Destroy( this.gameObject );
 	}
 }
