@@ -1,18 +1,15 @@
 using System;
 using System.Collections;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript53 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript53 : MonoBehaviour
 {
-	public NewBehaviourScript53()
-	{
-	}
-	
 	public virtual IEnumerator Start()
 	{
 		// Yielding a Type waits one frame, then the object is removed.
-		yield return typeof(UnityEngine.WaitForEndOfFrame);
-		UnityEngine.Object.Destroy( (UnityEngine.Object)(this.gameObject) );
+		yield return typeof(WaitForEndOfFrame);
+		Destroy( this.gameObject );
 	}
 	
 	public virtual void Update()

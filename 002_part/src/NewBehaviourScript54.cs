@@ -1,7 +1,8 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript54 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript54 : MonoBehaviour
 {
 	public float transparency = 0.3f;
 	
@@ -9,23 +10,21 @@ public class NewBehaviourScript54 : UnityEngine.MonoBehaviour
 	{
 		// In expert mode the mesh turns see-through at transparency; otherwise alpha is set back
 		// to 1 before the shader swap.
-		if ( UnityEngine.PlayerPrefs.GetInt("expert") == 1 )
+		if ( PlayerPrefs.GetInt("expert") == 1 )
 		{
-			this.GetComponent<UnityEngine.Renderer>().material.shader = UnityEngine.Shader.Find( "Transparent/Diffuse" );
-			float alpha = transparency;
-			UnityEngine.Color color = this.gameObject.GetComponent<UnityEngine.Renderer>().material.color;
-			color.a = alpha;
-			this.gameObject.GetComponent<UnityEngine.Renderer>().material.color = color;
+			this.GetComponent<Renderer>().material.shader = Shader.Find( "Transparent/Diffuse" );
+			Color color = this.gameObject.GetComponent<Renderer>().material.color;
+			color.a = transparency;
+			this.gameObject.GetComponent<Renderer>().material.color = color;
 		}
 		else
 		{
-			int alpha = 1;
-			UnityEngine.Color color = this.gameObject.GetComponent<UnityEngine.Renderer>().material.color;
-			color.a = alpha;
-			this.gameObject.GetComponent<UnityEngine.Renderer>().material.color = color;
+			Color color = this.gameObject.GetComponent<Renderer>().material.color;
+			color.a = 1f;
+			this.gameObject.GetComponent<Renderer>().material.color = color;
 			// The shader is swapped after the colour, unlike the expert branch, where the shader
 			// comes first.
-			this.GetComponent<UnityEngine.Renderer>().material.shader = UnityEngine.Shader.Find( "Transparent/Cutout/Bumped Specular" );
+			this.GetComponent<Renderer>().material.shader = Shader.Find( "Transparent/Cutout/Bumped Specular" );
 		}
 	}
 	

@@ -1,12 +1,9 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript55 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript55 : MonoBehaviour
 {
-	public NewBehaviourScript55()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}
@@ -14,6 +11,6 @@ public class NewBehaviourScript55 : UnityEngine.MonoBehaviour
 	public virtual void Update()
 	{
 		// Spins about Z at 440 degrees per second.
-		this.transform.Rotate( (float)(0), (float)(0), (float)(440)*UnityEngine.Time.deltaTime );
+		this.transform.Rotate( 0, 0, 440*Time.deltaTime );
 	}
 }

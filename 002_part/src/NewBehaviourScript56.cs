@@ -1,12 +1,9 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript56 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript56 : MonoBehaviour
 {
-	public NewBehaviourScript56()
-	{
-	}
-	
 	/// <summary>
 	/// Empty component; attaching it has no effect.
 	/// </summary>

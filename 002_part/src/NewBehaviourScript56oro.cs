@@ -1,29 +1,28 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript56oro : UnityEngine.MonoBehaviour
+public class NewBehaviourScript56oro : MonoBehaviour
 {
 	public float transparency = 0.3f;
 	
 	public virtual void Start()
 	{
 		// Expert mode uses a transparent shader with alpha transparency, default 0.3.
-		if ( UnityEngine.PlayerPrefs.GetInt("expert") == 1 )
+		if ( PlayerPrefs.GetInt("expert") == 1 )
 		{
-			this.GetComponent<UnityEngine.Renderer>().material.shader = UnityEngine.Shader.Find( "Transparent/Diffuse" );
-			float alpha = transparency;
-			UnityEngine.Color color = this.gameObject.GetComponent<UnityEngine.Renderer>().material.color;
-			color.a = alpha;
-			this.gameObject.GetComponent<UnityEngine.Renderer>().material.color = color;
+			this.GetComponent<Renderer>().material.shader = Shader.Find( "Transparent/Diffuse" );
+			Color color = this.gameObject.GetComponent<Renderer>().material.color;
+			color.a = transparency;
+			this.gameObject.GetComponent<Renderer>().material.color = color;
 		}
 		else
 		{
-			int alpha = 1;
-			UnityEngine.Color color = this.gameObject.GetComponent<UnityEngine.Renderer>().material.color;
-			color.a = alpha;
-			this.gameObject.GetComponent<UnityEngine.Renderer>().material.color = color;
+			Color color = this.gameObject.GetComponent<Renderer>().material.color;
+			color.a = 1f;
+			this.gameObject.GetComponent<Renderer>().material.color = color;
 			// Outside expert mode alpha returns to 1 with a plain diffuse shader.
-			this.GetComponent<UnityEngine.Renderer>().material.shader = UnityEngine.Shader.Find( "Diffuse" );
+			this.GetComponent<Renderer>().material.shader = Shader.Find( "Diffuse" );
 		}
 	}
 	

@@ -1,14 +1,15 @@
 using System;
+using UnityEngine;
 
 [Serializable]
-public class NewBehaviourScript57 : UnityEngine.MonoBehaviour
+public class NewBehaviourScript57 : MonoBehaviour
 {
-	public UnityEngine.Transform rezul;
+	public Transform rezul;
 	
 	public virtual void Start()
 	{
 		// Every peer running this spawns its own networked copy in group 2.
-		UnityEngine.Network.Instantiate( (UnityEngine.Object)(rezul), (UnityEngine.Vector3)(this.transform.position), (UnityEngine.Quaternion)(this.transform.rotation), 2 );
+		Network.Instantiate( rezul, this.transform.position, this.transform.rotation, 2 );
 	}
 	
 	public virtual void Update()
