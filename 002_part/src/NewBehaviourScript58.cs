@@ -17,7 +17,7 @@ public void  Start (){
 if (PlayerPrefs.GetInt("novac") == 0) PlayerPrefs.SetInt("novac",0);
 if (PlayerPrefs.GetInt("novac1") == 0) PlayerPrefs.SetInt("novac1",0);
 if (PlayerPrefs.GetInt("rang") == 0) PlayerPrefs.SetInt("rang",0);
-    var c=PlayerPrefs.GetInt("rang");
+    var previousRang=PlayerPrefs.GetInt("rang");
 	// Only objects tagged "rezultat" count as scoreboard rows; the one named after the stored
 	// player name earns the money.
 	proba = GameObject.FindGameObjectsWithTag("rezultat");
@@ -35,7 +35,7 @@ if (PlayerPrefs.GetInt("rang") == 0) PlayerPrefs.SetInt("rang",0);
    if (PlayerPrefs.GetInt("rang") > 16) PlayerPrefs.SetInt("rang",16);
    // Compared with the rank read before the update, so the ranking background shows only when this
    // session changed it.
-   if (c != PlayerPrefs.GetInt("rang")) ShowRanking=1;
+   if (previousRang != PlayerPrefs.GetInt("rang")) ShowRanking=1;
   }
 }
 public void  Update (){
@@ -58,32 +58,32 @@ if (ShowRanking==1) GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height),
 windowRect = GUILayout.Window (0,(Rect)windowRect, id => MakeWindow(), "Scores");
 }
 public void  MakeWindow (){
-var o=0;string s=null;string t=null;string u=null;string g=null;string h=null;string i=null;
+var o=0;string row1=null;string row2=null;string row3=null;string row4=null;string row5=null;string row6=null;
 // Each row is filled only once the loop reaches its index, so with fewer than six objects the
 // remaining labels stay null.
 for(o=0;o<proba.Length;o++)
 {
-s=proba[0].name+"  "+proba[0].transform.position.y.ToString("f0");
-if(o>0)t=proba[1].name+"  "+proba[1].transform.position.y.ToString("f0");
-if(o>1) u=proba[2].name+"  "+proba[2].transform.position.y.ToString("f0");
-if(o>2) g=proba[3].name+"  "+proba[3].transform.position.y.ToString("f0");
-if(o>3) h=proba[4].name+"  "+proba[4].transform.position.y.ToString("f0");
-if(o>4) i=proba[5].name+"  "+proba[5].transform.position.y.ToString("f0");
+row1=proba[0].name+"  "+proba[0].transform.position.y.ToString("f0");
+if(o>0)row2=proba[1].name+"  "+proba[1].transform.position.y.ToString("f0");
+if(o>1) row3=proba[2].name+"  "+proba[2].transform.position.y.ToString("f0");
+if(o>2) row4=proba[3].name+"  "+proba[3].transform.position.y.ToString("f0");
+if(o>3) row5=proba[4].name+"  "+proba[4].transform.position.y.ToString("f0");
+if(o>4) row6=proba[5].name+"  "+proba[5].transform.position.y.ToString("f0");
 }
 GUILayout.MinHeight( 30);
 GUILayout.BeginVertical();
 GUILayout.Space(5);
-GUILayout.Label(s);
+GUILayout.Label(row1);
 GUILayout.Space(5);
-GUILayout.Label(t);
+GUILayout.Label(row2);
 GUILayout.Space(5);
-GUILayout.Label(u);
+GUILayout.Label(row3);
 GUILayout.Space(5);
-GUILayout.Label(g);
+GUILayout.Label(row4);
 GUILayout.Space(5);
-GUILayout.Label(h);
+GUILayout.Label(row5);
 GUILayout.Space(5);
-GUILayout.Label(i);
+GUILayout.Label(row6);
 GUILayout.EndVertical();
 }
 }

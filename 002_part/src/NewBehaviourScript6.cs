@@ -3,11 +3,11 @@ using UnityEngine;
 public class NewBehaviourScript6 : MonoBehaviour 
 {
 public void  Start (){
-transform.position=new Vector3(0,0,0);
+transform.position=Vector3.zero;
 }
 
 public void  Update (){
 // Reset every frame, pinning the object to the world origin.
-transform.position=new Vector3(0,0,0);
+transform.position=Vector3.zero;
 }
 }
