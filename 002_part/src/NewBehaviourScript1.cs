@@ -14,10 +14,10 @@ public class NewBehaviourScript1 : MonoBehaviour {
 	// Update is called once per frame
     public virtual void  Update (){
 	playerInf = (ThirdPersonStatus)FindObjectOfType(typeof(ThirdPersonStatus));
-		int scorescor = PlayerPrefs.GetInt("score");
+		int score = PlayerPrefs.GetInt("score");
 		
 		// Shows the stored score every frame; with no score key GetInt gives 0, so "score  0".
-		GetComponent<GUIText>().text = "score  " + scorescor.ToString("f0");
+		GetComponent<GUIText>().text = "score  " + score.ToString("f0");
 		
 		
 		
