@@ -30,8 +30,8 @@ public class imenaIgraca : MonoBehaviour
 		bool known = PlayerPrefs.HasKey(username + ".Score");
 		if (!known)
 			PlayerPrefs.SetFloat(username + ".Score", score);
-		score = PlayerPrefs.GetFloat(username + ".Score", (float)0);
-		health = PlayerPrefs.GetFloat(username + ".Health", (float)100);
+		score = PlayerPrefs.GetFloat(username + ".Score", 0f);
+		health = PlayerPrefs.GetFloat(username + ".Health", 100f);
 		points = PlayerPrefs.GetInt(username + ".Points", 0);
 		int userCount = PlayerPrefs.GetInt("NumUsers", 0);
 		if (!known)

@@ -6,10 +6,6 @@ public class imenep : MonoBehaviour
 {
 	public string DisplayText;
 
-	public imenep()
-	{
-	}
-
 	public void Start()
 	{
 	}

@@ -5,14 +5,9 @@ using System.Collections;
 [Serializable]
 public class ipadres : MonoBehaviour
 {
-	public ipadres()
-	{
-	}
-
 	public IEnumerator Start()
 	{
-		string update_url = "http://game-host.example/data/ip.txt";
-		WWW update_post = new WWW(update_url);
+		WWW update_post = new WWW("http://game-host.example/data/ip.txt");
 		yield return update_post;
 		// On a failed request "ip" is reset to empty, so no older address stays stored.
 		if (string.IsNullOrEmpty(update_post.error))

@@ -29,7 +29,7 @@ public class kameraudalj : MonoBehaviour
 			SecondCamera.active = true;
 			// When "vreal" is 1 this camera is limited to the left half of the screen, and the
 			// second camera is switched on.
-			GetComponent<Camera>().rect = new Rect((float)0, (float)0, 0.5f, (float)1);
+			GetComponent<Camera>().rect = new Rect(0, 0, 0.5f, 1);
 		}
 		yield return new WaitForSeconds(Delay);
 		IntroDone = 1;

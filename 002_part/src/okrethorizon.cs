@@ -11,8 +11,8 @@ public class okrethorizon : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		float num2 = Input.acceleration.y;
-		num2 *= Time.deltaTime;
-		transform.Rotate((float)0, (float)(-speed) * num2, (float)0);
+		float tilt = Input.acceleration.y;
+		tilt *= Time.deltaTime;
+		transform.Rotate(0, -speed * tilt, 0);
 	}
 }
