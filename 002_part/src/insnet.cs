@@ -51,7 +51,7 @@ public class insnet : MonoBehaviour
 				// 60 + 120 = 180 seconds.
 				vrevar += 60 * varavise;
 				LeaveState = 1;
-				yield return new WaitForSeconds((float)vrevar);
+				yield return new WaitForSeconds(vrevar);
 				LeaveState = 2;
 			}
 			yield return new WaitForSeconds(WaitDelay);
@@ -73,25 +73,24 @@ public class insnet : MonoBehaviour
 		skin.label.fontSize = Screen.height / 18;
 		skin.button.fontSize = Screen.height / 18;
 		// The shown rank is one higher than the stored value.
-		GUI.Label(new Rect((float)Screen.width / 3.3f + Screen.height / 7, Screen.height / 139, Screen.width, Screen.height), "   RANK: " + (rank + 1).ToString("f0"));
+		GUI.Label(new Rect(Screen.width / 3.3f + Screen.height / 7, Screen.height / 139, Screen.width, Screen.height), "   RANK: " + (rank + 1).ToString("f0"));
 		skin.label.fontSize = Screen.height / 12;
 		if (LeaveState == 1)
 		{
-			GUI.Label(new Rect((float)(Screen.width / 4), (float)(Screen.height / 3), (float)(Screen.width / 2), (float)Screen.height), "You left last game. You need to wait   " + vrevar.ToString("f0") + " sec");
+			GUI.Label(new Rect(Screen.width / 4, Screen.height / 3, Screen.width / 2, Screen.height), "You left last game. You need to wait   " + vrevar.ToString("f0") + " sec");
 			skin.label.fontSize = Screen.height / 8;
 			// Remaining seconds are counted from StartTime, which Start sets before the wait
 			// begins.
-			GUI.Label(new Rect((float)Screen.width / 2.3f, (float)(2 * Screen.height / 3), (float)(Screen.width / 2), (float)Screen.height), (vrevar + StartTime - Time.time).ToString("f0") + " sec");
+			GUI.Label(new Rect(Screen.width / 2.3f, 2 * Screen.height / 3, Screen.width / 2, Screen.height), (vrevar + StartTime - Time.time).ToString("f0") + " sec");
 		}
-		if (GUI.Button(new Rect(8 * Screen.width / 23, Screen.height - Screen.height / 9, (float)Screen.width / 3.7f, Screen.height / 10), "Single"))
+		if (GUI.Button(new Rect(8 * Screen.width / 23, Screen.height - Screen.height / 9, Screen.width / 3.7f, Screen.height / 10), "Single"))
 		{
 			// The remaining lines still run this frame, before the new level replaces this one.
 			Application.LoadLevel("ww4singlepravi");
 			PlayerPrefs.SetInt("singl", 0);
 			PlayerPrefs.SetInt("avion", 0);
 			Handheld.StartActivityIndicator();
-			GameObject gameObject = GameObject.Find("net(Clone)");
-			Destroy(gameObject);
+			Destroy(GameObject.Find("net(Clone)"));
 		}
 	}
 }
