@@ -11,12 +11,12 @@ public GameObject[] avioni;
 public int bobo;
 
 	 void  Start (){
-	var po=PlayerPrefs.GetInt("imenica");
+	var nameIndex=PlayerPrefs.GetInt("imenica");
 	bobo=PlayerPrefs.GetInt("botko");
 	if(bobo<0)bobo=0;
 	if(bobo>10)bobo=10;
 	// imenica is not clamped and must index within imena.
-	name=imena[po];
+	name=imena[nameIndex];
 	avioni[bobo].active=true;
 	}
 

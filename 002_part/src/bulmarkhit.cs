@@ -12,17 +12,16 @@ public class bulmarkhit : MonoBehaviour
 	
 	void Update()
 	{
-		var BulletMarkPrefab = null as GameObject;
-		HitType ht = default(HitType);
+		HitType hitType = default(HitType);
 		if (Input.GetMouseButtonDown(0))
 		{
 			RaycastHit hit;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			if (Physics.Raycast(ray, out hit))
 			{
-				BulletMarkPrefab = Instantiate(bulletMark, hit.point, Quaternion.FromToRotation(Vector3.forward, -hit.normal));
-				BulletMarks bm = (BulletMarks)BulletMarkPrefab.GetComponent("BulletMarks");
-				bm.GenerateDecal(ht, hit.collider.gameObject);
+				GameObject mark = Instantiate(bulletMark, hit.point, Quaternion.FromToRotation(Vector3.forward, -hit.normal));
+				BulletMarks bm = (BulletMarks)mark.GetComponent("BulletMarks");
+				bm.GenerateDecal(hitType, hit.collider.gameObject);
 			}
 		}
 	}

@@ -18,7 +18,7 @@ public class kucanjesurv : MonoBehaviour
     public int Level;
     public string[] pric;
     int uspeh=1;
-    int us;
+    int typingStarted;
     public int RandomIndex;
 
     public IEnumerator  Start ()
@@ -29,7 +29,7 @@ public class kucanjesurv : MonoBehaviour
         TextLength = prica.Length;
         // Typing starts 8 seconds after load.
         yield return new WaitForSeconds(8);
-        us = 1;
+        typingStarted = 1;
     }
 
     public void Update()
@@ -38,7 +38,7 @@ public class kucanjesurv : MonoBehaviour
         // Set every frame, so this text replaces the one set in Start.
         prica = "It’s here, the day of the last battle on Earth. Who will ultimately be victorious? You have only 4 min. and 15 sec. for battle. After that the Moon will destroy the planet!";
         TextLength=prica.Length;
-        if (IsTyping == 0 && CharIndex < TextLength && us==1)
+        if (IsTyping == 0 && CharIndex < TextLength && typingStarted==1)
         {
             CharIndex++;
             // "lob" is sent one character before the text is complete.

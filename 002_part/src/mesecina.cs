@@ -29,7 +29,7 @@ public class mesecina : MonoBehaviour {
 	yield return new WaitForSeconds (0.03f);
 	EndReached=1;
 	// The reward is six coins per score point, added once, just before the "prekid" scene loads.
-	// The label at 689 shows the same amount.
+	// The label in OnGUI shows the same amount.
 	PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice")+scor.GetComponent<ScoreCounter>().score*6);
 	
 	yield return new WaitForSeconds (0.2f);

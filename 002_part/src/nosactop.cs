@@ -15,25 +15,24 @@ public int dalj = 300;
 
 	 void  Start (){
 	if(!GetComponent<NetworkView>().isMine) return;
-	var po=broj.ToString("f0");
-	  var dag=PlayerPrefs.GetInt("top"+po);
-	    if(dag>0)topovi[0].active=true;
-	    if(dag>1)topovi[1].active=true;
-	  GetComponent<NetworkView>().RPC("NPDamage",RPCMode.AllBuffered,dag);
+	  var gunLevel=PlayerPrefs.GetInt("top"+broj.ToString("f0"));
+	    if(gunLevel>0)topovi[0].active=true;
+	    if(gunLevel>1)topovi[1].active=true;
+	  GetComponent<NetworkView>().RPC("NPDamage",RPCMode.AllBuffered,gunLevel);
 	}
 
 	void  Update () {
 	}
 
 	 IEnumerator  WaitRandomDelay(){
-	var gae=Random.Range(4,8);
-	  yield return new WaitForSeconds (gae);
+	var delay=Random.Range(4,8);
+	  yield return new WaitForSeconds (delay);
 	        Busy=0;
 	}
 
 	[RPC]
-	 void  NPDamage (int dag) {
-	    if(dag>0)topovi[0].active=true;
-	    if(dag>1)topovi[1].active=true;
+	 void  NPDamage (int gunLevel) {
+	    if(gunLevel>0)topovi[0].active=true;
+	    if(gunLevel>1)topovi[1].active=true;
 	}
 }

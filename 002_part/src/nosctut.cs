@@ -7,9 +7,8 @@ public class nosctut : MonoBehaviour {
 	public int FadeState;
 	// Use this for initialization
 	public IEnumerator  Start (){
-		GameObject spa=GameObject.Find("Spawn");
 		// The "Spawn" object is removed so nothing spawns during the intro.
-		Destroy(spa);
+		Destroy(GameObject.Find("Spawn"));
 		yield return new WaitForSeconds(2);
 		FadeState=1;
 		yield return new WaitForSeconds(5);
