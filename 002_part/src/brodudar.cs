@@ -44,9 +44,9 @@ public class brodudar : MonoBehaviour {
 		
 		if(GetComponent<NetworkView>().isMine)
 		{
-		int nnn = Random.Range(0,120);
+		int suffix = Random.Range(0,120);
 		ShipPrefix = brod.name.Substring(0, 1) + ShipPrefix;
-		gameObject.name = gameObject.name + nnn.ToString("f0");
+		gameObject.name = gameObject.name + suffix.ToString("f0");
 		
 		GetComponent<NetworkView>().RPC("NPDamage",
 		RPCMode.AllBuffered, gameObject.name );
@@ -56,8 +56,8 @@ public class brodudar : MonoBehaviour {
 		}
 	}
 	
-	public virtual void  OnDamager ( float am  ){
-		zivot -= am;
+	public virtual void  OnDamager ( float damage  ){
+		zivot -= damage;
 		if(GetComponent<NetworkView>().isMine)
 		GetComponent<NetworkView>().RPC("daj",
 		RPCMode.AllBuffered, zivot, MaxHealth, HealthBarLength, gameObject.name);
@@ -73,11 +73,10 @@ public class brodudar : MonoBehaviour {
 			if(!(100 * zivot / MaxHealth >= 20)){
 			DamageOverlay.active = true;
 			DamageLevel = 2;
-			AudioSource au = GetComponent<AudioSource>();
-				au.Play();
+			GetComponent<AudioSource>().Play();
 			}
 		// Only the hit that takes the ship to zero sinks it, once.
-		if(zivot <= 0 && zivot + am > 0){
+		if(zivot <= 0 && zivot + damage > 0){
 			Network.Instantiate(brodtone, transform.position, transform.rotation, 8);
 			Network.RemoveRPCs(GetComponent<NetworkView>().viewID);
 			Network.Destroy(brod);
@@ -98,7 +97,7 @@ public class brodudar : MonoBehaviour {
 		if(DamageLevel == 1)
 			GUI.Label(new Rect(Screen.width / 60, Screen.height / 3, Screen.width / 3, Screen.height), "-You are in problem");
 		if(DamageLevel == 2){
-			GUI.color = new Color(1, 0, 0, 1);
+			GUI.color = Color.red;
 			GUI.Label(new Rect(Screen.width / 60, Screen.height / 3, Screen.width / 3, Screen.height), "-You are in big problem");
 		}}
 		Vector3 screenPos = MainCameraObject.GetComponent<Camera>().WorldToScreenPoint(transform.position);
@@ -113,18 +112,18 @@ public class brodudar : MonoBehaviour {
 	}
 	
 	[RPC]
-	public virtual void NPDamage(string dag)
+	public virtual void NPDamage(string newName)
 	{
-		gameObject.name = dag;
+		gameObject.name = newName;
 	}
 	
 	[RPC]
-	public virtual void daj(float amount, float ziv1, int duz1, string ime)
+	public virtual void daj(float health, float ziv1, int duz1, string ime)
 	{
 		// The call reaches this ship's own view, so it updates this ship whatever its name.
-		GameObject nep = gameObject;
-		nep.GetComponent<brodudar>().zivot = amount;
-		nep.GetComponent<brodudar>().MaxHealth = ziv1;
-		nep.GetComponent<brodudar>().HealthBarLength = duz1;
+		GameObject ship = gameObject;
+		ship.GetComponent<brodudar>().zivot = health;
+		ship.GetComponent<brodudar>().MaxHealth = ziv1;
+		ship.GetComponent<brodudar>().HealthBarLength = duz1;
 	}
 }
