@@ -69,21 +69,20 @@ matcrv = matpl;}
 cameraObject = GameObject.FindGameObjectWithTag("MainCamera");
 currentHealth = zivot;
 spawn = GameObject.Find("klonir");
-var ho = Random.Range(-350*ranvis, 350*ranvis);
-var c = altitude+ho;
-var d =  transform.position;
-d.y = c;
-transform.position = d;
-magni = (int)(magni + ho);
-var srk = Random.Range(-15, 15);
+var altitudeOffset = Random.Range(-350*ranvis, 350*ranvis);
+var pos =  transform.position;
+pos.y = altitude+altitudeOffset;
+transform.position = pos;
+magni = (int)(magni + altitudeOffset);
+var headingOffset = Random.Range(-15, 15);
 nameKey = name.Substring(0,1)+nameKey;
 name = "a"+name;
 GetComponent<NetworkView>().RPC("SetObjectName", RPCMode.AllBuffered, gameObject.name);
 
-var f = transform.localEulerAngles.y+srk;
-var h = transform.localEulerAngles;
-h.y = f;
-transform.localEulerAngles = h;
+var heading = transform.localEulerAngles.y+headingOffset;
+var angles = transform.localEulerAngles;
+angles.y = heading;
+transform.localEulerAngles = angles;
 
 yield return new WaitForSeconds(20);
 startupDone = 1;
@@ -110,10 +109,10 @@ if (planeIndex == 0 && singl == 1)
 maxRange = magnituda*2;
 if (targ){
 player = targ;
-Vector3 has = targ.position - transform.position;
-angle = Vector3.Angle(has, fwd);
+Vector3 toTarget = targ.position - transform.position;
+angle = Vector3.Angle(toTarget, fwd);
 if (angle < 20 && samo == 0){
-if (has.magnitude <maxRange){
+if (toTarget.magnitude <maxRange){
 samo = 1;
 Network.Instantiate(metak, transform.position, transform.rotation, 6);
 StartCoroutine(ShotCooldown());
@@ -122,8 +121,8 @@ if (angle < 2 && samo == 1){
 GetComponent<NetworkView>().RPC("DamageByName", RPCMode.AllBuffered, player.name, damage);
 	RaycastHit hit; Physics.Raycast(transform.position, fwd, out hit);
 	if (hit.transform){
-	Transform iia = Instantiate(udar);
-	iia.position = hit.point;
+	Transform impact = Instantiate(udar);
+	impact.position = hit.point;
 }
 }
 }
@@ -148,15 +147,14 @@ if (targ)
 if ((targ.position - transform.position).magnitude < magnituda/2){
 if (isDiving == 0)
 isDiving = 1;
-int l = 0;
-var m = transform.localEulerAngles;
-m.x = l;
-transform.localEulerAngles = m;
+var angles = transform.localEulerAngles;
+angles.x = 0;
+transform.localEulerAngles = angles;
 sam = 0;
-var n = Mathf.Lerp(avion.localEulerAngles.z, -rollAngle, Time.deltaTime);
-var r = avion.localEulerAngles;
-r.z = n;
-avion.localEulerAngles = r;
+var roll = Mathf.Lerp(avion.localEulerAngles.z, -rollAngle, Time.deltaTime);
+var modelAngles = avion.localEulerAngles;
+modelAngles.z = roll;
+avion.localEulerAngles = modelAngles;
 
 transform.Rotate(0, rollAngle * Time.deltaTime, 0);
 }
@@ -193,14 +191,14 @@ void OnDamager(float riba) {
    }
 }
 [RPC]
-void SetObjectName(string amount){
-    gameObject.name = amount;
+void SetObjectName(string newName){
+    gameObject.name = newName;
 }
 [RPC]
-void DamageByName(string amount, int dem){
-GameObject qw = GameObject.Find(amount);
+void DamageByName(string objectName, int dem){
+GameObject target = GameObject.Find(objectName);
 // A call that arrives after the target is gone finds nothing to damage.
-if (qw) qw.SendMessage("OnDamager", dem);
+if (target) target.SendMessage("OnDamager", dem);
 }
 void demig(){
 Destroy (gameObject);
@@ -208,14 +206,13 @@ Destroy (gameObject);
 }
 
 IEnumerator RandomizeRoll(){
-var b = Random.Range(1f, 14f);
-yield return new WaitForSeconds (b);
+var delay = Random.Range(1f, 14f);
+yield return new WaitForSeconds (delay);
 behaviourPhase = 0;
 rollAngle = Random.Range(-10f, 10f);
 }
 void OnCollisionEnter() {
-bool dth = true;
-if (colider == dth){
+if (colider){
 	Network.RemoveRPCs(GetComponent<NetworkView>().viewID);
     Network.Destroy(gameObject);
  
@@ -229,9 +226,9 @@ if (colider == dth){
   
   void OnGUI(){
 Vector3 pos = cameraObject.GetComponent<Camera>().WorldToScreenPoint(transform.position);
-Vector3 vec = transform.position - cameraObject.transform.position;
-float ovu = Vector3.Angle(vec, cameraObject.transform.forward);
-if (ovu < 50)
+Vector3 fromCamera = transform.position - cameraObject.transform.position;
+float viewAngle = Vector3.Angle(fromCamera, cameraObject.transform.forward);
+if (viewAngle < 50)
 if ((cameraObject.transform.position - transform.position).magnitude < hideDistance){
 GUI.DrawTexture(new Rect(pos.x,9.5f*Screen.height/10-pos.y,currentHealth*Screen.width/barLength,debljina*Screen.height/180), texpoz );
 GUI.DrawTexture(new Rect(pos.x,9.5f*Screen.height/10-pos.y,zivot*Screen.width/barLength,debljina*Screen.height/180), healthBarTexture );

@@ -60,16 +60,15 @@ public int singl;
 	   spawn=GameObject.Find("spawn");
 	   // Random altitude within ±50 of Altitude, and a heading jitter of ±15 degrees, so planes
 	   // spawned together spread out.
-	   var ho=Random.Range(-50,50);
-	   var b=(Altitude+ho);
-	   var d=transform.position;
-	       d.y=(b);
-	       transform.position=d;
-	   var srk=Random.Range(-15,15);
-	   var x=transform.localEulerAngles.y+srk;
-	   var v=transform.localEulerAngles;
-	      v.y=(x);
-	      transform.localEulerAngles=v;
+	   var altitudeOffset=Random.Range(-50,50);
+	   var pos=transform.position;
+	       pos.y=Altitude+altitudeOffset;
+	       transform.position=pos;
+	   var headingOffset=Random.Range(-15,15);
+	   var heading=transform.localEulerAngles.y+headingOffset;
+	   var angles=transform.localEulerAngles;
+	      angles.y=heading;
+	      transform.localEulerAngles=angles;
 	   yield return new WaitForSeconds (20);
 	   Activated=1;
 	}
@@ -79,22 +78,21 @@ public int singl;
 	}
 
 	  void  Update (){
-	   var bk=true;
-		var c = GameObject.FindGameObjectsWithTag(TargetTag);
+		var tagged = GameObject.FindGameObjectsWithTag(TargetTag);
         
 		// The last tagged object wins. An object named "rack" is used as the aim point and its
 		// parent takes damage; otherwise the tagged object or its parent does.
-		foreach (GameObject z in c) {
-			if(z.name=="rack"){   
-		         targ=z.transform;
+		foreach (GameObject candidate in tagged) {
+			if(candidate.name=="rack"){   
+		         targ=candidate.transform;
                          player=targ.parent;
 					}
-			else if(!z.transform.parent){
-				targ=z.transform;
+			else if(!candidate.transform.parent){
+				targ=candidate.transform;
 				 player=targ;
 					}
 			else{
-					targ=z.transform;
+					targ=candidate.transform;
 				 player=targ.parent;
 			    }
 		    
@@ -102,27 +100,26 @@ public int singl;
 		}
 	// With no tagged object left there is nothing to aim at or follow.
 	if(!targ) return;
-	var f1 = transform.forward;	
-var tempV = targ.position - transform.position;
- angle = Vector3.Angle(tempV, f1);
+	var fwd = transform.forward;	
+var toTarget = targ.position - transform.position;
+ angle = Vector3.Angle(toTarget, fwd);
 
-		 var tempVm = targ.position - transform.position;
 		// Fires inside a 20° cone, within 1.77 × magpuc (about 1592 at 900). The shot deals damage
 		// only when the cone is under 4°; samo caps the rate at one shot per 0.34 s.
-		if(angle<20 && samo==0 && !(tempVm.magnitude>=magpuc+magpuc/1.3f)){
+		if(angle<20 && samo==0 && !(toTarget.magnitude>=magpuc+magpuc/1.3f)){
 			samo=1;
-			 var tem=Instantiate(metak,transform.position,transform.rotation);
+			 Instantiate(metak,transform.position,transform.rotation);
 			 StartCoroutine(ResetFireCooldown());
 			 if(angle<4)player.SendMessage("OnDamager",damage);
 		}
 		
 		  
-	foreach (GameObject c1 in GameObject.FindGameObjectsWithTag("Enemy")) {
+	foreach (GameObject enemy in GameObject.FindGameObjectsWithTag("Enemy")) {
 	    // Enemy planes ignore collisions with each other, so only hits with other objects destroy
 	    // them through OnCollisionEnter.
-	    if(c1!=gameObject)if(c1.GetComponent<Collider>()) Physics.IgnoreCollision(c1.transform.GetComponent<Collider>(),GetComponent<Collider>());
+	    if(enemy!=gameObject)if(enemy.GetComponent<Collider>()) Physics.IgnoreCollision(enemy.transform.GetComponent<Collider>(),GetComponent<Collider>());
 		}
-	if(samolet==bk){	
+	if(samolet){	
 		Speed=Mathf.Lerp(Speed,50,Time.deltaTime*2);
 	transform.Translate(0,0,Speed * Time.deltaTime);
 	 var targetRotation = Quaternion.LookRotation(targ.position - transform.position); 
@@ -139,10 +136,10 @@ var tempV = targ.position - transform.position;
 	{
                transform.Translate(0,0,Speed * Time.deltaTime);
 		// Banks the model toward -TurnRate for a visual roll that follows the wander turn.
-		var ck=Mathf.Lerp(avion.localEulerAngles.z,-TurnRate,Time.deltaTime);
-		var cv=avion.localEulerAngles;
-		    cv.z=ck;
-		    avion.localEulerAngles=cv;
+		var roll=Mathf.Lerp(avion.localEulerAngles.z,-TurnRate,Time.deltaTime);
+		var modelAngles=avion.localEulerAngles;
+		    modelAngles.z=roll;
+		    avion.localEulerAngles=modelAngles;
 		transform.Rotate(0,TurnRate * Time.deltaTime,0);
 		targ=GameObject.FindGameObjectWithTag(TargetTag).transform;
 		if(!((targ.position - transform.position).magnitude<=magpuc)){
@@ -188,15 +185,14 @@ var tempV = targ.position - transform.position;
 	}
 
 	 IEnumerator  RandomizeTurn (){
-	var rb=Random.Range(1f,8f);
-	   yield return new WaitForSeconds (rb);
+	var delay=Random.Range(1f,8f);
+	   yield return new WaitForSeconds (delay);
 	   WanderPhase=0;
 	   TurnRate=Random.Range(-40f,40f);
 	}
 
 	 void  OnCollisionEnter (){
-	var by=true;
-	   if(colider==by){
+	   if(colider){
 	      Destroy(gameObject);
 		  Instantiate(raspad1,transform.position,transform.rotation);
 	      player.SendMessage("brojac",1);

@@ -32,18 +32,17 @@ flySpeed = 160;
 else 
 flySpeed = 230;
 spawn = GameObject.Find("spawn");
-var ho = Random.Range(-50, 50);
-var c = altitude+ho;
-var d =  transform.position;
-d.y = c;
-transform.position = d;
-var srk = Random.Range(-15, 15);
+var altitudeOffset = Random.Range(-50, 50);
+var pos =  transform.position;
+pos.y = altitude+altitudeOffset;
+transform.position = pos;
+var headingOffset = Random.Range(-15, 15);
 targ = GameObject.Find(targetName).transform;
 player = GameObject.FindGameObjectWithTag("Player").transform;
-var f = transform.localEulerAngles.y+srk;
-var h = transform.localEulerAngles;
-h.y = f;
-transform.localEulerAngles = h;
+var heading = transform.localEulerAngles.y+headingOffset;
+var angles = transform.localEulerAngles;
+angles.y = heading;
+transform.localEulerAngles = angles;
 yield return new WaitForSeconds(20);
 startupDone = 1;
 }
@@ -52,7 +51,6 @@ startupDone = 1;
 
 void Update () {
 //object cant overlap other objects//
-bool av = true;
 GameObject[] allObjects = GameObject.FindGameObjectsWithTag("Enemy");
 foreach (GameObject thisObject in allObjects) {
     if (thisObject != gameObject) {
@@ -60,7 +58,7 @@ foreach (GameObject thisObject in allObjects) {
         Physics.IgnoreCollision(thisObject.transform.GetComponent<Collider>(),GetComponent<Collider>());
     }
 }
-if (samolet == av){
+if (samolet){
 flySpeed = Mathf.Lerp(flySpeed, 50, Time.deltaTime*2);
 transform.Translate(0,0,flySpeed*Time.deltaTime);
 var rot = Quaternion.LookRotation(targ.position - transform.position);
@@ -76,10 +74,10 @@ stu = 1;
 }
 }else{
 transform.Translate(0,0,flySpeed*Time.deltaTime);
-var l = Mathf.Lerp(avion.localEulerAngles.z, -rollAngle, Time.deltaTime);
-var m = avion.localEulerAngles;
-m.z = l;
-avion.localEulerAngles = m;
+var roll = Mathf.Lerp(avion.localEulerAngles.z, -rollAngle, Time.deltaTime);
+var modelAngles = avion.localEulerAngles;
+modelAngles.z = roll;
+avion.localEulerAngles = modelAngles;
 
 transform.Rotate(0, rollAngle * Time.deltaTime, 0);
 targ = GameObject.FindGameObjectWithTag("zero").transform;
@@ -87,8 +85,8 @@ if ((targ.position - transform.position).magnitude > 1000){
 var rotz = Quaternion.LookRotation(targ.position - transform.position);
 transform.rotation = Quaternion.Slerp(transform.rotation, rotz, Time.deltaTime*damping);}
 if ((targ.position - transform.position).magnitude > 500 && reloadReady == 0){
-var rotaaa = Quaternion.LookRotation(targ.position - transform.position);
-transform.rotation = Quaternion.Slerp(transform.rotation, rotaaa, Time.deltaTime*damping/2);
+var slowRot = Quaternion.LookRotation(targ.position - transform.position);
+transform.rotation = Quaternion.Slerp(transform.rotation, slowRot, Time.deltaTime*damping/2);
 }
 }
 if (behaviourPhase==0){
@@ -118,14 +116,13 @@ void OnDamager (float riba) {
 }
 
 IEnumerator RandomizeRoll(){
-var b = Random.Range(1f, 8f);
-yield return new WaitForSeconds (b);
+var delay = Random.Range(1f, 8f);
+yield return new WaitForSeconds (delay);
 behaviourPhase = 0;
 rollAngle = Random.Range(-40f, 40f);
 }
 void OnCollisionEnter() {
-bool dth = true;
-if (colider == dth){
+if (colider){
     Destroy (gameObject);
   Instantiate(raspad1, transform.position, transform.rotation);
   spawn.SendMessage("pogodak", 1);
