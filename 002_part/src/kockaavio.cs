@@ -167,7 +167,6 @@ public class kockaavio : MonoBehaviour
 		Ray ray = cam.GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
 		if(Physics.Raycast(ray,out hit))
 		{
-			Transform objectHit = hit.transform;
 		  // Two-finger touch or right click on this model brings the camera to it.
 		  if (Input.touchCount > 1 || Input.GetMouseButtonDown(1))
                if (transform == hit.transform)
@@ -204,25 +203,21 @@ public class kockaavio : MonoBehaviour
 
 
         transform.Rotate(0, YawVelocity * RotationSpeed * Time.deltaTime,0);
-        target.Rotate((PitchVelocity) * RotationSpeed * Time.deltaTime,0,0);
+        target.Rotate(PitchVelocity * RotationSpeed * Time.deltaTime,0,0);
 
        
 	// Pitch is held in the range 20 to 70 degrees and yaw and roll of the pitch pivot are forced
 	// to 0.
 	if(!(target.localEulerAngles.x >= 20))
 	{	
-		var z = 20;
-		target.localEulerAngles = new Vector3(z,target.localEulerAngles.y,target.localEulerAngles.z);
+		target.localEulerAngles = new Vector3(20,target.localEulerAngles.y,target.localEulerAngles.z);
     }
 	if(!(target.localEulerAngles.x <= 70))
 	{
-		var am = 70;
-	    target.localEulerAngles = new Vector3(am,target.localEulerAngles.y,target.localEulerAngles.z);
+	    target.localEulerAngles = new Vector3(70,target.localEulerAngles.y,target.localEulerAngles.z);
 	}
-		var aa = 0;
-		target.localEulerAngles = new Vector3(target.localEulerAngles.x,aa,target.localEulerAngles.z);
-		var aaa = 0;
-		target.localEulerAngles = new Vector3(target.localEulerAngles.x,target.localEulerAngles.y,aaa);
+		target.localEulerAngles = new Vector3(target.localEulerAngles.x,0,target.localEulerAngles.z);
+		target.localEulerAngles = new Vector3(target.localEulerAngles.x,target.localEulerAngles.y,0);
 		// When another model has the camera, this one stops following and returns to its rest yaw
 		// of 125.
 		if(cam.GetComponent<SmoothFollow>().target != target)
@@ -288,18 +283,18 @@ public class kockaavio : MonoBehaviour
 				   // "brparse" is read as two-digit numbers; two copies of avion2+9 go in before the
 				   // first entry below it and the last entry drops off, and the string is saved
 				   // again. For avion2 = 3, "11111010" becomes "1212111110".
-				   for(var i1=0; i1<ParseData.Length/2;i1++)
+				   for(var i=0; i<ParseData.Length/2;i++)
 					{ParseData=PlayerPrefs.GetString("brparse");
-						var ix1=int.Parse(ParseData.Substring(2*i1,2));
+						var entry=int.Parse(ParseData.Substring(2*i,2));
 						// brake makes this replacement happen only once per purchase.
-						if(ix1<avion2+9 && brake == 0)
+						if(entry<avion2+9 && brake == 0)
 						{brake=1;
 							
 							StartCoroutine(CooldownRoutine());
 							
-						var hh = ParseData.Substring(0,2*i1);
-						var ii = ParseData.Substring(2*i1,ParseData.Length-2*(i1+1));
-				   PlayerPrefs.SetString("brparse",hh + (avion2 + 9).ToString("f0")+(avion2 + 9).ToString("f0") + ii);
+						var head = ParseData.Substring(0,2*i);
+						var tail = ParseData.Substring(2*i,ParseData.Length-2*(i+1));
+				   PlayerPrefs.SetString("brparse",head + (avion2 + 9).ToString("f0")+(avion2 + 9).ToString("f0") + tail);
 							
 							
 						}
@@ -334,8 +329,7 @@ public class kockaavio : MonoBehaviour
 		{ nosac=1;
              // The selected carrier or plane is found by its id as the object name; the camera
              // distance is 2200 for carriers and 150 for planes.
-             var nosac2 = GameObject.Find(PlayerPrefs.GetInt("nosac").ToString("f0")); 
-             nosac2.SendMessage("ala");
+             GameObject.Find(PlayerPrefs.GetInt("nosac").ToString("f0")).SendMessage("ala");
             IsFollowing=0;
             moca=0;
 			  cam.GetComponent<SmoothFollow>().distanc=2200;
@@ -345,8 +339,7 @@ public class kockaavio : MonoBehaviour
          
        if(nosac == 1 && IsFollowing == 1 && moca == 0 &&  GUI.Button(new Rect(Screen.width/65, 7*Screen.height/10, Screen.width/6, Screen.height/15),"PLANE"))
 		{nosac=0;
-             var avion11 = GameObject.Find(PlayerPrefs.GetInt("aviii").ToString("f0")); 
-             avion11.SendMessage("ala");
+             GameObject.Find(PlayerPrefs.GetInt("aviii").ToString("f0")).SendMessage("ala");
             IsFollowing=0;
             moca=0;
 			 	  cam.GetComponent<SmoothFollow>().distanc=150;
@@ -409,23 +402,23 @@ public class kockaavio : MonoBehaviour
       
         if(avion2<100)
          GUI.Label(new Rect(w/20, h/6 - h/9, w/2,h/10), "SPEED " + speed);
-            for (var ab=0;ab<cenaspeed.Length;ab++)
+            for (var slot=0;slot<cenaspeed.Length;slot++)
         {
-               GUI.DrawTexture(new Rect(w/20 + ab*w/8,  h/6, w/10,h/10), texpraz);
+               GUI.DrawTexture(new Rect(w/20 + slot*w/8,  h/6, w/10,h/10), texpraz);
                 // The level read here indexes the price array, so the array must hold a price for
                 // every level below its length.
-                var kupo=PlayerPrefs.GetInt("speed" + avion2.ToString("f0"));
-               if(PlayerPrefs.GetInt("speed" + avion2.ToString("f0")) > ab)
-               GUI.DrawTexture(new Rect(w/20 + ab*w/8,  h/6, w/10,h/10 ), texkup);
+                var level=PlayerPrefs.GetInt("speed" + avion2.ToString("f0"));
+               if(PlayerPrefs.GetInt("speed" + avion2.ToString("f0")) > slot)
+               GUI.DrawTexture(new Rect(w/20 + slot*w/8,  h/6, w/10,h/10 ), texkup);
                if(PlayerPrefs.GetInt("speed" + avion2.ToString("f0")) < cenaspeed.Length)
 			   {
-              GUI.Label(new Rect(w/20 + 5*w/8 , h/6, w/3,h/10), cenaspeed[kupo].ToString("f0"));
+              GUI.Label(new Rect(w/20 + 5*w/8 , h/6, w/3,h/10), cenaspeed[level].ToString("f0"));
                        // Coins ("parice") are only taken when the balance covers the price; the
                        // level then goes up by one.
-                       if(GUI.Button(new Rect(8.5f*w/10 , h/6, w/8.7f,h/10),"")  && PlayerPrefs.GetInt("parice") >= cenaspeed[kupo])
+                       if(GUI.Button(new Rect(8.5f*w/10 , h/6, w/8.7f,h/10),"")  && PlayerPrefs.GetInt("parice") >= cenaspeed[level])
 						{
 					  
-				  PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice") - cenaspeed[kupo]);
+				  PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice") - cenaspeed[level]);
 				  PlayerPrefs.SetInt("speed" + avion2.ToString("f0"),PlayerPrefs.GetInt("speed" + avion2.ToString("f0")) + 1);
 				
                 // Only the shown value changes here; each speed level adds 40.
@@ -437,19 +430,19 @@ public class kockaavio : MonoBehaviour
 		 {
          // Carriers have an anti-aircraft gun row instead of speed.
          GUI.Label(new Rect(w/20, h/6 - h/9, w/2,h/10), "ANTIAIRCRAFT GUN "  + top);
-	    for (var abc=0;abc<cenatop.Length;abc++)
+	    for (var slot=0;slot<cenatop.Length;slot++)
         {
-               GUI.DrawTexture(new Rect(w/20 + abc*w/8,  h/6, w/10,h/10), texpraz);
-                var kuo=PlayerPrefs.GetInt("top" + avion2.ToString("f0"));
-               if(PlayerPrefs.GetInt("top" + avion2.ToString("f0")) > abc)
-               GUI.DrawTexture(new Rect(w/20 + abc*w/8,  h/6, w/10,h/10 ), texkup);
+               GUI.DrawTexture(new Rect(w/20 + slot*w/8,  h/6, w/10,h/10), texpraz);
+                var level=PlayerPrefs.GetInt("top" + avion2.ToString("f0"));
+               if(PlayerPrefs.GetInt("top" + avion2.ToString("f0")) > slot)
+               GUI.DrawTexture(new Rect(w/20 + slot*w/8,  h/6, w/10,h/10 ), texkup);
                if(PlayerPrefs.GetInt("top" + avion2.ToString("f0")) < cenatop.Length)
 			   {
-              GUI.Label(new Rect(w/20 + 5*w/8 , h/6, w/3,h/10), cenatop[kuo].ToString("f0"));
-                       if(GUI.Button(new Rect(8.5f*w/10 , h/6, w/8.7f,h/10),"") && PlayerPrefs.GetInt("parice") >= cenatop[kuo])
+              GUI.Label(new Rect(w/20 + 5*w/8 , h/6, w/3,h/10), cenatop[level].ToString("f0"));
+                       if(GUI.Button(new Rect(8.5f*w/10 , h/6, w/8.7f,h/10),"") && PlayerPrefs.GetInt("parice") >= cenatop[level])
 				  {
 							
-				  PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice") - cenatop[kuo]);
+				  PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice") - cenatop[level]);
 				  PlayerPrefs.SetInt("top" + avion2.ToString("f0"),PlayerPrefs.GetInt("top" + avion2.ToString("f0")) + 1);
 				
               top=top+1;
@@ -463,18 +456,18 @@ public class kockaavio : MonoBehaviour
 
          // Health is offered for both planes and carriers; each level adds helt.
          GUI.Label(new Rect(w/20, h/6 - h/9  + h/5, w/2,h/10), "HEALTH " + health);
-	    for (var abcd=0;abcd<cenahealth.Length;abcd++)
+	    for (var slot=0;slot<cenahealth.Length;slot++)
         {
-               GUI.DrawTexture(new Rect(w/20 + abcd*w/8,  h/6 + h/5, w/10,h/10), texpraz);
-                var kup=PlayerPrefs.GetInt("health" + avion2.ToString("f0"));
-               if(PlayerPrefs.GetInt("health" + avion2.ToString("f0")) > abcd)
-               GUI.DrawTexture(new Rect(w/20 + abcd*w/8,  h/6 + h/5, w/10,h/10 ), texkup);
+               GUI.DrawTexture(new Rect(w/20 + slot*w/8,  h/6 + h/5, w/10,h/10), texpraz);
+                var level=PlayerPrefs.GetInt("health" + avion2.ToString("f0"));
+               if(PlayerPrefs.GetInt("health" + avion2.ToString("f0")) > slot)
+               GUI.DrawTexture(new Rect(w/20 + slot*w/8,  h/6 + h/5, w/10,h/10 ), texkup);
                if(PlayerPrefs.GetInt("health" + avion2.ToString("f0")) < cenahealth.Length)
 			   {
-              GUI.Label(new Rect(w/20 + 5*w/8 , h/6 + h/5, w/3,h/10), cenahealth[kup].ToString("f0"));
-                       if(GUI.Button(new Rect(8.5f*w/10 , h/6 + h/5, w/8.7f,h/10),"") && PlayerPrefs.GetInt("parice") >= cenahealth[kup])
+              GUI.Label(new Rect(w/20 + 5*w/8 , h/6 + h/5, w/3,h/10), cenahealth[level].ToString("f0"));
+                       if(GUI.Button(new Rect(8.5f*w/10 , h/6 + h/5, w/8.7f,h/10),"") && PlayerPrefs.GetInt("parice") >= cenahealth[level])
 						{
-				  PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice") - cenahealth[kup]);
+				  PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice") - cenahealth[level]);
 				  PlayerPrefs.SetInt("health" + avion2.ToString("f0"),PlayerPrefs.GetInt("health" + avion2.ToString("f0")) + 1);
 				
               health=health + helt;
@@ -485,19 +478,19 @@ public class kockaavio : MonoBehaviour
 		
 		if(avion2<100)
          GUI.Label(new Rect(w/20, h/6 - h/9 + 2 * h/5, w/2,h/10), "NO. ROCKETS  " + brroc);
-	    for (var abcde=0;abcde<cenarock.Length;abcde++)
+	    for (var slot=0;slot<cenarock.Length;slot++)
         {
-               GUI.DrawTexture(new Rect(w/20 + abcde*w/8,  h/6 + 2 * h/5, w/10,h/10), texpraz);
-                var ku=PlayerPrefs.GetInt("rocket" + avion2.ToString("f0"));
-               if(PlayerPrefs.GetInt("rocket" + avion2.ToString("f0")) > abcde)
-               GUI.DrawTexture(new Rect(w/20 + abcde*w/8,  h/6 + 2 * h/5, w/10,h/10 ), texkup);
+               GUI.DrawTexture(new Rect(w/20 + slot*w/8,  h/6 + 2 * h/5, w/10,h/10), texpraz);
+                var level=PlayerPrefs.GetInt("rocket" + avion2.ToString("f0"));
+               if(PlayerPrefs.GetInt("rocket" + avion2.ToString("f0")) > slot)
+               GUI.DrawTexture(new Rect(w/20 + slot*w/8,  h/6 + 2 * h/5, w/10,h/10 ), texkup);
                if(PlayerPrefs.GetInt("rocket" + avion2.ToString("f0")) < cenarock.Length)
 			   {
-              GUI.Label(new Rect(w/20 + 5*w/8 , h/6 + 2 * h/5, w/3,h/10), cenarock[ku].ToString("f0"));
-                       if(GUI.Button(new Rect(8.5f*w/10 , h/6 + 2 * h/5, w/8.7f,h/10),"") && PlayerPrefs.GetInt("parice") >= cenarock[ku])
+              GUI.Label(new Rect(w/20 + 5*w/8 , h/6 + 2 * h/5, w/3,h/10), cenarock[level].ToString("f0"));
+                       if(GUI.Button(new Rect(8.5f*w/10 , h/6 + 2 * h/5, w/8.7f,h/10),"") && PlayerPrefs.GetInt("parice") >= cenarock[level])
 						{
 							
-				  PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice") - cenarock[ku]);
+				  PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice") - cenarock[level]);
 				  PlayerPrefs.SetInt("rocket" + avion2.ToString("f0"),PlayerPrefs.GetInt("rocket" + avion2.ToString("f0")) + 1);
 				
 				  // Each rocket level adds 4 rockets.
@@ -515,20 +508,20 @@ public class kockaavio : MonoBehaviour
 		 if(avion2<100)
 		 {
          GUI.Label(new Rect(w/20, h/6 - h/9 + 3 * h/5, w/2,h/10), "KAMIKAZE DAMAGE  " + kamikaze)  ;
-	    for (var abcdef=0;abcdef<cenakamikaze.Length;abcdef++)
+	    for (var slot=0;slot<cenakamikaze.Length;slot++)
         {
-               GUI.DrawTexture(new Rect(w/20 + abcdef*w/8,  h/6 + 3 * h/5, w/10,h/10), texpraz);
-                var kug=PlayerPrefs.GetInt("kamikaze" + avion2.ToString("f0"));
-               if(PlayerPrefs.GetInt("kamikaze" + avion2.ToString("f0")) > abcdef)
-               GUI.DrawTexture(new Rect(w/20 + abcdef*w/8,  h/6 + 3 * h/5, w/10,h/10 ), texkup);
+               GUI.DrawTexture(new Rect(w/20 + slot*w/8,  h/6 + 3 * h/5, w/10,h/10), texpraz);
+                var level=PlayerPrefs.GetInt("kamikaze" + avion2.ToString("f0"));
+               if(PlayerPrefs.GetInt("kamikaze" + avion2.ToString("f0")) > slot)
+               GUI.DrawTexture(new Rect(w/20 + slot*w/8,  h/6 + 3 * h/5, w/10,h/10 ), texkup);
                if(PlayerPrefs.GetInt("kamikaze" + avion2.ToString("f0")) < cenakamikaze.Length)
 			   {
-              GUI.Label(new Rect(w/20 + 5*w/8 , h/6 + 3 * h/5, w/3,h/10), cenakamikaze[kug].ToString("f0"));
-                       if(GUI.Button(new Rect(8.5f*w/10 , h/6 + 3 * h/5, w/8.7f,h/10),"") && PlayerPrefs.GetInt("parice") >= cenakamikaze[kug])
+              GUI.Label(new Rect(w/20 + 5*w/8 , h/6 + 3 * h/5, w/3,h/10), cenakamikaze[level].ToString("f0"));
+                       if(GUI.Button(new Rect(8.5f*w/10 , h/6 + 3 * h/5, w/8.7f,h/10),"") && PlayerPrefs.GetInt("parice") >= cenakamikaze[level])
 						{
 				
 				
-				  PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice") - cenakamikaze[kug]);
+				  PlayerPrefs.SetInt("parice", PlayerPrefs.GetInt("parice") - cenakamikaze[level]);
 				  PlayerPrefs.SetInt("kamikaze" + avion2.ToString("f0"),PlayerPrefs.GetInt("kamikaze" + avion2.ToString("f0")) + 1);
 				  kamikaze=kamikaze+40;
 				
