@@ -19,38 +19,36 @@ public class okretanjeslika : MonoBehaviour
 			Touch touch = Input.touches[0];
 			// Panning needs a single touch above the swipe strip and the camera zoomed in past z
 			// of -6.
-			if (Input.touchCount == 1 && touch.phase == TouchPhase.Moved && touch.position.x < (float)Screen.width && (float)(Screen.height / 4) < touch.position.y && CameraObject.transform.position.z > -6f)
+			if (Input.touchCount == 1 && touch.phase == TouchPhase.Moved && touch.position.x < Screen.width && Screen.height / 4 < touch.position.y && CameraObject.transform.position.z > -6f)
 			{
-				float x = CameraObject.transform.position.x - touch.deltaPosition.x / 50f;
 				Vector3 position = CameraObject.transform.position;
-				position.x = x;
+				position.x -= touch.deltaPosition.x / 50f;
 				CameraObject.transform.position = position;
-				x = CameraObject.transform.position.y - touch.deltaPosition.y / 50f;
 				position = CameraObject.transform.position;
-				position.y = x;
+				position.y -= touch.deltaPosition.y / 50f;
 				CameraObject.transform.position = position;
 			}
 			// Touch y counts from the bottom, so this is the bottom quarter; a swipe resets the
 			// camera to the unzoomed z of -10.
-			if (touch.phase == TouchPhase.Moved && touch.position.x < (float)Screen.width && touch.position.y < (float)(Screen.height / 4))
+			if (touch.phase == TouchPhase.Moved && touch.position.x < Screen.width && touch.position.y < Screen.height / 4)
 			{
 				swipeY = touch.deltaPosition.y;
 				swipeX = swipeSpeed * touch.deltaPosition.x;
-				CameraObject.transform.position = new Vector3((float)0, (float)0, (float)(-10));
+				CameraObject.transform.position = new Vector3(0, 0, -10);
 			}
 		}
 		else
 		{
-			swipeY = Mathf.Lerp(swipeY, (float)0, Time.deltaTime);
-			swipeX = Mathf.Lerp(swipeX, (float)0, Time.deltaTime);
+			swipeY = Mathf.Lerp(swipeY, 0f, Time.deltaTime);
+			swipeX = Mathf.Lerp(swipeX, 0f, Time.deltaTime);
 			// Without touch, blends near either end snap toward that end.
 			if (blendAmount > 0.8f)
 			{
-				blendAmount = Mathf.Lerp(blendAmount, (float)1, 4f * Time.deltaTime);
+				blendAmount = Mathf.Lerp(blendAmount, 1f, 4f * Time.deltaTime);
 			}
 			if (blendAmount < 0.2f)
 			{
-				blendAmount = Mathf.Lerp(blendAmount, (float)0, 4f * Time.deltaTime);
+				blendAmount = Mathf.Lerp(blendAmount, 0f, 4f * Time.deltaTime);
 			}
 		}
 		// plus and plus1 are the indices on _MainTex and _Texture2; plus unlike plus1 means
@@ -123,35 +121,33 @@ public class okretanjeslika : MonoBehaviour
 		// Settles the blend toward whichever image is more visible.
 		if (blendAmount < 0.5f)
 		{
-			blendAmount = Mathf.Lerp(blendAmount, (float)0, Time.deltaTime);
+			blendAmount = Mathf.Lerp(blendAmount, 0f, Time.deltaTime);
 		}
 		else
 		{
-			blendAmount = Mathf.Lerp(blendAmount, (float)1, Time.deltaTime);
+			blendAmount = Mathf.Lerp(blendAmount, 1f, Time.deltaTime);
 		}
 		GetComponent<Renderer>().material.SetFloat("_Blend", blendAmount);
 		if (Input.touchCount > 1)
 		{
 			// Zoom follows the change in distance between the first two touches; lastPinchDistance
 			// only updates while the camera is inside -10 to -3.
-			float magnitude = (Input.GetTouch(0).position - Input.GetTouch(1).position).magnitude;
-			if (magnitude > lastPinchDistance && CameraObject.transform.position.z < -3f)
+			float pinchDistance = (Input.GetTouch(0).position - Input.GetTouch(1).position).magnitude;
+			if (pinchDistance > lastPinchDistance && CameraObject.transform.position.z < -3f)
 			{
 				// Eases z toward -3 at a speed that depends on frame time instead of stepping by a
 				// fixed amount.
-				float z = Mathf.Lerp(CameraObject.transform.position.z, (float)(-3), 1.4f * Time.deltaTime);
-				Vector3 position2 = CameraObject.transform.position;
-				position2.z = z;
-				CameraObject.transform.position = position2;
-				lastPinchDistance = magnitude;
+				Vector3 position = CameraObject.transform.position;
+				position.z = Mathf.Lerp(position.z, -3f, 1.4f * Time.deltaTime);
+				CameraObject.transform.position = position;
+				lastPinchDistance = pinchDistance;
 			}
-			if (magnitude < lastPinchDistance && CameraObject.transform.position.z > -10f)
+			if (pinchDistance < lastPinchDistance && CameraObject.transform.position.z > -10f)
 			{
-				float z = Mathf.Lerp(CameraObject.transform.position.z, (float)(-10), 1.4f * Time.deltaTime);
-				Vector3 position3 = CameraObject.transform.position;
-				position3.z = z;
-				CameraObject.transform.position = position3;
-				lastPinchDistance = magnitude;
+				Vector3 position = CameraObject.transform.position;
+				position.z = Mathf.Lerp(position.z, -10f, 1.4f * Time.deltaTime);
+				CameraObject.transform.position = position;
+				lastPinchDistance = pinchDistance;
 			}
 		}
 	}
@@ -160,10 +156,10 @@ public class okretanjeslika : MonoBehaviour
 	{
 		GUI.DrawTexture(new Rect
 		{
-			x = (float)0,
-			y = (float)(8 * Screen.height / 10),
-			width = (float)Screen.width,
-			height = (float)(Screen.height / 5)
+			x = 0,
+			y = 8 * Screen.height / 10,
+			width = Screen.width,
+			height = Screen.height / 5
 		}, texmenj);
 	}
 
