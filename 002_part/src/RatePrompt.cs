@@ -1,8 +1,9 @@
 using System;
 using System.Collections;
+using UnityEngine;
 
 [Serializable]
-public class RatePrompt : UnityEngine.MonoBehaviour
+public class RatePrompt : MonoBehaviour
 {
     public int isOnline;
     
@@ -12,40 +13,33 @@ public class RatePrompt : UnityEngine.MonoBehaviour
     
     public string tekst;
     
-    public UnityEngine.GUISkin skin;
+    public GUISkin skin;
     
     public int rating;
     
-    public UnityEngine.GameObject kupovina;
+    public GameObject kupovina;
     
-    public UnityEngine.Rect windowRect;
+    public Rect windowRect;
     
     public int[] rewardValues;
     
-    public UnityEngine.Texture windowTexture;
+    public Texture windowTexture;
     
-    public UnityEngine.GameObject meni;
+    public GameObject meni;
     
     public int windowShown;
     
-    public UnityEngine.GameObject cameraObject;
+    public GameObject cameraObject;
     
     public int elapsed;
     
-    public UnityEngine.GameObject mape;
-    
-    public RatePrompt()
-    {
-    }
+    public GameObject mape;
     
     public virtual IEnumerator Start()
     {
-        string url;
-        UnityEngine.WWW www;
-        url = "https://play.google.com/store/apps/details?id=com.examplestudio.eagle";
-        www = new UnityEngine.WWW(url);
+        WWW www = new WWW("https://play.google.com/store/apps/details?id=com.examplestudio.eagle");
         yield return www;
-        if ((www.error != null))
+        if (www.error != null)
         {
             this.isOnline = 0;
         }
@@ -71,14 +65,14 @@ public class RatePrompt : UnityEngine.MonoBehaviour
             102,
             321,
             1045};
-        if ((UnityEngine.PlayerPrefs.GetInt("rating") != 0))
+        if (PlayerPrefs.GetInt("rating") != 0)
         {
-            this.rating = UnityEngine.PlayerPrefs.GetInt("rating");
+            this.rating = PlayerPrefs.GetInt("rating");
         }
         this.tekst = "If you like this game, please rate it and you will get 3 diamonds";
-        this.appearanceCount = UnityEngine.PlayerPrefs.GetInt("pojav");
-        this.ratePromptState = UnityEngine.PlayerPrefs.GetInt("rate1");
-        this.windowRect = new UnityEngine.Rect(((float)((UnityEngine.Screen.width / 8))), ((float)((UnityEngine.Screen.height / 8))), ((float)(((6 * UnityEngine.Screen.width) / 8))), ((float)(((6 * UnityEngine.Screen.height) / 8))));
+        this.appearanceCount = PlayerPrefs.GetInt("pojav");
+        this.ratePromptState = PlayerPrefs.GetInt("rate1");
+        this.windowRect = new Rect(Screen.width / 8, Screen.height / 8, 6 * Screen.width / 8, 6 * Screen.height / 8);
     }
     
     public virtual void Update()
@@ -87,38 +81,38 @@ public class RatePrompt : UnityEngine.MonoBehaviour
     
     public virtual void OnGUI()
     {
-        UnityEngine.GUI.skin = this.skin;
-        if ((((this.isOnline == 1) && (this.ratePromptState < 2)) && ((this.rating < 1) && (this.appearanceCount > 7))))
+        GUI.skin = this.skin;
+        if (this.isOnline == 1 && this.ratePromptState < 2 && this.rating < 1 && this.appearanceCount > 7)
         {
-            this.windowRect =UnityEngine.GUI.Window(0, this.windowRect, new UnityEngine.GUI.WindowFunction(this.DoMyWindow), "Rate");
+            this.windowRect = GUI.Window(0, this.windowRect, new GUI.WindowFunction(this.DoMyWindow), "Rate");
             this.meni.active = false;
         }
     }
     
     public virtual void DoMyWindow(int windowID)
     {
-        if ((this.windowShown == 0))
+        if (this.windowShown == 0)
         {
             this.windowShown = 1;
         }
-        this.skin.label.fontSize = ((int)(this.windowRect.height / 10));
-        this.skin.button.fontSize = ((int)(this.windowRect.height / 8));
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(((float)(0)), ((float)(0)), ((float)(this.windowRect.width)), ((float)(this.windowRect.height))), this.windowTexture);
-        UnityEngine.GUI.Label(new UnityEngine.Rect((this.windowRect.width / 7), (this.windowRect.height / 7), ((float)((7 * this.windowRect.width) / 10)), ((float)((7 * this.windowRect.height) / 10))), this.tekst);
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((((float)(6 * this.windowRect.width)) / 10), (((float)(8 * this.windowRect.height)) / 10), (this.windowRect.width / 4.7f), (this.windowRect.height / 6.2f)), "yes"))
+        this.skin.label.fontSize = (int)(this.windowRect.height / 10);
+        this.skin.button.fontSize = (int)(this.windowRect.height / 8);
+        GUI.DrawTexture(new Rect(0, 0, this.windowRect.width, this.windowRect.height), this.windowTexture);
+        GUI.Label(new Rect(this.windowRect.width / 7, this.windowRect.height / 7, 7 * this.windowRect.width / 10, 7 * this.windowRect.height / 10), this.tekst);
+        if (GUI.Button(new Rect(6 * this.windowRect.width / 10, 8 * this.windowRect.height / 10, this.windowRect.width / 4.7f, this.windowRect.height / 6.2f), "yes"))
         {
             this.meni.active = true;
-            UnityEngine.PlayerPrefs.SetInt("rating", 2);
-            UnityEngine.PlayerPrefs.SetInt("dijamant", (UnityEngine.PlayerPrefs.GetInt("dijamant") + 3));
-            UnityEngine.Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplestudio.WW4war");
+            PlayerPrefs.SetInt("rating", 2);
+            PlayerPrefs.SetInt("dijamant", PlayerPrefs.GetInt("dijamant") + 3);
+            Application.OpenURL("https://play.google.com/store/apps/details?id=com.examplestudio.WW4war");
             this.ratePromptState = 2;
-            UnityEngine.PlayerPrefs.SetInt("rate", 2);
+            PlayerPrefs.SetInt("rate", 2);
         }
-        if (UnityEngine.GUI.Button(new UnityEngine.Rect((((float)(3 * this.windowRect.width)) / 10), (((float)(8 * this.windowRect.height)) / 10), (this.windowRect.width / 4.7f), (this.windowRect.height / 6.2f)), "no"))
+        if (GUI.Button(new Rect(3 * this.windowRect.width / 10, 8 * this.windowRect.height / 10, this.windowRect.width / 4.7f, this.windowRect.height / 6.2f), "no"))
         {
             this.meni.active = true;
             this.ratePromptState = 2;
-            UnityEngine.PlayerPrefs.SetInt("rate1", 2);
+            PlayerPrefs.SetInt("rate1", 2);
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
+using UnityEngine;
 [Serializable]
-public class ScoreCounter : UnityEngine.MonoBehaviour
+public class ScoreCounter : MonoBehaviour
 {
     public int score;
     
@@ -13,7 +14,7 @@ public class ScoreCounter : UnityEngine.MonoBehaviour
     
     public virtual void Start()
     {
-        UnityEngine.PlayerPrefs.SetInt("novac0", 0);
+        PlayerPrefs.SetInt("novac0", 0);
     }
     
     public virtual void SetEnableUserInput(bool enableInput)
@@ -23,23 +24,17 @@ public class ScoreCounter : UnityEngine.MonoBehaviour
     
     public virtual void OnDamage(float amount)
     {
-        bool flag1;
-        flag1 = true;
-        if ((this.getUserInput == flag1))
+        if (this.getUserInput)
         {
-            this.score = ((int)((this.score + amount)));
+            this.score = (int)(this.score + amount);
         }
     }
     
     public virtual void Update()
     {
-        bool flag1;
-        flag1 = true;
-        if ((this.getUserInput == flag1))
+        if (this.getUserInput)
         {
-            UnityEngine.GUIText component;
-            component = base.GetComponent<UnityEngine.GUIText>();
-            component.text = "SCORE  " + this.score.ToString("f0");
+            base.GetComponent<GUIText>().text = "SCORE  " + this.score.ToString("f0");
         }
     }
 }
