@@ -36,7 +36,6 @@ public class NewBehaviourScript73 : MonoBehaviour
     }
     public virtual void Update ()
     {
-        var shown = true;
         // Re-read every frame so a plane picked elsewhere changes which PlayerPrefs keys the slot
         // buttons write.
         this.PlaneChoice = PlayerPrefs.GetInt("avbroj");
@@ -49,7 +48,7 @@ public class NewBehaviourScript73 : MonoBehaviour
             {
                 // Before the new part takes the highlight, the part picked last gets its stored
                 // material back and its camera is hidden.
-                if (this.came[this.broj].active == shown)
+                if (this.came[this.broj].active)
                 {
                     this.SelectedPart.GetComponent<Renderer>().material = this.OriginalMaterial;
                     this.came[this.broj].active = false;
@@ -90,13 +89,13 @@ public class NewBehaviourScript73 : MonoBehaviour
     public virtual System.Collections.IEnumerator FlashPartOnHit ()
     {
         this.SelectedPart.GetComponent<Renderer>().material = this.HighlightMaterial;
-        yield return new WaitForSeconds((float)(2));
+        yield return new WaitForSeconds(2f);
         this.SelectedPart.GetComponent<Renderer>().material = this.OriginalMaterial;
     }
     public virtual System.Collections.IEnumerator FlashPartOnRelease ()
     {
         this.SelectedPart.GetComponent<Renderer>().material = this.HighlightMaterial;
-        yield return new WaitForSeconds((float)(2));
+        yield return new WaitForSeconds(2f);
         this.SelectedPart.GetComponent<Renderer>().material = this.OriginalMaterial;
     }
     /// <summary>
@@ -108,8 +107,8 @@ public class NewBehaviourScript73 : MonoBehaviour
         GUI.skin = this.skin;
         this.skin.button.fontSize = Screen.height / 12;
         this.skin.label.fontSize = Screen.height / 18;
-        GUI.Label(new Rect((float)(Screen.width / 20), (float)(Screen.height / 8), (float)Screen.width, (float)Screen.height), "Touch the part of plane to upgrade");
-        if (GUI.Button(new Rect(Screen.width - Screen.height / 5.6f, (float)(Screen.height / 50), (float)(Screen.height / 7), (float)(Screen.height / 7)), "X"))
+        GUI.Label(new Rect(Screen.width / 20, Screen.height / 8, Screen.width, Screen.height), "Touch the part of plane to upgrade");
+        if (GUI.Button(new Rect(Screen.width - Screen.height / 5.6f, Screen.height / 50, Screen.height / 7, Screen.height / 7), "X"))
         {
             // Closing hides this picker and the single plane and shows the plane list again.
             this.conect.SendMessage("zaza");
@@ -120,7 +119,7 @@ public class NewBehaviourScript73 : MonoBehaviour
         // Six slot buttons across the bottom fifth of the screen, each a sixth of the width wide;
         // the slot index is the variant chosen.
         for (var slot = 0; slot < 6; slot++)
-            if (GUI.Button(new Rect((float)(slot * Screen.width / 6), (float)(4 * Screen.height / 5), (float)(Screen.width / 6), (float)(Screen.height / 5)), string.Empty))
+            if (GUI.Button(new Rect(slot * Screen.width / 6, 4 * Screen.height / 5, Screen.width / 6, Screen.height / 5), string.Empty))
             {
                 // broj picks the part group; each group array needs at least six entries, or a
                 // slot past its end throws.
@@ -130,63 +129,63 @@ public class NewBehaviourScript73 : MonoBehaviour
                         part.active = false;
                     // The key is the group name plus the plane number, e.g. "dkrilo3" for plane 3,
                     // so every plane keeps its own choices.
-                    PlayerPrefs.SetInt((("dkrilo") + (this.PlaneChoice.ToString("f0"))), slot);
+                    PlayerPrefs.SetInt("dkrilo" + this.PlaneChoice.ToString("f0"), slot);
                     this.RightWingParts[slot].active = true;
                 }
                 if (this.broj == 1)
                 {
                     foreach (var part in this.lkrilo)
                         part.active = false;
-                    PlayerPrefs.SetInt((("lkrilo") + (this.PlaneChoice.ToString("f0"))), slot);
+                    PlayerPrefs.SetInt("lkrilo" + this.PlaneChoice.ToString("f0"), slot);
                     this.lkrilo[slot].active = true;
                 }
                 if (this.broj == 2)
                 {
                     foreach (var part in this.NoseParts)
                         part.active = false;
-                    PlayerPrefs.SetInt((("kljun") + (this.PlaneChoice.ToString("f0"))), slot);
+                    PlayerPrefs.SetInt("kljun" + this.PlaneChoice.ToString("f0"), slot);
                     this.NoseParts[slot].active = true;
                 }
                 if (this.broj == 3)
                 {
                     foreach (var part in this.TailParts)
                         part.active = false;
-                    PlayerPrefs.SetInt((("rep") + (this.PlaneChoice.ToString("f0"))), slot);
+                    PlayerPrefs.SetInt("rep" + this.PlaneChoice.ToString("f0"), slot);
                     this.TailParts[slot].active = true;
                 }
                 if (this.broj == 4)
                 {
                     foreach (var part in this.RearWingParts)
                         part.active = false;
-                    PlayerPrefs.SetInt((("zkrilo") + (this.PlaneChoice.ToString("f0"))), slot);
+                    PlayerPrefs.SetInt("zkrilo" + this.PlaneChoice.ToString("f0"), slot);
                     this.RearWingParts[slot].active = true;
                 }
                 if (this.broj == 5)
                 {
                     foreach (var part in this.pogon)
                         part.active = false;
-                    PlayerPrefs.SetInt((("pogon") + (this.PlaneChoice.ToString("f0"))), slot);
+                    PlayerPrefs.SetInt("pogon" + this.PlaneChoice.ToString("f0"), slot);
                     this.pogon[slot].active = true;
                 }
                 if (this.broj == 6)
                 {
                     foreach (var part in this.oklop)
                         part.active = false;
-                    PlayerPrefs.SetInt((("oklop") + (this.PlaneChoice.ToString("f0"))), slot);
+                    PlayerPrefs.SetInt("oklop" + this.PlaneChoice.ToString("f0"), slot);
                     this.oklop[slot].active = true;
                 }
                 if (this.broj == 7)
                 {
                     foreach (var part in this.elisa)
                         part.active = false;
-                    PlayerPrefs.SetInt((("elisa") + (this.PlaneChoice.ToString("f0"))), slot);
+                    PlayerPrefs.SetInt("elisa" + this.PlaneChoice.ToString("f0"), slot);
                     this.elisa[slot].active = true;
                 }
                 if (this.broj == 8)
                 {
                     foreach (var part in this.propeler)
                         part.active = false;
-                    PlayerPrefs.SetInt((("propeler") + (this.PlaneChoice.ToString("f0"))), slot);
+                    PlayerPrefs.SetInt("propeler" + this.PlaneChoice.ToString("f0"), slot);
                     this.propeler[slot].active = true;
                 }
             }

@@ -36,51 +36,51 @@ public class NewBehaviourScript80 : MonoBehaviour
             part.active = false;
             // A key never saved reads as 0, so the first variant shows; a stored value past the
             // array's end throws.
-            this.RightWingParts[PlayerPrefs.GetInt((("dkrilo") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.RightWingParts[PlayerPrefs.GetInt("dkrilo" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.lkrilo)
         {
             part.active = false;
-            this.lkrilo[PlayerPrefs.GetInt((("lkrilo") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.lkrilo[PlayerPrefs.GetInt("lkrilo" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.NoseParts)
         {
             part.active = false;
-            this.NoseParts[PlayerPrefs.GetInt((("kljun") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.NoseParts[PlayerPrefs.GetInt("kljun" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.TailParts)
         {
             part.active = false;
-            this.TailParts[PlayerPrefs.GetInt((("rep") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.TailParts[PlayerPrefs.GetInt("rep" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.RearWingParts)
         {
             part.active = false;
-            this.RearWingParts[PlayerPrefs.GetInt((("zkrilo") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.RearWingParts[PlayerPrefs.GetInt("zkrilo" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.pogon)
         {
             part.active = false;
-            this.pogon[PlayerPrefs.GetInt((("pogon") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.pogon[PlayerPrefs.GetInt("pogon" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.oklop)
         {
             part.active = false;
-            this.oklop[PlayerPrefs.GetInt((("oklop") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.oklop[PlayerPrefs.GetInt("oklop" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.elisa)
         {
             part.active = false;
-            this.elisa[PlayerPrefs.GetInt((("elisa") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.elisa[PlayerPrefs.GetInt("elisa" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.propeler)
         {
             part.active = false;
-            this.propeler[PlayerPrefs.GetInt((("propeler") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.propeler[PlayerPrefs.GetInt("propeler" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         // Only the five wing, nose and tail choices are sent; pogon, oklop, elisa and propeler are
         // not. OthersBuffered means players who join later get it as well.
-        this.GetComponent<NetworkView>().RPC("avio", RPCMode.OthersBuffered, PlayerPrefs.GetInt((("dkrilo") + (this.PlaneChoice.ToString("f0")))), PlayerPrefs.GetInt((("lkrilo") + (this.PlaneChoice.ToString("f0")))), PlayerPrefs.GetInt((("kljun") + (this.PlaneChoice.ToString("f0")))), PlayerPrefs.GetInt((("rep") + (this.PlaneChoice.ToString("f0")))), PlayerPrefs.GetInt((("zkrilo") + (this.PlaneChoice.ToString("f0")))));
+        this.GetComponent<NetworkView>().RPC("avio", RPCMode.OthersBuffered, PlayerPrefs.GetInt("dkrilo" + this.PlaneChoice.ToString("f0")), PlayerPrefs.GetInt("lkrilo" + this.PlaneChoice.ToString("f0")), PlayerPrefs.GetInt("kljun" + this.PlaneChoice.ToString("f0")), PlayerPrefs.GetInt("rep" + this.PlaneChoice.ToString("f0")), PlayerPrefs.GetInt("zkrilo" + this.PlaneChoice.ToString("f0")));
     }
     public virtual void Update ()
     {
@@ -94,47 +94,47 @@ public class NewBehaviourScript80 : MonoBehaviour
         foreach (var part in this.RightWingParts)
         {
             part.active = false;
-            this.RightWingParts[PlayerPrefs.GetInt((("dkrilo") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.RightWingParts[PlayerPrefs.GetInt("dkrilo" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.lkrilo)
         {
             part.active = false;
-            this.lkrilo[PlayerPrefs.GetInt((("lkrilo") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.lkrilo[PlayerPrefs.GetInt("lkrilo" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.NoseParts)
         {
             part.active = false;
-            this.NoseParts[PlayerPrefs.GetInt((("kljun") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.NoseParts[PlayerPrefs.GetInt("kljun" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.TailParts)
         {
             part.active = false;
-            this.TailParts[PlayerPrefs.GetInt((("rep") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.TailParts[PlayerPrefs.GetInt("rep" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.RearWingParts)
         {
             part.active = false;
-            this.RearWingParts[PlayerPrefs.GetInt((("zkrilo") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.RearWingParts[PlayerPrefs.GetInt("zkrilo" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.pogon)
         {
             part.active = false;
-            this.pogon[PlayerPrefs.GetInt((("pogon") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.pogon[PlayerPrefs.GetInt("pogon" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.oklop)
         {
             part.active = false;
-            this.oklop[PlayerPrefs.GetInt((("oklop") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.oklop[PlayerPrefs.GetInt("oklop" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.elisa)
         {
             part.active = false;
-            this.elisa[PlayerPrefs.GetInt((("elisa") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.elisa[PlayerPrefs.GetInt("elisa" + this.PlaneChoice.ToString("f0"))].active = true;
         }
         foreach (var part in this.propeler)
         {
             part.active = false;
-            this.propeler[PlayerPrefs.GetInt((("propeler") + (this.PlaneChoice.ToString("f0"))))].active = true;
+            this.propeler[PlayerPrefs.GetInt("propeler" + this.PlaneChoice.ToString("f0"))].active = true;
         }
     }
     [RPC]
