@@ -22,7 +22,7 @@ public class NewBehaviourScript74 : MonoBehaviour
     public virtual System.Collections.IEnumerator Start ()
     {
         this.ExpiryTime = Time.time + this.Lifetime;
-        yield return new WaitForSeconds((float)(this.DisplayDelay));
+        yield return new WaitForSeconds(this.DisplayDelay);
         Destroy(this.gameObject);
     }
     public virtual void Update ()
@@ -31,13 +31,13 @@ public class NewBehaviourScript74 : MonoBehaviour
         {
             var remaining = (this.ExpiryTime - Time.time) * this.puta;
             // A "0" is put in front, so 8 seconds left reads "08".
-            this.CountdownText = (("0") + (remaining.ToString("f0")));
+            this.CountdownText = "0" + remaining.ToString("f0");
         }
     }
     public virtual void OnGUI ()
     {
         GUI.skin = this.skin;
         this.skin.label.fontSize = Screen.height / 14;
-        GUI.Label(new Rect((float)(Screen.width / 15), Screen.height / 2.2f, (float)Screen.width, (float)Screen.height), this.CountdownText);
+        GUI.Label(new Rect(Screen.width / 15, Screen.height / 2.2f, Screen.width, Screen.height), this.CountdownText);
     }
 }

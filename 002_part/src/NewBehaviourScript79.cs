@@ -16,8 +16,8 @@ public class NewBehaviourScript79 : MonoBehaviour
     {
         GUI.skin = this.skin;
         this.skin.label.fontSize = Screen.height / 14;
-        GUI.DrawTexture(new Rect((float)(0), (float)(4 * Screen.height / 5), (float)(10 * Screen.width / 10), (float)(Screen.height / 5)), this.InfoTexture);
+        GUI.DrawTexture(new Rect(0, 4 * Screen.height / 5, 10 * Screen.width / 10, Screen.height / 5), this.InfoTexture);
         // The label starts at 72% of the height, above the strip, which begins at 80%.
-        GUI.Label(new Rect((float)(Screen.width / 20), 7.2f * Screen.height / 10, (float)(Screen.width / 3), (float)(Screen.height / 10)), this.DescriptionText);
+        GUI.Label(new Rect(Screen.width / 20, 7.2f * Screen.height / 10, Screen.width / 3, Screen.height / 10), this.DescriptionText);
     }
 }

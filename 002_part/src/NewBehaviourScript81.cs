@@ -17,6 +17,6 @@ public class NewBehaviourScript81 : MonoBehaviour
     public virtual void Update ()
     {
         // Speeds are in degrees per second; at 290 it turns a little under once a second.
-        this.transform.Rotate((float)(0), this.SpinSpeedY * Time.deltaTime, this.SpinSpeedZ * Time.deltaTime);
+        this.transform.Rotate(0f, this.SpinSpeedY * Time.deltaTime, this.SpinSpeedZ * Time.deltaTime);
     }
 }

@@ -7,7 +7,7 @@ public class NewBehaviourScript82 : MonoBehaviour
     public virtual void Start ()
     {
         // Renames the object to the stored player name plus "prat", so it can be found by name.
-        this.name = (PlayerPrefs.GetString("ime")) + ("prat");
+        this.name = PlayerPrefs.GetString("ime") + "prat";
     }
     public virtual void Update ()
     {

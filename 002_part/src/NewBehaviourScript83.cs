@@ -23,9 +23,9 @@ public class NewBehaviourScript83 : MonoBehaviour
         this.skin.button.fontSize = Screen.height / 15;
         this.skin.label.fontSize = Screen.height / 19;
         // Settings button in the top right; it loads the "vodaprom" scene.
-        if (GUI.Button(new Rect((float)(Screen.width - Screen.height / 6), (float)(Screen.height / 30), (float)(Screen.height / 8), (float)(Screen.height / 8)), string.Empty))
+        if (GUI.Button(new Rect(Screen.width - Screen.height / 6, Screen.height / 30, Screen.height / 8, Screen.height / 8), string.Empty))
             Application.LoadLevel("vodaprom");
-        GUI.DrawTexture(new Rect((float)(Screen.width - Screen.height / 6), (float)(Screen.height / 30), (float)(Screen.height / 8), (float)(Screen.height / 8)), this.setin);
+        GUI.DrawTexture(new Rect(Screen.width - Screen.height / 6, Screen.height / 30, Screen.height / 8, Screen.height / 8), this.setin);
         for (var index = 0; index < 9; index++)
         {
             var row = 0;
@@ -39,7 +39,7 @@ public class NewBehaviourScript83 : MonoBehaviour
                     row = 2;
             // Each cell is 2/9 of the width wide, so the three columns fill 6/9 and the rest is
             // left empty.
-            if (GUI.Button(new Rect((float)(2 * (index - 3 * row) * Screen.width / 9), (float)(Screen.height / 10 + 3 * row * Screen.height / 10), (float)(2 * Screen.width / 9), (float)(3 * Screen.height / 10)), ((index + 1).ToString("f0"))))
+            if (GUI.Button(new Rect(2 * (index - 3 * row) * Screen.width / 9, Screen.height / 10 + 3 * row * Screen.height / 10, 2 * Screen.width / 9, 3 * Screen.height / 10), (index + 1).ToString("f0")))
             {
                 this.ChoiceMade = 1;
                 // The choice is saved even for locked planes, but only planes 1 to 3 go on to the
@@ -57,7 +57,7 @@ public class NewBehaviourScript83 : MonoBehaviour
             }
             // The padlock is drawn after the button so it sits on top of it.
             if (index > 2)
-                GUI.DrawTexture(new Rect((float)(2 * (index - 3 * row) * Screen.width / 9), (float)(Screen.height / 10 + 3 * row * Screen.height / 10), (float)(2 * Screen.width / 9), (float)(3 * Screen.height / 10)), this.katanac);
+                GUI.DrawTexture(new Rect(2 * (index - 3 * row) * Screen.width / 9, Screen.height / 10 + 3 * row * Screen.height / 10, 2 * Screen.width / 9, 3 * Screen.height / 10), this.katanac);
         }
     }
 }

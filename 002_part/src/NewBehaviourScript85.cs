@@ -5,7 +5,7 @@ public class NewBehaviourScript85 : MonoBehaviour
 {
     public virtual void Awake ()
     {
-        this.GetComponent<GUITexture>().pixelInset = new Rect((float)(0), (float)(0), (float)Screen.width, (float)Screen.height);
+        this.GetComponent<GUITexture>().pixelInset = new Rect(0, 0, Screen.width, Screen.height);
     }
     public virtual void Update ()
     {
