@@ -17,8 +17,8 @@ public void  Update (){
   if (Physics.Raycast (transform.position, fwd, out LastHit, razdaljina,mask.value)) 
    {transform.Rotate(-25*SpinSpeed*Time.deltaTime, 15*SpinSpeed*Time.deltaTime, 25*SpinSpeed*Time.deltaTime);
   // A new hit effect is spawned on every frame the ray hits.
-  var f=(Transform)(Instantiate(HitEffectPrefab));
-  f.position=LastHit.point; 
+  var effect=(Transform)Instantiate(HitEffectPrefab);
+  effect.position=LastHit.point; 
   
 	}
 }

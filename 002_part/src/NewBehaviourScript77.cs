@@ -52,7 +52,7 @@ public class NewBehaviourScript77 : MonoBehaviour
         Instantiate(this.clon, this.transform.position, this.transform.rotation);
         // The flag is held three seconds after spawning, giving the new clone time to exist before
         // the count is checked again.
-        yield return new WaitForSeconds((float)(3));
+        yield return new WaitForSeconds(3f);
         this.SpawnInProgress = 0;
     }
 }

@@ -13,7 +13,7 @@ public class NewBehaviourScript90 : MonoBehaviour {
 	/// Plays for 0.3 seconds, then stops. It only waits when run as a coroutine.
 	/// </summary>
 	public virtual IEnumerator  PlaySound (){
-	 AudioSource audio  =   ( GetComponent ( typeof ( AudioSource ) )  as  AudioSource );
+	 AudioSource audio = GetComponent(typeof(AudioSource)) as AudioSource;
 
   audio.Play (  ) ;
    

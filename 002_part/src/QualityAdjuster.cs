@@ -11,7 +11,7 @@ public virtual void  Start (){
     for (int i=0; i<names.Length; i++) {
        if(SystemInfo.processorCount < 2)
        QualitySettings.SetQualityLevel(0, true);
-    if((SystemInfo.processorCount) > 1 && (SystemInfo.processorCount) < 3)
+    if(SystemInfo.processorCount > 1 && SystemInfo.processorCount < 3)
        QualitySettings.SetQualityLevel(1, true);
     if(SystemInfo.processorCount >= 3)
        QualitySettings.SetQualityLevel(2, true);

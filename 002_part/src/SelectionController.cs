@@ -24,7 +24,7 @@ public Texture texcontr;
 
 	void  Start (){
 	if(PlayerPrefs.GetInt("novac1")>300) Unlocked=1;
-	Screen.sleepTimeout=(-1);
+	Screen.sleepTimeout=-1;
 	// The stored mode is forced to 1 before it is read, so Mode is always 1 here and the chooser
 	// always shows.
 	PlayerPrefs.SetInt("biranje",1);
@@ -57,10 +57,10 @@ public Texture texcontr;
 
 	void  OnGUI (){
 	GUI.skin=skin;
-	GUI.skin.button.fontSize=(Screen.height/10);
-	skin.label.fontSize=(Screen.height/14);
-	GUI.skin.GetStyle("tilt").fontSize=(Screen.height/10);
-	GUI.skin.GetStyle("touch").fontSize=(Screen.height/10);
+	GUI.skin.button.fontSize=Screen.height/10;
+	skin.label.fontSize=Screen.height/14;
+	GUI.skin.GetStyle("tilt").fontSize=Screen.height/10;
+	GUI.skin.GetStyle("touch").fontSize=Screen.height/10;
 	if(Mode<2){
 	// Near-zero time scale freezes the action while the chooser is open, without stopping OnGUI.
 	if(Phase==0)Time.timeScale=0.001f;

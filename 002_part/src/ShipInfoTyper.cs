@@ -48,7 +48,7 @@ public class ShipInfoTyper : MonoBehaviour
 		prica1[7] = "F-35 is very strong in offence and a powerful aircraft. It attacks enemy player's plane with missiles";
 		// storyIndex selects the description and must be in 0..7.
 		prica = prica1[storyIndex];
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1f);
 		// Clearing the lock lets Update type the first character; it stays 1 until then.
 		typingLocked = 0;
 		brodovi.active = false;
@@ -98,17 +98,17 @@ public class ShipInfoTyper : MonoBehaviour
 			skin.button.fontSize = Screen.height / 14;
 			GUI.Label(new Rect
 			{
-				x = (float)(Screen.width / 8),
-				y = (float)(Screen.height / 30),
-				width = (float)(3 * Screen.width / 4),
-				height = (float)Screen.height
+				x = Screen.width / 8,
+				y = Screen.height / 30,
+				width = 3 * Screen.width / 4,
+				height = Screen.height
 			}, visibleText);
 			if (GUI.Button(new Rect
 			{
-				x = (float)(6 * Screen.width / 7),
-				y = (float)(8 * Screen.height / 9),
-				width = (float)(Screen.width / 8),
-				height = (float)(Screen.height / 10)
+				x = 6 * Screen.width / 7,
+				y = 8 * Screen.height / 9,
+				width = Screen.width / 8,
+				height = Screen.height / 10
 			}, "BACK"))
 			{
 				// Same exit as the timed one in Start, triggered early by the button.
