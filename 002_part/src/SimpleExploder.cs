@@ -24,7 +24,7 @@ public class SimpleExploder : MonoBehaviour
 
     public virtual void OnCollisionEnter()
     {
-        if (true == this.getUserInput)
+        if (this.getUserInput)
         {
             var eksplozija = (Transform)Instantiate(this.ExplosionPrefab,
                 this.transform.position, this.transform.rotation);

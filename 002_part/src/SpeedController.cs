@@ -37,15 +37,15 @@ public class SpeedController : MonoBehaviour {
 				ChaseCamera = GameObject.Find("Main Camera");
 				int ama = PlayerPrefs.GetInt("avprv");
 				brparse = PlayerPrefs.GetString("brparse");
-				if(brparse != "") SpeedTier = (int.Parse(brparse.Substring(2*ama, 2))) - 10;
+				if(brparse != "") SpeedTier = int.Parse(brparse.Substring(2*ama, 2)) - 10;
 				else SpeedTier = 5;
 				TargetSpeed = brzine[SpeedTier] * scal;
 				TargetSpeed += 30 * PlayerPrefs.GetInt("speed" + (SpeedTier+1).ToString("f0")) * scal;
 				BoostMultiplier = 3.3f + 3 * (PlayerPrefs.GetInt("EXTRASPEED") - 1) / 6f;
 				ReferenceSpeed = TargetSpeed;
-				float yy = transform.position.y;
+				float startY = transform.position.y;
 				yield return new WaitForSeconds(3);
-				transform.position = new Vector3(transform.position.x, yy, transform.position.z);				
+				transform.position = new Vector3(transform.position.x, startY, transform.position.z);				
 				MovementStarted = 1;
 				yield return null;
 				part = GameObject.FindGameObjectsWithTag("plamen");
@@ -64,11 +64,11 @@ public class SpeedController : MonoBehaviour {
 		transform.LookAt(nula);
 		
 		if(vreal == 1){
-		int i = 0;
+		int touchCount = 0;
 		foreach(Touch touch in Input.touches){
-		if(touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled) i += 1;
+		if(touch.phase != TouchPhase.Ended && touch.phase != TouchPhase.Canceled) touchCount += 1;
 		}
-		if(i > 1) prsti = 1; else prsti = 0;
+		if(touchCount > 1) prsti = 1; else prsti = 0;
 		}
 		if(TargetSpeed > MaxSpeed) TargetSpeed = MaxSpeed;
 		if (MovementStarted == 1){
@@ -79,23 +79,22 @@ public class SpeedController : MonoBehaviour {
 		GetComponent<AudioSource>().pitch = Mathf.Lerp(GetComponent<AudioSource>().pitch,.8f,Time.deltaTime/2);
 		if(EnginePower < 35) LowSpeedFlag = 1;
 		if(EnginePower > 80) LowSpeedFlag = 0;
-		foreach(GameObject i in part){
-			if(i){
-				i.GetComponent<ParticleSystem>().startSpeed = 0.07f * SmoothedSpeed / ReferenceSpeed;
-				ParticleSystem.VelocityOverLifetimeModule vv = i.GetComponent<ParticleSystem>().velocityOverLifetime;
-				vv.enabled = false;
-				ParticleSystem.ForceOverLifetimeModule vx = i.GetComponent<ParticleSystem>().forceOverLifetime;
-				vx.enabled = false;
+		foreach(GameObject flame in part){
+			if(flame){
+				flame.GetComponent<ParticleSystem>().startSpeed = 0.07f * SmoothedSpeed / ReferenceSpeed;
+				ParticleSystem.VelocityOverLifetimeModule velocity = flame.GetComponent<ParticleSystem>().velocityOverLifetime;
+				velocity.enabled = false;
+				ParticleSystem.ForceOverLifetimeModule force = flame.GetComponent<ParticleSystem>().forceOverLifetime;
+				force.enabled = false;
 			}
 		}
 		}
 	}
 	
 	public virtual void OnGUI (){
-		bool enabledEndButton=true;
 		GUI.skin = gSkin;
 		
-		if(getUserInput== enabledEndButton){
+		if(getUserInput){
 			GUIStyle backdropSkin = new GUIStyle();
 			backdropSkin.normal.background = backdrop;
 			if(vreal == 0){
