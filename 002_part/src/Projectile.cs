@@ -41,7 +41,7 @@ public class Projectile : MonoBehaviour
 		if (GetComponent<NetworkView>().isMine)
 		{
 			GameObject.Find("scor").SendMessage("OnDamage", amount, SendMessageOptions.DontRequireReceiver);
-			var razbi = Instantiate(ExplosionPrefab, ForwardHit.point, Quaternion.FromToRotation(Vector3.forward, -ForwardHit.normal));
+			Instantiate(ExplosionPrefab, ForwardHit.point, Quaternion.FromToRotation(Vector3.forward, -ForwardHit.normal));
 			tekst = name + " hit " + ForwardHit.transform.name;
 			GameObject.Find("obaves").SendMessage("OnDamage", tekst, SendMessageOptions.DontRequireReceiver);
 			ForwardHit.transform.SendMessage("OnDamage", amount, SendMessageOptions.DontRequireReceiver);
@@ -54,7 +54,7 @@ public class Projectile : MonoBehaviour
 	{
 		if (GetComponent<NetworkView>().isMine)
 		{
-			var god = Instantiate(ExplosionPrefab, hit.point, Quaternion.FromToRotation(Vector3.forward, -hit.normal));
+			Instantiate(ExplosionPrefab, hit.point, Quaternion.FromToRotation(Vector3.forward, -hit.normal));
 			yield return new WaitForSeconds(0.2f);
 			MarkObject = Instantiate(bulletMark, hit.point, Quaternion.FromToRotation(Vector3.forward, -hit.normal));
 			BulletMarks bm = (BulletMarks)MarkObject.GetComponent("BulletMarks");

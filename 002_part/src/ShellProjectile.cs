@@ -54,7 +54,7 @@ public class ShellProjectile : MonoBehaviour
 				
 				if (ExplosionPrefab)
 				{
-					var c = Instantiate(ExplosionPrefab, ForwardHit.point, Quaternion.FromToRotation(Vector3.forward, -ForwardHit.normal));
+					Instantiate(ExplosionPrefab, ForwardHit.point, Quaternion.FromToRotation(Vector3.forward, -ForwardHit.normal));
 				}
 				
 				if (audiovoice && PlayerName == name && tag != ForwardHit.transform.tag)
@@ -74,8 +74,8 @@ public class ShellProjectile : MonoBehaviour
 				var ene = ForwardHit.transform;
 				if (ene.GetComponent<NetworkView>())
 				{
-					var dog = ene.name;
-					GetComponent<NetworkView>().RPC("NPDam", RPCMode.AllBuffered, amount, dog, ene.tag);
+					var enemyName = ene.name;
+					GetComponent<NetworkView>().RPC("NPDam", RPCMode.AllBuffered, amount, enemyName, ene.tag);
 				}
 				
 				ene.SendMessage("jo", amount, SendMessageOptions.DontRequireReceiver);
@@ -96,7 +96,7 @@ public class ShellProjectile : MonoBehaviour
 			{
 				if (ExplosionPrefab)
 				{
-					var odd = Instantiate(ExplosionPrefab, ForwardHit.point, Quaternion.FromToRotation(Vector3.forward, -ForwardHit.normal));
+					Instantiate(ExplosionPrefab, ForwardHit.point, Quaternion.FromToRotation(Vector3.forward, -ForwardHit.normal));
 				}
 				
 				yield return new WaitForSeconds(0.2f);
@@ -112,7 +112,7 @@ public class ShellProjectile : MonoBehaviour
 		{
 			if (ExplosionPrefab)
 			{
-				var god = Instantiate(ExplosionPrefab, ForwardHit.point, Quaternion.FromToRotation(Vector3.forward, -ForwardHit.normal));
+				Instantiate(ExplosionPrefab, ForwardHit.point, Quaternion.FromToRotation(Vector3.forward, -ForwardHit.normal));
 			}
 			
 			yield return new WaitForSeconds(0.2f);
@@ -122,13 +122,13 @@ public class ShellProjectile : MonoBehaviour
 	}
 	
 	[RPC]
-	public void NPDam(float amount, string dag, string taga)
+	public void NPDam(float amount, string enemyName, string enemyTag)
 	{
-		NPlayers = GameObject.FindGameObjectsWithTag(taga);
+		NPlayers = GameObject.FindGameObjectsWithTag(enemyTag);
 		var i = 0;
 		for (int j = NPlayers.Length; i < j; i++)
 		{
-			if (NPlayers[i].name == dag)
+			if (NPlayers[i].name == enemyName)
 				NPlayers[i].SendMessage("OnDamager", amount, SendMessageOptions.DontRequireReceiver);
 		}
 	}
