@@ -11,8 +11,7 @@ public int Mode=1;
 public int Enabled;
 public GameObject Target;
 public void  Start (){
-var mq = Random.Range(0,20);
-PlayerPrefs.SetInt("imenep",mq);
+PlayerPrefs.SetInt("imenep",Random.Range(0,20));
 if (PlayerPrefs.GetInt("avion")==0) clon=PlanePrefab; else clon=avisr; 
 // Clones spawn in single mode or for players below rank 3.
 if (PlayerPrefs.GetInt("singl")==1) this.Enabled=1;
@@ -30,8 +29,8 @@ if(this.Enabled==0)return;
 /// to stop immediate respawns.
 /// </summary>
 public IEnumerator SpawnClone()
-{var  m =Random.Range(3.0f, 12.0f);
-  yield return new WaitForSeconds(m);
+{var delay = Random.Range(3.0f, 12.0f);
+  yield return new WaitForSeconds(delay);
 	 Instantiate(clon,Target.transform.position,transform.rotation);
 	yield return new WaitForSeconds(3);this.CloneActive=0;
 }

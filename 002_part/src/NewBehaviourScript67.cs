@@ -46,7 +46,7 @@ public void  Update (){
 }
 public void  OnGUI (){
 // Looked up every GUI call; the score check below relies on a "scor" object carrying ScoreCounter.
-GameObject c=GameObject.Find("scor");
+GameObject scoreObject=GameObject.Find("scor");
 if(gSkin) GUI.skin = gSkin;
 GUI.skin.button.fontSize = Screen.width/30;
 GUI.skin.label.fontSize = Screen.width/30;
@@ -79,10 +79,9 @@ if (this.Stage<8) GUI.DrawTexture(new Rect(0,Screen.height/2-150,Screen.width,36
 	  }
 	  // Enemy is enabled at stage 7 and stays active.
 	  if (this.Stage==7) {GUI.Label (new Rect(60,Screen.height/2-60,700,170),"Try jour skills on enemy"); klonir.SetActive(true);}
-	  ScoreCounter bb = c.GetComponent<ScoreCounter>();
       // Once score passes 300 this runs every GUI pass, so a new return coroutine starts each
       // time; the first one to finish leaves after 5 seconds.
-      if (bb.score > 300)  {GUI.Label (new Rect(60,Screen.height/2-60,Screen.width/1.4f,170),"EXELENT you finished tutorial. Go to real fight");StartCoroutine(ReturnToMenu()); }
+      if (scoreObject.GetComponent<ScoreCounter>().score > 300)  {GUI.Label (new Rect(60,Screen.height/2-60,Screen.width/1.4f,170),"EXELENT you finished tutorial. Go to real fight");StartCoroutine(ReturnToMenu()); }
 }
 public IEnumerator ReturnToMenu (){
         yield return new WaitForSeconds (5);

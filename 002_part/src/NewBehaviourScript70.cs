@@ -7,8 +7,8 @@ public void  Start (){
    // it.
    if (GetComponent<NetworkView>().isMine)
    {
-     var c=PlayerPrefs.GetString("ime");
-     GetComponent<NetworkView>().RPC("PlayerName",RPCMode.AllBuffered,c);
+     var playerName=PlayerPrefs.GetString("ime");
+     GetComponent<NetworkView>().RPC("PlayerName",RPCMode.AllBuffered,playerName);
    }
 }
 public void  Update (){

@@ -98,8 +98,7 @@ public class ResultScreen : MonoBehaviour {
 		uspeh = 2;
 		}
 		else { 
-		int didi = Random.Range(0,dijplus+rank);
-		if(didi == 0){
+		if(Random.Range(0,dijplus+rank) == 0){
 		PlayerPrefs.SetInt("dijamant", PlayerPrefs.GetInt("dijamant")+1);
 		BonusState = 4;
 		}
@@ -114,8 +113,7 @@ public class ResultScreen : MonoBehaviour {
 		mesec.GetComponent<mesecina>().enabled = false;
 		
 		GameObject plejo = GameObject.Find(PlayerPrefs.GetString("ime"));
-		GameObject spp = GameObject.Find("Spawn");
-		spp.active = false;
+		GameObject.Find("Spawn").active = false;
 		if(plejo) plejo.active = false;
 		yield return new WaitForSeconds(0.5f);
 		Instantiate(ExplosionPrefab, meseks.position, transform.rotation);
