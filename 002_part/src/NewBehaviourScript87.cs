@@ -22,36 +22,36 @@ public class NewBehaviourScript87 : MonoBehaviour {
 	public virtual void  Start (){
 	  
    // Each pass hides a part and then re-shows the saved one, so only the saved index stays active.
-   foreach( GameObject broj in RightWings){
-	broj.active=false;
+   foreach( GameObject part in RightWings){
+	part.active=false;
 	int dk =PlayerPrefs.GetInt("dkrilon");
 	if(dk >= 0 && dk < RightWings.Length){
 	RightWings[dk].active=true;
 	}
 }
-   foreach( GameObject broj in lkrilo){
-	broj.active=false;
+   foreach( GameObject part in lkrilo){
+	part.active=false;
 	int lk =PlayerPrefs.GetInt("lkrilon");
 	if(lk >= 0 && lk < lkrilo.Length){
 	lkrilo[lk].active=true;
 	}
 }
-   foreach( GameObject broj in Keels){
-	broj.active=false;
+   foreach( GameObject part in Keels){
+	part.active=false;
 	int klj =PlayerPrefs.GetInt("kljunn");
 	if(klj >= 0 && klj < Keels.Length){
 	Keels[klj].active=true;
 	}
 }
-   foreach( GameObject broj in Tails){
-	broj.active=false;
+   foreach( GameObject part in Tails){
+	part.active=false;
 	int repi =PlayerPrefs.GetInt("repn");
 	if(repi >= 0 && repi < Tails.Length){
 	Tails[repi].active=true;
 	}
 }
-   foreach( GameObject broj in SideWings){
-	broj.active=false;
+   foreach( GameObject part in SideWings){
+	part.active=false;
 	int repk =PlayerPrefs.GetInt("zkrilon");
 	if(repk >= 0 && repk < SideWings.Length){
 	SideWings[repk].active=true;

@@ -20,48 +20,48 @@ public class NewBehaviourScript88 : MonoBehaviour {
 	/// </summary>
 	public virtual void  Start (){
 	  
-   foreach( GameObject broj in RightWings){
-	broj.active=false;
+   foreach( GameObject part in RightWings){
+	part.active=false;
 	int dk =PlayerPrefs.GetInt("dkrilo"+SlotNumber.ToString("f0"));
 	RightWings[dk].active=true;
 }
-   foreach( GameObject broj in lkrilo){
-	broj.active=false;
+   foreach( GameObject part in lkrilo){
+	part.active=false;
 	int lk =PlayerPrefs.GetInt("lkrilo"+SlotNumber.ToString("f0"));
 	lkrilo[lk].active=true;
 }
-   foreach( GameObject broj in Keels){
-	broj.active=false;
+   foreach( GameObject part in Keels){
+	part.active=false;
 	int klj =PlayerPrefs.GetInt("kljun"+SlotNumber.ToString("f0"));
 	Keels[klj].active=true;
 }
-   foreach( GameObject broj in Tails){
-	broj.active=false;
+   foreach( GameObject part in Tails){
+	part.active=false;
 	int repi =PlayerPrefs.GetInt("rep"+SlotNumber.ToString("f0"));
 	Tails[repi].active=true;
 }
-   foreach( GameObject broj in SideWings){
-	broj.active=false;
+   foreach( GameObject part in SideWings){
+	part.active=false;
 	int repk =PlayerPrefs.GetInt("zkrilo"+SlotNumber.ToString("f0"));
 	SideWings[repk].active=true;
 }
-   foreach( GameObject broj in pogon){
-	broj.active=false;
+   foreach( GameObject part in pogon){
+	part.active=false;
 	int repp =PlayerPrefs.GetInt("pogon"+SlotNumber.ToString("f0"));
 	pogon[repp].active=true;
 }
-   foreach( GameObject broj in oklop){
-	broj.active=false;
+   foreach( GameObject part in oklop){
+	part.active=false;
 	int repo =PlayerPrefs.GetInt("oklop"+SlotNumber.ToString("f0"));
 	oklop[repo].active=true;
 }
-   foreach( GameObject broj in elisa){
-	broj.active=false;
+   foreach( GameObject part in elisa){
+	part.active=false;
 	int repe =PlayerPrefs.GetInt("elisa"+SlotNumber.ToString("f0"));
 	elisa[repe].active=true;
 }
-   foreach( GameObject broj in propeler){
-	broj.active=false;
+   foreach( GameObject part in propeler){
+	part.active=false;
 	int repl =PlayerPrefs.GetInt("propeler"+SlotNumber.ToString("f0"));
 	propeler[repl].active=true;
 }
@@ -77,8 +77,7 @@ public class NewBehaviourScript88 : MonoBehaviour {
 	
 	public virtual void  avio ( int dk  ,   int lk  ,   int klj  ,   int rp,   int rpk  ){
 	 
-  GameObject[] dr = GameObject.FindGameObjectsWithTag ("neprijatelj");
- foreach( GameObject dron in dr){
+ foreach( GameObject dron in GameObject.FindGameObjectsWithTag ("neprijatelj")){
 	// The copy owned by this client is renamed "robot" by NewBehaviourScript89, so only remote
 	// planes receive the values.
 	if(dron.name=="robot"){

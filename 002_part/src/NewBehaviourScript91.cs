@@ -38,11 +38,11 @@ transform.Rotate ( -16 * Time.deltaTime ,0,0);
 	// is kept between 350 and 375 (-10 to 15 degrees).
 	float pitch = transform.localEulerAngles.x; if (pitch < 180) pitch += 360;
 	if(pitch < 350 ) {
-Vector3 v = transform.localEulerAngles; v.x=350; transform.localEulerAngles = v;
+Vector3 angles = transform.localEulerAngles; angles.x=350; transform.localEulerAngles = angles;
 }
 
 	if(pitch > 375 ) {
-Vector3 c = transform.localEulerAngles; c.x=375; transform.localEulerAngles = c;
+Vector3 angles = transform.localEulerAngles; angles.x=375; transform.localEulerAngles = angles;
 }
 }
 

@@ -21,28 +21,28 @@ public class NewBehaviourScript96 : MonoBehaviour {
 	public virtual void  Start (){
 	   string n = PlayerPrefs.GetInt("avbroj").ToString("f0");
    // The saved part is re-shown after each hide, so only that index ends up active.
-   foreach( GameObject broj in RightWings){
-	broj.active=false;
+   foreach( GameObject part in RightWings){
+	part.active=false;
 	int dk =PlayerPrefs.GetInt("dkrilo"+n);
 	RightWings[dk].active=true;
 }
-   foreach( GameObject broj in lkrilo){
-	broj.active=false;
+   foreach( GameObject part in lkrilo){
+	part.active=false;
 	int lk =PlayerPrefs.GetInt("lkrilo"+n);
 	lkrilo[lk].active=true;
 }
-   foreach( GameObject broj in Keels){
-	broj.active=false;
+   foreach( GameObject part in Keels){
+	part.active=false;
 	int klj =PlayerPrefs.GetInt("kljun"+n);
 	Keels[klj].active=true;
 }
-   foreach( GameObject broj in Tails){
-	broj.active=false;
+   foreach( GameObject part in Tails){
+	part.active=false;
 	int repi =PlayerPrefs.GetInt("rep"+n);
 	Tails[repi].active=true;
 }
-   foreach( GameObject broj in SideWings){
-	broj.active=false;
+   foreach( GameObject part in SideWings){
+	part.active=false;
 	int repk =PlayerPrefs.GetInt("zkrilo"+n);
 	SideWings[repk].active=true;
 }
