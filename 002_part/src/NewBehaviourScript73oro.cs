@@ -14,9 +14,9 @@ public class NewBehaviourScript73oro : MonoBehaviour
     public virtual void Start ()
     {
     }
-    public virtual void TakeDamage (float amo)
+    public virtual void TakeDamage (float amount)
     {
-        this.helt -= amo;
+        this.helt -= amount;
         // Destruction comes only once health drops below zero, so a hit that brings it to exactly
         // 0 leaves it standing.
         if (!(this.helt >= 0))

@@ -19,38 +19,38 @@ public class NewBehaviourScript89 : MonoBehaviour {
 
 	public virtual void  Update (){
 }
-	public virtual void  dek ( int ar  ){
+	public virtual void  dek ( int partIndex  ){
 	 // Only remote copies save, under the keys NewBehaviourScript87 reads. Every copy keeps the
 	 // value.
 	 if(name != "robot"){
-	 PlayerPrefs.SetInt("dkrilon",ar);
+	 PlayerPrefs.SetInt("dkrilon",partIndex);
 }
-	 ReceivedRightWing=ar;
+	 ReceivedRightWing=partIndex;
 }
-	public virtual void  lek ( int ar  ){
+	public virtual void  lek ( int partIndex  ){
 	 if(name != "robot"){
-	 PlayerPrefs.SetInt("lkrilon",ar);
+	 PlayerPrefs.SetInt("lkrilon",partIndex);
 }
-	 ReceivedLeftWing=ar;
+	 ReceivedLeftWing=partIndex;
 }
-	public virtual void  klju ( int ar  ){
+	public virtual void  klju ( int partIndex  ){
 	 if(name != "robot"){
-	 PlayerPrefs.SetInt("kljunn",ar);
+	 PlayerPrefs.SetInt("kljunn",partIndex);
 }
-	 ReceivedKeel=ar;
+	 ReceivedKeel=partIndex;
 }
-	public virtual void  repi ( int ar  ){
+	public virtual void  repi ( int partIndex  ){
 	 if(name != "robot"){
-	 PlayerPrefs.SetInt("repn",ar);
+	 PlayerPrefs.SetInt("repn",partIndex);
 }
-	 ReceivedTail=ar;
+	 ReceivedTail=partIndex;
 }
 	/// <summary>
 	/// Unlike the others, no field is updated.
 	/// </summary>
-	public virtual void  repk ( int ar  ){
+	public virtual void  repk ( int partIndex  ){
 	 if(name != "robot"){
-	 PlayerPrefs.SetInt("zkrilon",ar);
+	 PlayerPrefs.SetInt("zkrilon",partIndex);
 }
 }
 
