@@ -177,8 +177,8 @@ yield return new WaitForSeconds(fireInterval);
 samo = 0;
 }
 
-void OnDamager(float riba) {
-	zivot = (int)(zivot - riba);
+void OnDamager(float amount) {
+	zivot = (int)(zivot - amount);
 	if (zivot <= 48)
 	smokeEffect.active = true;
    if( zivot <= 0 ) {

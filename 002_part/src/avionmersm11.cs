@@ -170,8 +170,8 @@ var toTarget = targ.position - transform.position;
 	  EvadeReady=1;
 	}
 
-	 void  OnDamager (float riba) {
-	zivot=zivot-riba;
+	 void  OnDamager (float amount) {
+	zivot=zivot-amount;
 	// Smoke begins at 18 or less, so a plane with zivot at 18 or less smokes at its first hit.
 	if(zivot<=18)SmokeEffect.active=true;
 	if(zivot<=0){

@@ -102,8 +102,8 @@ reloadReady = 0;
 yield return new WaitForSeconds(3);
 reloadReady = 1;
 }
-void OnDamager (float riba) {
-    zivot = (int)(zivot - riba);
+void OnDamager (float amount) {
+    zivot = (int)(zivot - amount);
 	if (zivot <= 18)
 	smokeEffect.active = true;
    if( zivot <= 0 ) {

@@ -99,9 +99,9 @@ public class torpedo : MonoBehaviour
 		}
 	}
 
-	public virtual void OnDamager(float riba)
+	public virtual void OnDamager(float amount)
 	{
-		zivot = (int)(zivot - riba);
+		zivot = (int)(zivot - amount);
 		if (!(zivot > 0))
 		{
 			Destroy(gameObject);
